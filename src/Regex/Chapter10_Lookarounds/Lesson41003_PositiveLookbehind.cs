@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+
+namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter10_Lookarounds;
+
+/// <summary>
+/// Positive lookbehind challenge: digits count only when a dollar sign comes directly before them,
+/// and the dollar sign stays out of the match.
+/// </summary>
+public sealed class Lesson41003_PositiveLookbehind : RegexLessonStrategyBase
+{
+    public override LessonMetadata Metadata { get; } = new(
+        lessonId: 41003,
+        title: "Positive lookbehind",
+        shortDescription: "Require left-side context with positive lookbehind while matching only the value.",
+        category: LessonCategory.RegexLookarounds,
+        difficulty: 4,
+        prerequisites: [41002],
+        tags: ["regex", "lookaround"],
+        estimatedMinutes: 4,
+        null,
+        LessonKind.Challenge,
+        LessonGradingRuntime.RegexBrowser,
+        47,
+        LessonShape.ClassMembers,
+        LessonPreprocessor.None);
+
+    protected override IReadOnlyList<string> BuildInstructions(Random rng)
+    {
+        return new[]
+        {
+            "Concept: lookbehind checks what comes before the match start.",
+            "Use a positive lookbehind: `(?<=\\$)\\d+`. Note the dollar must be escaped because it's also an anchor.",
+            "Use the **g** flag."
+        };
+    }
+
+    protected override IReadOnlyList<RegexLessonHint> BuildHints(Random rng)
+    {
+        return new[]
+        {
+            Hint(
+                "Positive lookbehind is useful when the left context is required but should stay outside the captured result.",
+                extraFlags: ["g"]),
+            Hint(
+                "Lookbehinds use `(?<=...)`. The `$` here is a literal dollar sign, so write `\\$`.",
+                [new HintHighlightSpan(8, 3), new HintHighlightSpan(27, 4)],
+                extraFlags: ["g"])
+        };
+    }
+
+    protected override RegexLessonPlan BuildRegexPlan(Random rng)
+    {
+        // The "25" in "25 cents" has a space before it, not a dollar sign, so it must not match.
+        return new RegexLessonPlan(
+            targetString: "Cost is $25 or 25 cents or $100",
+            expectedMatches:
+            [
+                new ExpectedRegexMatch("25", 9),
+                new ExpectedRegexMatch("100", 28)
+            ],
+            flags: "g",
+            null,
+            [
+                "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range",
+                "char-class", "quantifier", "lazy", "anchor", "boundary", "alternation", "group-open", "group-close",
+                "group-modifier", "backreference"
+            ]);
+    }
+}

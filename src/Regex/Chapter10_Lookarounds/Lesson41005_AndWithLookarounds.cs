@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+
+namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter10_Lookarounds;
+
+/// <summary>
+/// AND challenge: a whole word must contain b, e and t, in any order, so each condition is checked
+/// as its own assertion.
+/// </summary>
+public sealed class Lesson41005_AndWithLookarounds : RegexLessonStrategyBase
+{
+    public override LessonMetadata Metadata { get; } = new(
+        lessonId: 41005,
+        title: "AND with lookarounds",
+        shortDescription: "Combine lookaheads to express multi-condition AND logic cleanly.",
+        category: LessonCategory.RegexLookarounds,
+        difficulty: 4,
+        prerequisites: [41004],
+        tags: ["regex", "lookaround", "and-condition"],
+        estimatedMinutes: 5,
+        null,
+        LessonKind.Challenge,
+        LessonGradingRuntime.RegexBrowser,
+        49,
+        LessonShape.ClassMembers,
+        LessonPreprocessor.None);
+
+    protected override IReadOnlyList<string> BuildInstructions(Random rng)
+    {
+        return new[]
+        {
+            "Concept: stacked lookaheads can enforce multiple required traits simultaneously.",
+            "Stack two lookaheads as an AND: `\\b(?=\\w*b)(?=\\w*e)\\w*t\\w*\\b`.",
+            "Use the **g** flag."
+        };
+    }
+
+    protected override IReadOnlyList<RegexLessonHint> BuildHints(Random rng)
+    {
+        return new[]
+        {
+            Hint(
+                "Each `(?=\\w*X)` says \"somewhere ahead in this word there must be an X\". Multiple of them stacked = AND.",
+                [new HintHighlightSpan(0, 6), new HintHighlightSpan(11, 3), new HintHighlightSpan(20, 4)],
+                extraFlags: ["g"]),
+            Hint(
+                "`but` (no e), `bath` (no e), and `tea` (no b) are deliberately excluded — they fail one of the three lookaheads.")
+        };
+    }
+
+    protected override RegexLessonPlan BuildRegexPlan(Random rng)
+    {
+        // The rejected words are "but" (no e), "nope" (no b or t), "bath" (no e) and "tea" (no b);
+        // the hint text must keep listing the words that really fail.
+        return new RegexLessonPlan(
+            targetString: "subtle but bet nope best bath tea",
+            expectedMatches:
+            [
+                new ExpectedRegexMatch("subtle", 0),
+                new ExpectedRegexMatch("bet", 11),
+                new ExpectedRegexMatch("best", 20)
+            ],
+            flags: "g",
+            null,
+            [
+                "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range",
+                "char-class", "quantifier", "lazy", "anchor", "boundary", "alternation", "group-open", "group-close",
+                "group-modifier", "backreference"
+            ]);
+    }
+}

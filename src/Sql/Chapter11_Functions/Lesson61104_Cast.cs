@@ -1,0 +1,706 @@
+using System;
+using System.Collections.Generic;
+
+namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter11_Functions
+{
+    /// <summary>
+    /// Sealed lesson strategy that supplies the CAST challenge. It provides three interchangeable
+    /// sample datasets, the prompts and expected scalar result for each, hints, and lesson
+    /// metadata.
+    /// </summary>
+    public sealed class Lesson61104_Cast : SqlLessonStrategyBase
+    {
+        /// <summary>
+        /// Tables are dropped children first, in reverse order of their REFERENCES, so no table is
+        /// dropped while another still points at it. They are then created parents first, so each
+        /// foreign key names a table that already exists. Moving a CREATE above the table it
+        /// references, or a DROP below its parent's, breaks the script. IF EXISTS lets the same
+        /// script run against a fresh or an already populated database.
+        /// </summary>
+        private const string TravelSchema =
+            "DROP TABLE IF EXISTS traveler_interests;\n" +
+            "DROP TABLE IF EXISTS interests;\n" +
+            "DROP TABLE IF EXISTS sponsorships;\n" +
+            "DROP TABLE IF EXISTS sponsors;\n" +
+            "DROP TABLE IF EXISTS trip_activities;\n" +
+            "DROP TABLE IF EXISTS activities;\n" +
+            "DROP TABLE IF EXISTS trips;\n" +
+            "DROP TABLE IF EXISTS destinations;\n" +
+            "DROP TABLE IF EXISTS travelers;\n" +
+            "\n" +
+            "CREATE TABLE travelers (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    first_name VARCHAR NOT NULL,\n" +
+            "    last_name VARCHAR NOT NULL,\n" +
+            "    email VARCHAR NOT NULL,\n" +
+            "    birth_date DATE,\n" +
+            "    home_country VARCHAR NOT NULL,\n" +
+            "    joined_date DATE NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE destinations (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    country_code VARCHAR NOT NULL,\n" +
+            "    city VARCHAR NOT NULL,\n" +
+            "    region VARCHAR NOT NULL,\n" +
+            "    description VARCHAR,\n" +
+            "    avg_daily_cost DECIMAL(10, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE trips (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    traveler_id INTEGER NOT NULL REFERENCES travelers(id),\n" +
+            "    destination_id INTEGER NOT NULL REFERENCES destinations(id),\n" +
+            "    start_date DATE NOT NULL,\n" +
+            "    end_date DATE,\n" +
+            "    status VARCHAR NOT NULL,\n" +
+            "    budget DECIMAL(10, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE activities (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    destination_id INTEGER NOT NULL REFERENCES destinations(id),\n" +
+            "    name VARCHAR NOT NULL,\n" +
+            "    category VARCHAR NOT NULL,\n" +
+            "    difficulty INTEGER NOT NULL,\n" +
+            "    cost DECIMAL(10, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE trip_activities (\n" +
+            "    trip_id INTEGER NOT NULL REFERENCES trips(id),\n" +
+            "    activity_id INTEGER NOT NULL REFERENCES activities(id),\n" +
+            "    rating INTEGER,\n" +
+            "    notes VARCHAR,\n" +
+            "    PRIMARY KEY (trip_id, activity_id)\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE sponsors (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    name VARCHAR NOT NULL,\n" +
+            "    organization VARCHAR NOT NULL,\n" +
+            "    donation_total DECIMAL(12, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE sponsorships (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    sponsor_id INTEGER NOT NULL REFERENCES sponsors(id),\n" +
+            "    traveler_id INTEGER NOT NULL REFERENCES travelers(id),\n" +
+            "    amount DECIMAL(10, 2) NOT NULL,\n" +
+            "    sponsored_date DATE NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE interests (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    name VARCHAR NOT NULL,\n" +
+            "    category VARCHAR NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE traveler_interests (\n" +
+            "    traveler_id INTEGER NOT NULL REFERENCES travelers(id),\n" +
+            "    interest_id INTEGER NOT NULL REFERENCES interests(id),\n" +
+            "    rating INTEGER NOT NULL,\n" +
+            "    PRIMARY KEY (traveler_id, interest_id)\n" +
+            ");";
+
+        /// <summary>
+        /// Inserts follow the same parent-first order as TravelSchema: travelers and destinations
+        /// before trips, trips and activities before trip_activities, sponsors before sponsorships,
+        /// interests before traveler_interests. Every foreign key value must match an id inserted
+        /// earlier in this string. The last trip_activities row leaves rating and notes NULL, which
+        /// the schema allows. traveler_interests.rating is NOT NULL and cannot take the same.
+        /// </summary>
+        private const string TravelSeed =
+            "INSERT INTO travelers VALUES\n" +
+            "    (1,  'Ada',      'Lovelace',   'ada@syleza.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),\n" +
+            "    (2,  'Grace',    'Hopper',     'grace@syleza.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),\n" +
+            "    (3,  'Alan',     'Turing',     'alan@syleza.example',     DATE '1988-06-23', 'USA',     DATE '2020-01-15'),\n" +
+            "    (4,  'Linus',    'Torvalds',   'linus@syleza.example',    DATE '1995-12-28', 'USA',     DATE '2020-05-22'),\n" +
+            "    (5,  'Margaret', 'Hamilton',   'margaret@syleza.example', DATE '1992-08-17', 'Kenya',   DATE '2021-03-08'),\n" +
+            "    (6,  'Dennis',   'Ritchie',    'dennis@syleza.example',   DATE '1987-09-09', 'Kenya',   DATE '2021-07-19'),\n" +
+            "    (7,  'Anders',   'Hejlsberg',  'anders@syleza.example',   DATE '1983-12-02', 'Japan',   DATE '2022-02-14'),\n" +
+            "    (8,  'Brendan',  'Eich',       'brendan@syleza.example', DATE '1991-07-04', 'Brazil',   DATE '2022-06-30'),\n" +
+            "    (9,  'Guido',    'vanRossum',  'guido@syleza.example',    DATE '1989-01-31', 'Brazil',  DATE '2022-09-11'),\n" +
+            "    (10, 'Yukihiro', 'Matsumoto',  'yukihiro@syleza.example', DATE '1994-04-14', 'Japan',   DATE '2023-01-05'),\n" +
+            "    (11, 'Ken',      'Thompson',   'ken@syleza.example',      DATE '1986-02-04', 'Iceland', DATE '2023-04-18'),\n" +
+            "    (12, 'Rob',      'Pike',       'rob@syleza.example',      DATE '1993-10-25', 'USA',     DATE '2023-07-22');\n" +
+            "\n" +
+            "INSERT INTO destinations VALUES\n" +
+            "    (1,  'JPN', 'Tokyo',          'Asia',          'Bustling metropolis with neon and tradition', 220.00),\n" +
+            "    (2,  'JPN', 'Kyoto',          'Asia',          'Ancient temples and gardens',                 200.00),\n" +
+            "    (3,  'NPL', 'Kathmandu',      'Asia',          'Roof of the world, gateway to the Himalayas', 90.00),\n" +
+            "    (4,  'USA', 'Boston',         'North America', 'Historic East Coast harbour city',            180.00),\n" +
+            "    (5,  'USA', 'San Francisco',  'North America', 'Bay Area gateway to redwoods and tech',       250.00),\n" +
+            "    (6,  'KEN', 'Nairobi',        'Africa',        'Gateway to the great savanna safaris',        120.00),\n" +
+            "    (7,  'EGY', 'Cairo',          'Africa',        'Pyramids and the Nile',                       100.00),\n" +
+            "    (8,  'BRA', 'Rio de Janeiro', 'South America', 'Beachfront wonder with mountain views',       160.00),\n" +
+            "    (9,  'PER', 'Lima',           'South America', 'Coastal gateway to the Andes',                110.00),\n" +
+            "    (10, 'ISL', 'Reykjavik',      'Europe',        'Northern lights and volcanic landscapes',     250.00);\n" +
+            "\n" +
+            "INSERT INTO trips VALUES\n" +
+            "    (1,  1,  1,  DATE '2023-03-15', DATE '2023-03-25', 'complete',  2200.00),\n" +
+            "    (2,  1,  6,  DATE '2024-01-10', DATE '2024-01-22', 'complete',  1450.00),\n" +
+            "    (3,  2,  3,  DATE '2023-05-01', DATE '2023-05-15', 'complete',  1300.00),\n" +
+            "    (4,  2,  10, DATE '2024-06-12', NULL,              'active',    2700.00),\n" +
+            "    (5,  3,  4,  DATE '2023-07-08', DATE '2023-07-14', 'complete',  1100.00),\n" +
+            "    (6,  3,  8,  DATE '2024-02-20', DATE '2024-03-02', 'complete',  1700.00),\n" +
+            "    (7,  4,  5,  DATE '2024-04-01', DATE '2024-04-10', 'complete',  2400.00),\n" +
+            "    (8,  5,  6,  DATE '2024-08-15', NULL,              'active',    1200.00),\n" +
+            "    (9,  6,  7,  DATE '2023-11-02', DATE '2023-11-12', 'complete',  1000.00),\n" +
+            "    (10, 7,  2,  DATE '2024-03-22', DATE '2024-04-02', 'complete',  2000.00),\n" +
+            "    (11, 8,  9,  DATE '2024-05-05', DATE '2024-05-13', 'complete',  900.00),\n" +
+            "    (12, 8,  8,  DATE '2024-09-01', NULL,              'active',    1500.00),\n" +
+            "    (13, 9,  10, DATE '2023-12-18', DATE '2023-12-30', 'complete',  2800.00),\n" +
+            "    (14, 10, 1,  DATE '2024-07-04', NULL,              'active',    2100.00),\n" +
+            "    (15, 11, 5,  DATE '2024-02-14', DATE '2024-02-21', 'cancelled', 2200.00),\n" +
+            "    (16, 12, 3,  DATE '2023-08-09', DATE '2023-08-20', 'complete',  1200.00),\n" +
+            "    (17, 12, 7,  DATE '2024-10-01', NULL,              'active',    1100.00),\n" +
+            "    (18, 4,  1,  DATE '2023-06-01', DATE '2023-06-10', 'cancelled', 2300.00);\n" +
+            "\n" +
+            "INSERT INTO activities VALUES\n" +
+            "    (1, 1,  'Sushi tasting tour',   'Culinary', 1, 80.00),\n" +
+            "    (2, 1,  'Robot cafe visit',     'Cultural', 1, 30.00),\n" +
+            "    (3, 3,  'Everest base trek',    'Adventure', 5, 450.00),\n" +
+            "    (4, 6,  'Maasai Mara safari',   'Wildlife', 3, 320.00),\n" +
+            "    (5, 8,  'Sugarloaf cable car',  'Sightseeing', 2, 60.00),\n" +
+            "    (6, 10, 'Glacier hike',         'Adventure', 4, 280.00),\n" +
+            "    (7, 5,  'Golden Gate cycling',  'Active',   2, 45.00),\n" +
+            "    (8, 2,  'Bamboo grove walk',    'Cultural', 1, 25.00);\n" +
+            "\n" +
+            "INSERT INTO trip_activities VALUES\n" +
+            "    (1,  1, 5, 'Best meal of my life'),\n" +
+            "    (1,  2, 4, NULL),\n" +
+            "    (2,  4, 5, 'Saw the great migration'),\n" +
+            "    (3,  3, 5, 'Tough but unforgettable'),\n" +
+            "    (3,  8, 4, NULL),\n" +
+            "    (5,  7, 3, NULL),\n" +
+            "    (6,  5, 4, 'Great views'),\n" +
+            "    (7,  7, 5, 'Loved every mile'),\n" +
+            "    (9,  4, 4, NULL),\n" +
+            "    (10, 8, 5, 'Magical'),\n" +
+            "    (13, 6, 5, 'Highlight of the trip'),\n" +
+            "    (14, 1, 4, NULL),\n" +
+            "    (14, 2, 3, NULL),\n" +
+            "    (16, 3, 4, 'Tough conditions'),\n" +
+            "    (17, 4, NULL, NULL);\n" +
+            "\n" +
+            "INSERT INTO sponsors VALUES\n" +
+            "    (1, 'Aurora Foundation',    'Aurora Foundation Trust',  45000.00),\n" +
+            "    (2, 'Pinnacle Logistics',   'Pinnacle Holdings',        28000.00),\n" +
+            "    (3, 'Greenleaf Coffee Co',  'Greenleaf Coffee Co',      19500.00),\n" +
+            "    (4, 'Saffron Microfinance', 'Saffron Group',            33000.00),\n" +
+            "    (5, 'Westwind Energy',      'Westwind Energy Corp',     52000.00);\n" +
+            "\n" +
+            "INSERT INTO sponsorships VALUES\n" +
+            "    (1, 1, 1,  3500.00, DATE '2023-02-10'),\n" +
+            "    (2, 1, 5,  4200.00, DATE '2023-10-12'),\n" +
+            "    (3, 2, 3,  2200.00, DATE '2023-06-20'),\n" +
+            "    (4, 3, 8,  1500.00, DATE '2024-03-15'),\n" +
+            "    (5, 4, 6,  2800.00, DATE '2023-09-30'),\n" +
+            "    (6, 4, 11, 4500.00, DATE '2024-01-15'),\n" +
+            "    (7, 5, 2,  5000.00, DATE '2024-05-22'),\n" +
+            "    (8, 5, 9,  3700.00, DATE '2023-11-08');\n" +
+            "\n" +
+            "INSERT INTO interests VALUES\n" +
+            "    (1, 'Hiking',       'Outdoor'),\n" +
+            "    (2, 'Photography',  'Creative'),\n" +
+            "    (3, 'Local Cuisine','Culinary'),\n" +
+            "    (4, 'Wildlife',     'Outdoor'),\n" +
+            "    (5, 'History',      'Cultural'),\n" +
+            "    (6, 'Language',     'Cultural');\n" +
+            "\n" +
+            "INSERT INTO traveler_interests VALUES\n" +
+            "    (1,  3, 5),\n" +
+            "    (1,  5, 4),\n" +
+            "    (2,  1, 5),\n" +
+            "    (2,  4, 4),\n" +
+            "    (3,  2, 5),\n" +
+            "    (4,  1, 4),\n" +
+            "    (5,  4, 5),\n" +
+            "    (5,  6, 3),\n" +
+            "    (6,  3, 5),\n" +
+            "    (7,  5, 5),\n" +
+            "    (8,  3, 4),\n" +
+            "    (9,  2, 5),\n" +
+            "    (10, 5, 4),\n" +
+            "    (11, 1, 5);";
+
+        /// <summary>
+        /// Same shape as TravelSchema with renamed tables and columns. Drops run child-to-parent
+        /// and creates run parent-to-child. The REFERENCES ordering rule applies here too.
+        /// </summary>
+        private const string VideoGamesSchema =
+            "DROP TABLE IF EXISTS player_genres;\n" +
+            "DROP TABLE IF EXISTS genres;\n" +
+            "DROP TABLE IF EXISTS team_memberships;\n" +
+            "DROP TABLE IF EXISTS teams;\n" +
+            "DROP TABLE IF EXISTS session_achievements;\n" +
+            "DROP TABLE IF EXISTS achievements;\n" +
+            "DROP TABLE IF EXISTS play_sessions;\n" +
+            "DROP TABLE IF EXISTS games;\n" +
+            "DROP TABLE IF EXISTS players;\n" +
+            "\n" +
+            "CREATE TABLE players (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    first_name VARCHAR NOT NULL,\n" +
+            "    last_name VARCHAR NOT NULL,\n" +
+            "    gamertag VARCHAR NOT NULL,\n" +
+            "    birth_date DATE,\n" +
+            "    region VARCHAR NOT NULL,\n" +
+            "    joined_date DATE NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE games (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    platform VARCHAR NOT NULL,\n" +
+            "    title VARCHAR NOT NULL,\n" +
+            "    studio VARCHAR NOT NULL,\n" +
+            "    description VARCHAR,\n" +
+            "    price DECIMAL(10, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE play_sessions (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    player_id INTEGER NOT NULL REFERENCES players(id),\n" +
+            "    game_id INTEGER NOT NULL REFERENCES games(id),\n" +
+            "    start_date DATE NOT NULL,\n" +
+            "    end_date DATE,\n" +
+            "    status VARCHAR NOT NULL,\n" +
+            "    hours_played DECIMAL(10, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE achievements (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    game_id INTEGER NOT NULL REFERENCES games(id),\n" +
+            "    name VARCHAR NOT NULL,\n" +
+            "    category VARCHAR NOT NULL,\n" +
+            "    difficulty INTEGER NOT NULL,\n" +
+            "    points DECIMAL(10, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE session_achievements (\n" +
+            "    session_id INTEGER NOT NULL REFERENCES play_sessions(id),\n" +
+            "    achievement_id INTEGER NOT NULL REFERENCES achievements(id),\n" +
+            "    rating INTEGER,\n" +
+            "    notes VARCHAR,\n" +
+            "    PRIMARY KEY (session_id, achievement_id)\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE teams (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    name VARCHAR NOT NULL,\n" +
+            "    organization VARCHAR NOT NULL,\n" +
+            "    total_winnings DECIMAL(12, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE team_memberships (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    team_id INTEGER NOT NULL REFERENCES teams(id),\n" +
+            "    player_id INTEGER NOT NULL REFERENCES players(id),\n" +
+            "    salary DECIMAL(10, 2) NOT NULL,\n" +
+            "    joined_date DATE NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE genres (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    name VARCHAR NOT NULL,\n" +
+            "    category VARCHAR NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE player_genres (\n" +
+            "    player_id INTEGER NOT NULL REFERENCES players(id),\n" +
+            "    genre_id INTEGER NOT NULL REFERENCES genres(id),\n" +
+            "    rating INTEGER NOT NULL,\n" +
+            "    PRIMARY KEY (player_id, genre_id)\n" +
+            ");";
+
+        /// <summary>
+        /// The ids, foreign key pairs and NULL placement match TravelSeed row for row, so the id-1
+        /// answer is the same across themes. Rows must stay in parent-before-child order so every
+        /// player_id, game_id, session_id, achievement_id, team_id and genre_id already exists when
+        /// it is inserted.
+        /// </summary>
+        private const string VideoGamesSeed =
+            "INSERT INTO players VALUES\n" +
+            "    (1,  'Ada',      'Lovelace',   'AdaTheAce',       DATE '1985-12-10', 'Asia',           DATE '2019-04-12'),\n" +
+            "    (2,  'Grace',    'Hopper',     'GraceGG',         DATE '1990-09-09', 'Asia',           DATE '2019-08-03'),\n" +
+            "    (3,  'Alan',     'Turing',     'TuringTactical',  DATE '1988-06-23', 'North America',  DATE '2020-01-15'),\n" +
+            "    (4,  'Linus',    'Torvalds',   'LinusLazer',      DATE '1995-12-28', 'North America',  DATE '2020-05-22'),\n" +
+            "    (5,  'Margaret', 'Hamilton',   'CodeQueenM',      DATE '1992-08-17', 'Africa',         DATE '2021-03-08'),\n" +
+            "    (6,  'Dennis',   'Ritchie',    'DennisDash',      DATE '1987-09-09', 'Africa',         DATE '2021-07-19'),\n" +
+            "    (7,  'Anders',   'Hejlsberg',  'AndersArcade',    DATE '1983-12-02', 'Asia',           DATE '2022-02-14'),\n" +
+            "    (8,  'Brendan',  'Eich',       'BrendanBlitz',    DATE '1991-07-04', 'South America',  DATE '2022-06-30'),\n" +
+            "    (9,  'Guido',    'vanRossum',  'GuidoGameOver',   DATE '1989-01-31', 'South America',  DATE '2022-09-11'),\n" +
+            "    (10, 'Yukihiro', 'Matsumoto',  'YukiYotta',       DATE '1994-04-14', 'Asia',           DATE '2023-01-05'),\n" +
+            "    (11, 'Ken',      'Thompson',   'KenKombo',        DATE '1986-02-04', 'Europe',         DATE '2023-04-18'),\n" +
+            "    (12, 'Rob',      'Pike',       'RobRogue',        DATE '1993-10-25', 'North America',  DATE '2023-07-22');\n" +
+            "\n" +
+            "INSERT INTO games VALUES\n" +
+            "    (1,  'PC',      'Pixel Quest',   'Indie Studios',     'Retro pixel-art platformer with secrets',     19.99),\n" +
+            "    (2,  'PC',      'Lantern Path',  'Indie Studios',     'Story-driven puzzle adventure',                29.99),\n" +
+            "    (3,  'Mobile',  'Tap Cascade',   'Indie Studios',     'Puzzle cascade with combos',                    4.99),\n" +
+            "    (4,  'Console', 'Galaxy Drift',  'Stardust Games',    'Arcade-feel space racer',                      24.99),\n" +
+            "    (5,  'PC',      'Soundwave',     'Stardust Games',    'Rhythm and music game',                        14.99),\n" +
+            "    (6,  'Mobile',  'Sky Patrol',    'Quickplay',         'Tower defense with daily challenges',           7.99),\n" +
+            "    (7,  'Mobile',  'Tide Pool',     'Quickplay',         'Relaxing ocean simulator',                      3.99),\n" +
+            "    (8,  'PC',      'Forest Run',    'Greenleaf Studio',  'Open-world survival',                          34.99),\n" +
+            "    (9,  'Console', 'Iron Frontier', 'Greenleaf Studio',  'First-person campaign in alternate history',   49.99),\n" +
+            "    (10, 'Console', 'Wave Arena',    'Tidal Interactive', 'Online battle arena',                          39.99);\n" +
+            "\n" +
+            "INSERT INTO play_sessions VALUES\n" +
+            "    (1,  1,  1,  DATE '2023-03-15', DATE '2023-03-25', 'complete',  22.00),\n" +
+            "    (2,  1,  6,  DATE '2024-01-10', DATE '2024-01-22', 'complete',  14.50),\n" +
+            "    (3,  2,  3,  DATE '2023-05-01', DATE '2023-05-15', 'complete',  13.00),\n" +
+            "    (4,  2,  10, DATE '2024-06-12', NULL,              'active',    27.00),\n" +
+            "    (5,  3,  4,  DATE '2023-07-08', DATE '2023-07-14', 'complete',  11.00),\n" +
+            "    (6,  3,  8,  DATE '2024-02-20', DATE '2024-03-02', 'complete',  17.00),\n" +
+            "    (7,  4,  5,  DATE '2024-04-01', DATE '2024-04-10', 'complete',  24.00),\n" +
+            "    (8,  5,  6,  DATE '2024-08-15', NULL,              'active',    12.00),\n" +
+            "    (9,  6,  7,  DATE '2023-11-02', DATE '2023-11-12', 'complete',  10.00),\n" +
+            "    (10, 7,  2,  DATE '2024-03-22', DATE '2024-04-02', 'complete',  20.00),\n" +
+            "    (11, 8,  9,  DATE '2024-05-05', DATE '2024-05-13', 'complete',   9.00),\n" +
+            "    (12, 8,  8,  DATE '2024-09-01', NULL,              'active',    15.00),\n" +
+            "    (13, 9,  10, DATE '2023-12-18', DATE '2023-12-30', 'complete',  28.00),\n" +
+            "    (14, 10, 1,  DATE '2024-07-04', NULL,              'active',    21.00),\n" +
+            "    (15, 11, 5,  DATE '2024-02-14', DATE '2024-02-21', 'cancelled', 22.00),\n" +
+            "    (16, 12, 3,  DATE '2023-08-09', DATE '2023-08-20', 'complete',  12.00),\n" +
+            "    (17, 12, 7,  DATE '2024-10-01', NULL,              'active',    11.00),\n" +
+            "    (18, 4,  1,  DATE '2023-06-01', DATE '2023-06-10', 'cancelled', 23.00);\n" +
+            "\n" +
+            "INSERT INTO achievements VALUES\n" +
+            "    (1, 1,  'First Pixel',       'Story',     1, 10.00),\n" +
+            "    (2, 1,  'Speed Runner',      'Skill',     5, 50.00),\n" +
+            "    (3, 3,  'Combo Master',      'Skill',     5, 45.00),\n" +
+            "    (4, 6,  'Wave Survivor',     'Endurance', 3, 32.00),\n" +
+            "    (5, 8,  'Lone Wolf',         'Story',     2, 20.00),\n" +
+            "    (6, 10, 'MVP',               'Competitive', 4, 40.00),\n" +
+            "    (7, 5,  'Perfect Pitch',     'Skill',     2, 22.00),\n" +
+            "    (8, 2,  'Lantern Lighter',   'Story',     1, 12.00);\n" +
+            "\n" +
+            "INSERT INTO session_achievements VALUES\n" +
+            "    (1,  1, 5, 'Got it on the first try'),\n" +
+            "    (1,  2, 4, NULL),\n" +
+            "    (2,  4, 5, 'Survived round 50'),\n" +
+            "    (3,  3, 5, 'Insane combo streak'),\n" +
+            "    (3,  8, 4, NULL),\n" +
+            "    (5,  7, 3, NULL),\n" +
+            "    (6,  5, 4, 'Sneaky solo run'),\n" +
+            "    (7,  7, 5, 'Loved this one'),\n" +
+            "    (9,  4, 4, NULL),\n" +
+            "    (10, 8, 5, 'Magical ending'),\n" +
+            "    (13, 6, 5, 'Carried the team'),\n" +
+            "    (14, 1, 4, NULL),\n" +
+            "    (14, 2, 3, NULL),\n" +
+            "    (16, 3, 4, 'Almost a perfect run'),\n" +
+            "    (17, 4, NULL, NULL);\n" +
+            "\n" +
+            "INSERT INTO teams VALUES\n" +
+            "    (1, 'Aurora Esports',    'Aurora Esports Trust',     45000.00),\n" +
+            "    (2, 'Pinnacle Gaming',   'Pinnacle Holdings',        28000.00),\n" +
+            "    (3, 'Greenleaf Vipers',  'Greenleaf Org',            19500.00),\n" +
+            "    (4, 'Saffron Squadron',  'Saffron Group',            33000.00),\n" +
+            "    (5, 'Westwind Wolves',   'Westwind Corp',            52000.00);\n" +
+            "\n" +
+            "INSERT INTO team_memberships VALUES\n" +
+            "    (1, 1, 1,  3500.00, DATE '2023-02-10'),\n" +
+            "    (2, 1, 5,  4200.00, DATE '2023-10-12'),\n" +
+            "    (3, 2, 3,  2200.00, DATE '2023-06-20'),\n" +
+            "    (4, 3, 8,  1500.00, DATE '2024-03-15'),\n" +
+            "    (5, 4, 6,  2800.00, DATE '2023-09-30'),\n" +
+            "    (6, 4, 11, 4500.00, DATE '2024-01-15'),\n" +
+            "    (7, 5, 2,  5000.00, DATE '2024-05-22'),\n" +
+            "    (8, 5, 9,  3700.00, DATE '2023-11-08');\n" +
+            "\n" +
+            "INSERT INTO genres VALUES\n" +
+            "    (1, 'Platformer', 'Action'),\n" +
+            "    (2, 'Puzzle',     'Casual'),\n" +
+            "    (3, 'RPG',        'Story'),\n" +
+            "    (4, 'Shooter',    'Action'),\n" +
+            "    (5, 'Strategy',   'Tactical'),\n" +
+            "    (6, 'Rhythm',     'Casual');\n" +
+            "\n" +
+            "INSERT INTO player_genres VALUES\n" +
+            "    (1,  3, 5),\n" +
+            "    (1,  5, 4),\n" +
+            "    (2,  1, 5),\n" +
+            "    (2,  4, 4),\n" +
+            "    (3,  2, 5),\n" +
+            "    (4,  1, 4),\n" +
+            "    (5,  4, 5),\n" +
+            "    (5,  6, 3),\n" +
+            "    (6,  3, 5),\n" +
+            "    (7,  5, 5),\n" +
+            "    (8,  3, 4),\n" +
+            "    (9,  2, 5),\n" +
+            "    (10, 5, 4),\n" +
+            "    (11, 1, 5);";
+
+        /// <summary>
+        /// Same shape as the other two schemas. Child tables are dropped before parents, and
+        /// parents are created before children, so REFERENCES always name an existing table.
+        /// </summary>
+        private const string AnimalsSchema =
+            "DROP TABLE IF EXISTS researcher_specialties;\n" +
+            "DROP TABLE IF EXISTS traits;\n" +
+            "DROP TABLE IF EXISTS field_assignments;\n" +
+            "DROP TABLE IF EXISTS sanctuaries;\n" +
+            "DROP TABLE IF EXISTS sighting_behaviors;\n" +
+            "DROP TABLE IF EXISTS behaviors;\n" +
+            "DROP TABLE IF EXISTS sightings;\n" +
+            "DROP TABLE IF EXISTS species;\n" +
+            "DROP TABLE IF EXISTS researchers;\n" +
+            "\n" +
+            "CREATE TABLE researchers (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    first_name VARCHAR NOT NULL,\n" +
+            "    last_name VARCHAR NOT NULL,\n" +
+            "    email VARCHAR NOT NULL,\n" +
+            "    birth_date DATE,\n" +
+            "    home_country VARCHAR NOT NULL,\n" +
+            "    joined_date DATE NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE species (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    class_code VARCHAR NOT NULL,\n" +
+            "    common_name VARCHAR NOT NULL,\n" +
+            "    family VARCHAR NOT NULL,\n" +
+            "    description VARCHAR,\n" +
+            "    conservation_cost DECIMAL(10, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE sightings (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    researcher_id INTEGER NOT NULL REFERENCES researchers(id),\n" +
+            "    species_id INTEGER NOT NULL REFERENCES species(id),\n" +
+            "    sighting_date DATE NOT NULL,\n" +
+            "    end_date DATE,\n" +
+            "    status VARCHAR NOT NULL,\n" +
+            "    equipment_cost DECIMAL(10, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE behaviors (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    species_id INTEGER NOT NULL REFERENCES species(id),\n" +
+            "    name VARCHAR NOT NULL,\n" +
+            "    category VARCHAR NOT NULL,\n" +
+            "    difficulty INTEGER NOT NULL,\n" +
+            "    observation_hours DECIMAL(10, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE sighting_behaviors (\n" +
+            "    sighting_id INTEGER NOT NULL REFERENCES sightings(id),\n" +
+            "    behavior_id INTEGER NOT NULL REFERENCES behaviors(id),\n" +
+            "    rating INTEGER,\n" +
+            "    notes VARCHAR,\n" +
+            "    PRIMARY KEY (sighting_id, behavior_id)\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE sanctuaries (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    name VARCHAR NOT NULL,\n" +
+            "    organization VARCHAR NOT NULL,\n" +
+            "    annual_budget DECIMAL(12, 2) NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE field_assignments (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    sanctuary_id INTEGER NOT NULL REFERENCES sanctuaries(id),\n" +
+            "    researcher_id INTEGER NOT NULL REFERENCES researchers(id),\n" +
+            "    stipend DECIMAL(10, 2) NOT NULL,\n" +
+            "    assigned_date DATE NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE traits (\n" +
+            "    id INTEGER PRIMARY KEY,\n" +
+            "    name VARCHAR NOT NULL,\n" +
+            "    category VARCHAR NOT NULL\n" +
+            ");\n" +
+            "\n" +
+            "CREATE TABLE researcher_specialties (\n" +
+            "    researcher_id INTEGER NOT NULL REFERENCES researchers(id),\n" +
+            "    trait_id INTEGER NOT NULL REFERENCES traits(id),\n" +
+            "    rating INTEGER NOT NULL,\n" +
+            "    PRIMARY KEY (researcher_id, trait_id)\n" +
+            ");";
+
+        /// <summary>
+        /// The keys mirror the other seeds. researchers row 1 must exist for the expected scalar.
+        /// Parent tables are inserted before the tables that reference them.
+        /// </summary>
+        private const string AnimalsSeed =
+            "INSERT INTO researchers VALUES\n" +
+            "    (1,  'Ada',      'Lovelace',  'ada@wildlife.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),\n" +
+            "    (2,  'Grace',    'Hopper',    'grace@wildlife.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),\n" +
+            "    (3,  'Alan',     'Turing',    'alan@wildlife.example',     DATE '1988-06-23', 'USA',     DATE '2020-01-15'),\n" +
+            "    (4,  'Linus',    'Torvalds',  'linus@wildlife.example',    DATE '1995-12-28', 'USA',     DATE '2020-05-22'),\n" +
+            "    (5,  'Margaret', 'Hamilton',  'margaret@wildlife.example', DATE '1992-08-17', 'Kenya',   DATE '2021-03-08'),\n" +
+            "    (6,  'Dennis',   'Ritchie',   'dennis@wildlife.example',   DATE '1987-09-09', 'Kenya',   DATE '2021-07-19'),\n" +
+            "    (7,  'Anders',   'Hejlsberg', 'anders@wildlife.example',   DATE '1983-12-02', 'Japan',   DATE '2022-02-14'),\n" +
+            "    (8,  'Brendan',  'Eich',      'brendan@wildlife.example',  DATE '1991-07-04', 'Brazil',  DATE '2022-06-30'),\n" +
+            "    (9,  'Guido',    'vanRossum', 'guido@wildlife.example',    DATE '1989-01-31', 'Brazil',  DATE '2022-09-11'),\n" +
+            "    (10, 'Yukihiro', 'Matsumoto', 'yukihiro@wildlife.example', DATE '1994-04-14', 'Japan',   DATE '2023-01-05'),\n" +
+            "    (11, 'Ken',      'Thompson',  'ken@wildlife.example',      DATE '1986-02-04', 'Iceland', DATE '2023-04-18'),\n" +
+            "    (12, 'Rob',      'Pike',      'rob@wildlife.example',      DATE '1993-10-25', 'USA',     DATE '2023-07-22');\n" +
+            "\n" +
+            "INSERT INTO species VALUES\n" +
+            "    (1,  'MAM', 'Snow Leopard',         'Felidae',         'Mountain predator of central Asia',          1500.00),\n" +
+            "    (2,  'MAM', 'Bengal Tiger',         'Felidae',         'Apex predator of Indian forests',            1400.00),\n" +
+            "    (3,  'MAM', 'Iberian Lynx',         'Felidae',         'Mediterranean forest cat',                    900.00),\n" +
+            "    (4,  'MAM', 'African Elephant',     'Elephantidae',    'Largest land mammal',                         800.00),\n" +
+            "    (5,  'MAM', 'Asian Elephant',       'Elephantidae',    'Forest-dwelling pachyderm',                   850.00),\n" +
+            "    (6,  'BRD', 'Andean Condor',        'Cathartidae',     'Largest flying bird in the Americas',         600.00),\n" +
+            "    (7,  'BRD', 'Wandering Albatross',  'Cathartidae',     'Longest seabird wingspan',                   1100.00),\n" +
+            "    (8,  'AMP', 'Axolotl',              'Ambystomatidae',  'Neotenic salamander of Mexico',               400.00),\n" +
+            "    (9,  'AMP', 'Tiger Salamander',     'Ambystomatidae',  'Burrowing salamander of North America',       350.00),\n" +
+            "    (10, 'REP', 'Nile Crocodile',       'Crocodylidae',    'Largest African reptile',                     500.00);\n" +
+            "\n" +
+            "INSERT INTO sightings VALUES\n" +
+            "    (1,  1,  1,  DATE '2023-03-15', DATE '2023-03-25', 'complete',  2200.00),\n" +
+            "    (2,  1,  6,  DATE '2024-01-10', DATE '2024-01-22', 'complete',  1450.00),\n" +
+            "    (3,  2,  3,  DATE '2023-05-01', DATE '2023-05-15', 'complete',  1300.00),\n" +
+            "    (4,  2,  10, DATE '2024-06-12', NULL,              'active',    2700.00),\n" +
+            "    (5,  3,  4,  DATE '2023-07-08', DATE '2023-07-14', 'complete',  1100.00),\n" +
+            "    (6,  3,  8,  DATE '2024-02-20', DATE '2024-03-02', 'complete',  1700.00),\n" +
+            "    (7,  4,  5,  DATE '2024-04-01', DATE '2024-04-10', 'complete',  2400.00),\n" +
+            "    (8,  5,  6,  DATE '2024-08-15', NULL,              'active',    1200.00),\n" +
+            "    (9,  6,  7,  DATE '2023-11-02', DATE '2023-11-12', 'complete',  1000.00),\n" +
+            "    (10, 7,  2,  DATE '2024-03-22', DATE '2024-04-02', 'complete',  2000.00),\n" +
+            "    (11, 8,  9,  DATE '2024-05-05', DATE '2024-05-13', 'complete',   900.00),\n" +
+            "    (12, 8,  8,  DATE '2024-09-01', NULL,              'active',    1500.00),\n" +
+            "    (13, 9,  10, DATE '2023-12-18', DATE '2023-12-30', 'complete',  2800.00),\n" +
+            "    (14, 10, 1,  DATE '2024-07-04', NULL,              'active',    2100.00),\n" +
+            "    (15, 11, 5,  DATE '2024-02-14', DATE '2024-02-21', 'cancelled', 2200.00),\n" +
+            "    (16, 12, 3,  DATE '2023-08-09', DATE '2023-08-20', 'complete',  1200.00),\n" +
+            "    (17, 12, 7,  DATE '2024-10-01', NULL,              'active',    1100.00),\n" +
+            "    (18, 4,  1,  DATE '2023-06-01', DATE '2023-06-10', 'cancelled', 2300.00);\n" +
+            "\n" +
+            "INSERT INTO behaviors VALUES\n" +
+            "    (1, 1,  'Cliff stalking',        'Hunting',     1, 8.00),\n" +
+            "    (2, 1,  'Den marking',           'Social',      1, 3.00),\n" +
+            "    (3, 3,  'Forest patrol',         'Territorial', 5, 45.00),\n" +
+            "    (4, 6,  'Thermal soaring',       'Flight',      3, 32.00),\n" +
+            "    (5, 8,  'Regeneration cycle',    'Biology',     2, 20.00),\n" +
+            "    (6, 10, 'Ambush feeding',        'Hunting',     4, 40.00),\n" +
+            "    (7, 5,  'Trumpet vocalization',  'Social',      2, 22.00),\n" +
+            "    (8, 2,  'Camouflage in shade',   'Stealth',     1, 12.00);\n" +
+            "\n" +
+            "INSERT INTO sighting_behaviors VALUES\n" +
+            "    (1,  1, 5, 'Once-in-a-lifetime observation'),\n" +
+            "    (1,  2, 4, NULL),\n" +
+            "    (2,  4, 5, 'Spectacular soaring at high altitude'),\n" +
+            "    (3,  3, 5, 'Tough conditions but worth it'),\n" +
+            "    (3,  8, 4, NULL),\n" +
+            "    (5,  7, 3, NULL),\n" +
+            "    (6,  5, 4, 'Documented in field journal'),\n" +
+            "    (7,  7, 5, 'Best vocal recording yet'),\n" +
+            "    (9,  4, 4, NULL),\n" +
+            "    (10, 8, 5, 'Subject was unusually relaxed'),\n" +
+            "    (13, 6, 5, 'Highlight of the expedition'),\n" +
+            "    (14, 1, 4, NULL),\n" +
+            "    (14, 2, 3, NULL),\n" +
+            "    (16, 3, 4, 'Captured on infrared'),\n" +
+            "    (17, 4, NULL, NULL);\n" +
+            "\n" +
+            "INSERT INTO sanctuaries VALUES\n" +
+            "    (1, 'Aurora Wildlife Refuge', 'Aurora Conservation Trust', 45000.00),\n" +
+            "    (2, 'Pinnacle Habitat',       'Pinnacle Holdings',         28000.00),\n" +
+            "    (3, 'Greenleaf Reserve',      'Greenleaf Foundation',      19500.00),\n" +
+            "    (4, 'Saffron Wetlands',       'Saffron Group',             33000.00),\n" +
+            "    (5, 'Westwind Sanctuary',     'Westwind Conservancy',      52000.00);\n" +
+            "\n" +
+            "INSERT INTO field_assignments VALUES\n" +
+            "    (1, 1, 1,  3500.00, DATE '2023-02-10'),\n" +
+            "    (2, 1, 5,  4200.00, DATE '2023-10-12'),\n" +
+            "    (3, 2, 3,  2200.00, DATE '2023-06-20'),\n" +
+            "    (4, 3, 8,  1500.00, DATE '2024-03-15'),\n" +
+            "    (5, 4, 6,  2800.00, DATE '2023-09-30'),\n" +
+            "    (6, 4, 11, 4500.00, DATE '2024-01-15'),\n" +
+            "    (7, 5, 2,  5000.00, DATE '2024-05-22'),\n" +
+            "    (8, 5, 9,  3700.00, DATE '2023-11-08');\n" +
+            "\n" +
+            "INSERT INTO traits VALUES\n" +
+            "    (1, 'Tracking',         'Field'),\n" +
+            "    (2, 'Photography',      'Documentation'),\n" +
+            "    (3, 'Behavioral notes', 'Documentation'),\n" +
+            "    (4, 'Conservation',     'Field'),\n" +
+            "    (5, 'Genetics',         'Lab'),\n" +
+            "    (6, 'Vocalizations',    'Lab');\n" +
+            "\n" +
+            "INSERT INTO researcher_specialties VALUES\n" +
+            "    (1,  3, 5),\n" +
+            "    (1,  5, 4),\n" +
+            "    (2,  1, 5),\n" +
+            "    (2,  4, 4),\n" +
+            "    (3,  2, 5),\n" +
+            "    (4,  1, 4),\n" +
+            "    (5,  4, 5),\n" +
+            "    (5,  6, 3),\n" +
+            "    (6,  3, 5),\n" +
+            "    (7,  5, 5),\n" +
+            "    (8,  3, 4),\n" +
+            "    (9,  2, 5),\n" +
+            "    (10, 5, 4),\n" +
+            "    (11, 1, 5);";
+
+        /// <summary>
+        /// The hints are fixed and do not depend on rng. They go from general advice to the exact
+        /// `CAST(expression AS target_type)` pattern, so reordering them would give the answer away
+        /// earlier.
+        /// </summary>
+        protected override IReadOnlyList<string> BuildHints(Random rng)
+        {
+            // Returns a new array on every call, so callers cannot change a shared list.
+            return new[]
+            {
+                "Start with the core concept first, then shape the query around it.",
+                "Type conversion makes result shapes explicit and predictable.",
+                "Write the source expression first, then specify the target type clearly.",
+                "Pattern: `CAST(expression AS target_type)`."
+            };
+        }
+
+        /// <summary>
+        /// Builds the three themed bindings plus the keyword sets the lesson introduces. The rng
+        /// argument is not used, so the plan is the same on every call.
+        /// </summary>
+        protected override SqlLessonPlan BuildSqlPlan(Random rng)
+        {
+            // Each theme expects the string "1": `CAST(id AS VARCHAR)` on the integer id 1 gives
+            // the text '1'. This holds only while every seed has a row with id 1 in travelers,
+            // players and researchers. If that row is removed or renumbered, the prompt and
+            // Scalar("1") must change together.
+            var themes = Themes(
+                (SqlTheme.Travel, Binding(TravelSchema, TravelSeed,
+                    new[] { "Concept focus: explicit type conversion with CAST.", "For traveler id 1, return `CAST(id AS VARCHAR)` as a single scalar string." },
+                    Scalar("1"), null, null)),
+                (SqlTheme.VideoGames, Binding(VideoGamesSchema, VideoGamesSeed,
+                    new[] { "Concept focus: explicit type conversion with CAST.", "For player id 1, return `CAST(id AS VARCHAR)` as a single scalar string." },
+                    Scalar("1"), null, null)),
+                (SqlTheme.Animals, Binding(AnimalsSchema, AnimalsSeed,
+                    new[] { "Concept focus: explicit type conversion with CAST.", "For researcher id 1, return `CAST(id AS VARCHAR)` as a single scalar string." },
+                    Scalar("1"), null, null)));
+            // The keyword arrays list what the learner's query is expected to use: select, from,
+            // where, as, the = operator and the cast function. Keep them in step with the prompts
+            // if the task changes.
+            return new SqlLessonPlan(
+                themes,
+                SqlLessonIntroduced.Of(new[] { "select" }, new[] { "from", "where", "as" }, null, new[] { "=" }, null, new[] { "cast" }, null, null),
+                null,
+                null);
+        }
+
+        /// <summary>
+        /// The id 61104 matches the class name. 61103 is listed as the prerequisite lesson. Grading
+        /// runs on DuckDB, which is the same engine the schema and seed strings are written for.
+        /// </summary>
+        public override LessonMetadata Metadata { get; } = new(
+            61104,
+            "Convert types with CAST",
+            "Cast values intentionally so downstream expressions and outputs use the type you expect. This builds confidence for real-world SQL work.",
+            LessonCategory.SqlFunctions,
+            2,
+            new[] { 61103 },
+            new[] { "sql", "functions", "cast" }, 3, Array.Empty<string>(), LessonKind.Challenge, LessonGradingRuntime.DuckDbSql, 58, LessonShape.ClassMembers, LessonPreprocessor.None);
+
+    }
+}
