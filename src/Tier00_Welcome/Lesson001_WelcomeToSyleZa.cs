@@ -16,11 +16,11 @@ public sealed class Lesson001_WelcomeToSyleZa : LessonStrategyBase
     /// Array.Empty&lt;string&gt;() fills the positional slot between EstimatedMinutes and Kind.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 1,
+        Id: 1,
         Title: "Welcome to SyleZa",
-        ShortDescription: "Your starting point: how SyleZa lessons work, what Tutorials vs Challenges mean, and how to move through the C# track.",
+        Description: "Your starting point: how SyleZa lessons work, what Tutorials vs Challenges mean, and how to move through the C# track.",
         Category: LessonCategory.Welcome,
-        Tier: 1,
+        Difficulty: 1,
         Prerequisites: Array.Empty<int>(),
         Tags: new[] { "welcome", "tutorial", "onboarding" },
         EstimatedMinutes: 3,
@@ -40,27 +40,27 @@ public sealed class Lesson001_WelcomeToSyleZa : LessonStrategyBase
         var panels = new[]
         {
             new TutorialPanel(
-                Title: "Welcome aboard!",
+                Heading: "Welcome aboard!",
                 Body:
                     "SyleZa is a learning platform for building real things with code. The C# track you are starting now will take you from never having written a line of C# to writing classes, methods, async code, and beyond.\n\n" +
                     "We assume **zero prior knowledge** for these first six lessons. After Tier 0 the lessons get progressively harder, but each one builds on the previous one so you always have a route forward."),
 
             new TutorialPanel(
-                Title: "Two kinds of lessons",
+                Heading: "Two kinds of lessons",
                 Body:
                     "You'll see two badges in the sidebar:\n\n" +
                     "**T (Tutorial)** — like this one. You read, optionally try things in the editor, then click **Continue** to mark it complete. There's no test to pass.\n\n" +
                     "**C (Challenge)** — write code, click **Submit**, and the platform runs hidden tests. Pass all tests to mark the lesson complete and unlock the next one. Each Challenge attempt is randomized, so the goal is to understand what the code does, not memorize one exact answer."),
 
             new TutorialPanel(
-                Title: "How to navigate",
+                Heading: "How to navigate",
                 Body:
                     "The sidebar on the left lists every lesson grouped by topic. The progress badge at the top (`X / Y`) shows how many lessons you've completed.\n\n" +
                     "Locked lessons (with a lock icon) are waiting on prerequisites — finish the lesson(s) they depend on and they'll unlock automatically.\n\n" +
                     "When you're stuck on a Challenge, the **Show hints** button reveals progressive nudges. And if you submit something common-but-wrong (like leaving the template empty), the platform will explain what to try instead — not just say `FAIL`."),
 
             new TutorialPanel(
-                Title: "Ready?",
+                Heading: "Ready?",
                 Body:
                     "Click **Continue** below to mark this tutorial complete. Then move on to **Lesson 2 — What is C#?** in the sidebar.")
         };
@@ -73,6 +73,6 @@ public sealed class Lesson001_WelcomeToSyleZa : LessonStrategyBase
             string.Empty,
             string.Empty,
             new Dictionary<string, object>(),
-            Panels: panels);
+            TutorialContent: panels);
     }
 }

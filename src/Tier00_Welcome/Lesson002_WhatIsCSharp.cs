@@ -13,11 +13,11 @@ public sealed class Lesson002_WhatIsCSharp : LessonStrategyBase
     /// that orders the Welcome tutorials.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 2,
+        Id: 2,
         Title: "What is C#?",
-        ShortDescription: "Meet C# — what it's used for, what the code looks like, and why millions of developers (and game makers) rely on it.",
+        Description: "Meet C# — what it's used for, what the code looks like, and why millions of developers (and game makers) rely on it.",
         Category: LessonCategory.Welcome,
-        Tier: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 1 },
         Tags: new[] { "welcome", "tutorial", "history" },
         EstimatedMinutes: 4,
@@ -37,14 +37,14 @@ public sealed class Lesson002_WhatIsCSharp : LessonStrategyBase
         var panels = new[]
         {
             new TutorialPanel(
-                Title: "What is C#?",
+                Heading: "What is C#?",
                 Body:
                     "C# (pronounced \"see sharp\") is a programming language created at Microsoft in the early 2000s. It's used to build everything from games (Unity), to web servers (ASP.NET), to desktop apps, to phone apps, to cloud services, to machine-learning pipelines.\n\n" +
                     "It's **statically typed** — the compiler checks every operation makes sense BEFORE your code runs. That sounds annoying when you're starting out, but it catches a huge class of bugs for you.\n\n" +
                     "It's **object-oriented** but also borrows useful ideas from functional programming. You'll see what those words mean in later lessons; for now, just know C# is comfortable with both styles."),
 
             new TutorialPanel(
-                Title: "Your first program (probably)",
+                Heading: "Your first program (probably)",
                 Body:
                     "This is the classic \"Hello World\" program. Don't worry about understanding every word yet — we'll break it down piece by piece in the next few lessons. Just get a feel for the **shape** of C# code:",
                 Code:
@@ -59,7 +59,7 @@ public sealed class Lesson002_WhatIsCSharp : LessonStrategyBase
                 CodeLanguage: "csharp"),
 
             new TutorialPanel(
-                Title: "What you should notice",
+                Heading: "What you should notice",
                 Body:
                     "Three things are worth pointing at right now:\n\n" +
                     "**1. Curly braces `{ }`** group blocks of code together. Every `class`, `method`, `if`, and `for` you see will be wrapped in them.\n\n" +
@@ -67,7 +67,7 @@ public sealed class Lesson002_WhatIsCSharp : LessonStrategyBase
                     "**3. Indentation is for humans, not the compiler.** C# doesn't care about your whitespace (unlike Python), but indenting consistently makes your code readable. Stick to 4 spaces."),
 
             new TutorialPanel(
-                Title: "On to the structure",
+                Heading: "On to the structure",
                 Body:
                     "Now that you've seen what C# looks like, the next lesson breaks down what a **class** is — the outermost wrapper around almost every piece of C# code you'll write."),
         };
@@ -80,6 +80,6 @@ public sealed class Lesson002_WhatIsCSharp : LessonStrategyBase
             string.Empty,
             string.Empty,
             new Dictionary<string, object>(),
-            Panels: panels);
+            TutorialContent: panels);
     }
 }

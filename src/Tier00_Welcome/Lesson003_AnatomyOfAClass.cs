@@ -14,11 +14,11 @@ public sealed class Lesson003_AnatomyOfAClass : LessonStrategyBase
     /// the same way as in the other tutorials rather than chosen to match the content.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 3,
+        Id: 3,
         Title: "Anatomy of a Class",
-        ShortDescription: "Learn what a class is (a blueprint for code) and how our playground wraps your work — without typing extra boilerplate.",
+        Description: "Learn what a class is (a blueprint for code) and how our playground wraps your work — without typing extra boilerplate.",
         Category: LessonCategory.Welcome,
-        Tier: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 2 },
         Tags: new[] { "welcome", "tutorial", "classes" },
         EstimatedMinutes: 5,
@@ -40,13 +40,13 @@ public sealed class Lesson003_AnatomyOfAClass : LessonStrategyBase
         var panels = new[]
         {
             new TutorialPanel(
-                Title: "What is a class?",
+                Heading: "What is a class?",
                 Body:
                     "A **class** is a container that groups related data and behavior together. Think of it like a blueprint: the class describes what something can hold (its data, called *fields*) and what it can do (its behavior, called *methods*).\n\n" +
                     "When you actually want to use the blueprint, you create an **instance** of the class — that instance is called an *object*. You can have many objects from the same class, each with their own data."),
 
             new TutorialPanel(
-                Title: "The minimum class declaration",
+                Heading: "The minimum class declaration",
                 Body:
                     "Here's the smallest possible class. It does nothing, but it's valid C#:",
                 Code:
@@ -56,7 +56,7 @@ public sealed class Lesson003_AnatomyOfAClass : LessonStrategyBase
                 CodeLanguage: "csharp"),
 
             new TutorialPanel(
-                Title: "Breaking it down",
+                Heading: "Breaking it down",
                 Body:
                     "**`public`** is an *access modifier*. It says \"anyone can see this class.\" The opposite is `private`, which would hide it.\n\n" +
                     "**`class`** is the keyword that tells C# \"a class declaration follows.\"\n\n" +
@@ -64,7 +64,7 @@ public sealed class Lesson003_AnatomyOfAClass : LessonStrategyBase
                     "**`{ }`** are the body. Anything between them belongs to the class — fields, methods, properties, nested types."),
 
             new TutorialPanel(
-                Title: "How challenges use this — two shapes",
+                Heading: "How challenges use this — two shapes",
                 Body:
                     "Here's the important part for everything that follows.\n\n" +
                     "Every Challenge lesson on this platform wraps your code automatically — you NEVER type `public class Solution { ... }` yourself. But the platform picks **one of two wrappers** based on what the lesson is teaching:\n\n" +
@@ -73,7 +73,7 @@ public sealed class Lesson003_AnatomyOfAClass : LessonStrategyBase
                     "Both shapes are real, idiomatic C#. The platform picks the simpler one for the topic at hand so the lesson never asks you to learn a class member just to demo a variable, or vice versa."),
 
             new TutorialPanel(
-                Title: "Tier 1-3 shape (statements / locals)",
+                Heading: "Tier 1-3 shape (statements / locals)",
                 Body:
                     "When a lesson asks you to declare a variable or print a line, you just type the statement. The platform pastes whatever you type inside an invisible method body before compiling.",
                 Code:
@@ -92,7 +92,7 @@ public sealed class Lesson003_AnatomyOfAClass : LessonStrategyBase
                 CodeLanguage: "csharp"),
 
             new TutorialPanel(
-                Title: "Tier 4+ shape (class members)",
+                Heading: "Tier 4+ shape (class members)",
                 Body:
                     "When a lesson teaches methods, properties, classes, or inheritance, you write those directly as class members. The platform still wraps them in `Solution`, but no method body is added — what you type IS the member.",
                 Code:
@@ -112,7 +112,7 @@ public sealed class Lesson003_AnatomyOfAClass : LessonStrategyBase
                 CodeLanguage: "csharp"),
 
             new TutorialPanel(
-                Title: "Try it (optional)",
+                Heading: "Try it (optional)",
                 Body:
                     "Press **Try it in the editor** below to load a single statement into the editor. You won't run anything yet — we'll cover that in the next two lessons. Just look at the shape and notice how short it is: no `class`, no `Main`, no access modifiers. The lesson instructions will always tell you which shape applies — but as a rule of thumb, if it says \"declare a variable\" you're in the locals shape, and if it says \"declare a method/class/property\" you're in the class-members shape.",
                 Code: null,
@@ -127,6 +127,6 @@ public sealed class Lesson003_AnatomyOfAClass : LessonStrategyBase
             string.Empty,
             string.Empty,
             new Dictionary<string, object>(),
-            Panels: panels);
+            TutorialContent: panels);
     }
 }

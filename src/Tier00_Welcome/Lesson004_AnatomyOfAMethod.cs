@@ -13,11 +13,11 @@ public sealed class Lesson004_AnatomyOfAMethod : LessonStrategyBase
     /// shown to the learner.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 4,
+        Id: 4,
         Title: "Anatomy of a Method",
-        ShortDescription: "Methods are reusable chunks of code — like buttons on a calculator. See how they're built and how tests call your work.",
+        Description: "Methods are reusable chunks of code — like buttons on a calculator. See how they're built and how tests call your work.",
         Category: LessonCategory.Welcome,
-        Tier: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 3 },
         Tags: new[] { "welcome", "tutorial", "methods" },
         EstimatedMinutes: 6,
@@ -36,13 +36,13 @@ public sealed class Lesson004_AnatomyOfAMethod : LessonStrategyBase
         var panels = new[]
         {
             new TutorialPanel(
-                Title: "What is a method?",
+                Heading: "What is a method?",
                 Body:
                     "A **method** is a named, reusable block of code. Instead of writing the same instructions every time you want them to happen, you put them inside a method once and **call** the method whenever you need them.\n\n" +
                     "If you've used a calculator, every button is a method — `+` is the \"add\" method, `√` is the \"square root\" method. You press the button (call the method), give it some inputs, and get a result back."),
 
             new TutorialPanel(
-                Title: "The simplest method",
+                Heading: "The simplest method",
                 Body:
                     "Here's a method that takes no input, returns nothing, and does one thing:",
                 Code:
@@ -53,7 +53,7 @@ public sealed class Lesson004_AnatomyOfAMethod : LessonStrategyBase
                 CodeLanguage: "csharp"),
 
             new TutorialPanel(
-                Title: "Breaking it down",
+                Heading: "Breaking it down",
                 Body:
                     "**`public`** — same access modifier you saw on the class. \"Anyone can call this method.\"\n\n" +
                     "**`void`** — the **return type**. `void` means \"this method doesn't return a value.\" If a method calculated a number for you, you'd see `int` here. If it returned text, you'd see `string`.\n\n" +
@@ -62,7 +62,7 @@ public sealed class Lesson004_AnatomyOfAMethod : LessonStrategyBase
                     "**`{ }`** — the body. The lines between the braces are what runs when the method is called."),
 
             new TutorialPanel(
-                Title: "Calling vs defining",
+                Heading: "Calling vs defining",
                 Body:
                     "There's a critical difference:\n\n" +
                     "**Defining** a method = writing what it does. The code above DEFINES Print but never runs it.\n\n" +
@@ -71,7 +71,7 @@ public sealed class Lesson004_AnatomyOfAMethod : LessonStrategyBase
                     "On this platform you mostly DEFINE methods. The hidden test code CALLS them — that's how the platform checks your work."),
 
             new TutorialPanel(
-                Title: "Try it (optional)",
+                Heading: "Try it (optional)",
                 Body:
                     "Load a sample method into the editor and look at it. Notice that the body has just one line: a Console.WriteLine call. We'll explain that in the next lesson.",
                 Code: null,
@@ -91,6 +91,6 @@ public sealed class Lesson004_AnatomyOfAMethod : LessonStrategyBase
             string.Empty,
             string.Empty,
             new Dictionary<string, object>(),
-            Panels: panels);
+            TutorialContent: panels);
     }
 }

@@ -13,11 +13,11 @@ public sealed class Lesson005_ConsoleWriteLine101 : LessonStrategyBase
     /// the place where variables start, so that number must follow any renumbering.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 5,
+        Id: 5,
         Title: "Console.WriteLine 101",
-        ShortDescription: "Printing is how your program talks back to you. Learn Console.WriteLine and dodge the four mistakes every beginner makes once.",
+        Description: "Printing is how your program talks back to you. Learn Console.WriteLine and dodge the four mistakes every beginner makes once.",
         Category: LessonCategory.Welcome,
-        Tier: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 4 },
         Tags: new[] { "welcome", "tutorial", "output", "console" },
         EstimatedMinutes: 7,
@@ -37,20 +37,20 @@ public sealed class Lesson005_ConsoleWriteLine101 : LessonStrategyBase
         var panels = new[]
         {
             new TutorialPanel(
-                Title: "What is Console.WriteLine?",
+                Heading: "What is Console.WriteLine?",
                 Body:
                     "**`Console.WriteLine`** is a built-in method that prints text to the screen (technically: to standard output). Every C# project gets it for free; you don't need to install anything.\n\n" +
                     "It's the C# equivalent of `print()` in Python or `console.log()` in JavaScript. You'll use it constantly when you're learning — it's the simplest way to see what your code is actually doing."),
 
             new TutorialPanel(
-                Title: "How to call it",
+                Heading: "How to call it",
                 Body:
                     "The basic shape is `Console.WriteLine(\"...your message...\");`. Three parts:",
                 Code: "Console.WriteLine(\"Hello, World!\");",
                 CodeLanguage: "csharp"),
 
             new TutorialPanel(
-                Title: "Breaking it down",
+                Heading: "Breaking it down",
                 Body:
                     "**`Console.WriteLine`** is the method itself. `Console` is a class that ships with C#; `WriteLine` is one of its methods. The `.` between them means \"the WriteLine method belonging to Console.\"\n\n" +
                     "**`( )`** are the parentheses that tell C# you're CALLING the method. Even when it takes no arguments you still need them — without parentheses C# won't run anything.\n\n" +
@@ -58,14 +58,14 @@ public sealed class Lesson005_ConsoleWriteLine101 : LessonStrategyBase
                     "**`;`** ends the statement. Every C# statement needs one."),
 
             new TutorialPanel(
-                Title: "Mistake 1: forgetting the parentheses",
+                Heading: "Mistake 1: forgetting the parentheses",
                 Body:
                     "If you write `Console.WriteLine` without the `()`, C# thinks you want to LOOK AT the method rather than CALL it. That's not what you want, and the compiler will complain.\n\nAlways include `()` after a method name when you want to run it.",
                 Code:
                     "// Wrong — no parentheses\nConsole.WriteLine \"Hello\";\n\n// Right\nConsole.WriteLine(\"Hello\");"),
 
             new TutorialPanel(
-                Title: "Mistake 2: putting the method name in quotes",
+                Heading: "Mistake 2: putting the method name in quotes",
                 Body:
                     "This one is sneaky. If you write `\"Console.WriteLine\"` (everything inside quotes), C# treats the whole thing as just a string of letters. Nothing prints, nothing runs — it's literally just text sitting there.\n\n" +
                     "**The method name goes OUTSIDE the quotes; the message you want to print goes INSIDE.**",
@@ -73,14 +73,14 @@ public sealed class Lesson005_ConsoleWriteLine101 : LessonStrategyBase
                     "// Wrong — the method becomes a string\n\"Console.WriteLine(Hello)\";\n\n// Right\nConsole.WriteLine(\"Hello\");"),
 
             new TutorialPanel(
-                Title: "Mistake 3: empty parentheses",
+                Heading: "Mistake 3: empty parentheses",
                 Body:
                     "`Console.WriteLine();` is technically valid — it prints a blank line. But if you wanted to print something specific and forgot to put it inside, you'll see nothing. Always check your message is between the parentheses, in quotes.",
                 Code:
                     "// Prints a blank line — probably not what you wanted\nConsole.WriteLine();\n\n// Prints \"Hello\"\nConsole.WriteLine(\"Hello\");"),
 
             new TutorialPanel(
-                Title: "Mistake 4: forgetting the quotes",
+                Heading: "Mistake 4: forgetting the quotes",
                 Body:
                     "If you write `Console.WriteLine(Hello)` without quotes, C# thinks `Hello` is the name of a variable. If you haven't defined a variable called `Hello`, you'll get a compile error.\n\n" +
                     "Anything you want printed AS-IS (literal text) goes in double quotes. Variable names go without quotes — you'll meet variables starting in **Lesson 103**.",
@@ -88,7 +88,7 @@ public sealed class Lesson005_ConsoleWriteLine101 : LessonStrategyBase
                     "// Wrong — no quotes around Hello\nConsole.WriteLine(Hello);\n\n// Right\nConsole.WriteLine(\"Hello\");"),
 
             new TutorialPanel(
-                Title: "Try it (optional)",
+                Heading: "Try it (optional)",
                 Body:
                     "Load a method into the editor that prints two lines, then flip to **Free Play** mode at the top to actually run it. Try changing the messages, adding more lines, or deliberately making one of the four mistakes above to see what error you get.",
                 Code: null,
@@ -109,6 +109,6 @@ public sealed class Lesson005_ConsoleWriteLine101 : LessonStrategyBase
             string.Empty,
             string.Empty,
             new Dictionary<string, object>(),
-            Panels: panels);
+            TutorialContent: panels);
     }
 }

@@ -14,11 +14,11 @@ public sealed class Lesson006_YourFirstSubmit : LessonStrategyBase
     /// next, so that text has to follow any change to the order.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 6,
+        Id: 6,
         Title: "Your First Submit",
-        ShortDescription: "You're about to write real code for a grade. Here's the editor, Submit button, hints, and what green tests mean.",
+        Description: "You're about to write real code for a grade. Here's the editor, Submit button, hints, and what green tests mean.",
         Category: LessonCategory.Welcome,
-        Tier: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 5 },
         Tags: new[] { "welcome", "tutorial", "submit" },
         EstimatedMinutes: 5,
@@ -38,12 +38,12 @@ public sealed class Lesson006_YourFirstSubmit : LessonStrategyBase
         var panels = new[]
         {
             new TutorialPanel(
-                Title: "From reading to writing",
+                Heading: "From reading to writing",
                 Body:
                     "Everything you've done so far has been reading — no Submit button, no tests, no risk of getting it wrong. Starting with **Lesson 100 — Hello, World!**, that changes. Each lesson gives you instructions, a starter template in the editor, and a Submit button. You write the code that satisfies the instructions and submit it for grading."),
 
             new TutorialPanel(
-                Title: "Anatomy of a Challenge",
+                Heading: "Anatomy of a Challenge",
                 Body:
                     "When you select a Challenge lesson, you'll see:\n\n" +
                     "**The lesson pane** (right of the sidebar) — title, description, numbered instructions, and a **Show hints** button if you get stuck.\n\n" +
@@ -51,7 +51,7 @@ public sealed class Lesson006_YourFirstSubmit : LessonStrategyBase
                     "**The Submit button** — sends your code to the platform for grading. The hidden test code runs against your submission and reports back which tests passed."),
 
             new TutorialPanel(
-                Title: "What passing looks like",
+                Heading: "What passing looks like",
                 Body:
                     "After you Submit, the **Tests** panel below the editor shows one row per test. Each row is either:\n\n" +
                     "**Green ✓** — that test passed.\n\n" +
@@ -60,12 +60,12 @@ public sealed class Lesson006_YourFirstSubmit : LessonStrategyBase
                     "When ALL graded tests are green, the lesson is marked complete and the badge in the sidebar ticks up by one."),
 
             new TutorialPanel(
-                Title: "Stuck? Use New Attempt",
+                Heading: "Stuck? Use New Attempt",
                 Body:
                     "Each Challenge attempt is **randomized** — the lesson might ask you to print \"Hello\" today and \"Howdy\" tomorrow. If you want to try the same lesson with different inputs, click **New attempt** in the lesson pane.\n\nNote that submissions older than 30 minutes expire. If the platform tells you your attempt has expired, just click New attempt and try again with the fresh inputs."),
 
             new TutorialPanel(
-                Title: "You're (almost) ready",
+                Heading: "You're (almost) ready",
                 Body:
                     "Click **Continue** below, then move on to **Lesson 7 — How real C# files are organized**. It's the last Tier 0 tutorial: a 60-second look at the modern C# file shapes (top-level statements, file-scoped namespaces) so you'll recognise them when you see real-world code, and so you'll know *why* our graded challenges still use a `Solution` wrapper.\n\nAfter that, **Lesson 100 — Hello, World!** is your first Challenge."),
         };
@@ -78,6 +78,6 @@ public sealed class Lesson006_YourFirstSubmit : LessonStrategyBase
             string.Empty,
             string.Empty,
             new Dictionary<string, object>(),
-            Panels: panels);
+            TutorialContent: panels);
     }
 }

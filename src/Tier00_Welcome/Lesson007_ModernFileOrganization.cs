@@ -22,8 +22,8 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier00_Welcome
             var panels = new[]
             {
                 new TutorialPanel(
-                    Title: "The 'classic' shape",
-                    Markdown:
+                    Heading: "The 'classic' shape",
+                    Body:
                         "If you've seen pre-2020 C# tutorials, every Hello World looks like " +
                         "this — a *namespace* wrapping a *class* wrapping a " +
                         "`static void Main` method. There's a lot of ceremony before " +
@@ -41,22 +41,22 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier00_Welcome
                         "        }\n" +
                         "    }\n" +
                         "}",
-                    Language: "csharp"),
+                    CodeLanguage: "csharp"),
 
                 new TutorialPanel(
-                    Title: "Top-level statements (C# 9+)",
-                    Markdown:
+                    Heading: "Top-level statements (C# 9+)",
+                    Body:
                         "Modern C# lets you skip the wrapper entirely for simple " +
                         "programs. Anything you write at the top of a `.cs` file is " +
                         "treated as the body of an implicit `Main` method:",
                     Code:
                         "// Program.cs — that's the whole file.\n" +
                         "Console.WriteLine(\"Hello, World!\");",
-                    Language: "csharp"),
+                    CodeLanguage: "csharp"),
 
                 new TutorialPanel(
-                    Title: "File-scoped namespaces (C# 10+)",
-                    Markdown:
+                    Heading: "File-scoped namespaces (C# 10+)",
+                    Body:
                         "When you do need a namespace (e.g. for a library or larger " +
                         "app), the **file-scoped** form lets you skip the extra braces " +
                         "and indentation. The `namespace` keyword followed by a `;` " +
@@ -69,11 +69,11 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier00_Welcome
                         "{\n" +
                         "    public string Hello() => \"Hi!\";\n" +
                         "}",
-                    Language: "csharp"),
+                    CodeLanguage: "csharp"),
 
                 new TutorialPanel(
-                    Title: "Why our challenges look different — two wrappers",
-                    Markdown:
+                    Heading: "Why our challenges look different — two wrappers",
+                    Body:
                         "Every Challenge lesson wraps your code automatically before " +
                         "running it, but the platform uses **two different wrappers** " +
                         "depending on what the lesson is teaching:\n" +
@@ -102,8 +102,8 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier00_Welcome
                         "and what the C# team recommends for new projects."),
 
                 new TutorialPanel(
-                    Title: "Quick cheat sheet",
-                    Markdown:
+                    Heading: "Quick cheat sheet",
+                    Body:
                         "When you read C# online or in your own projects, you'll bounce " +
                         "between five shapes. All compile and all are valid — pick the " +
                         "one that fits the project:",
@@ -130,11 +130,11 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier00_Welcome
                         "//    You type:    public string Hello() => \"Hi\";\n" +
                         "//    Platform compiles:\n" +
                         "public class Solution { public string Hello() => \"Hi\"; }",
-                    Language: "csharp"),
+                    CodeLanguage: "csharp"),
 
                 new TutorialPanel(
-                    Title: "Continue",
-                    Markdown:
+                    Heading: "Continue",
+                    Body:
                         "That's the last Tier 0 tutorial. Click **Continue** below, " +
                         "then pick **Lesson 100 — Hello, World!** in the sidebar to " +
                         "start your first Challenge.")
@@ -156,17 +156,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier00_Welcome
         /// this one by LessonId.
         /// </summary>
         public override LessonMetadata Metadata { get; } = new(
-            LessonId:           7,
+            Id:           7,
             Title:              "How real C# files are organized",
-            Summary:            "A quick peek at how real C# files look today — and why our " +
+            Description:            "A quick peek at how real C# files look today — and why our " +
                                  "challenges still use a simple `Solution` wrapper (you'll " +
                                  "understand both).",
             Category:           LessonCategory.Welcome,
             Difficulty:         1,
             Prerequisites:      new[] { 6 },
             Tags:               new[] { "welcome", "tutorial", "modern", "csharp-12", "file-structure" },
-            Tier:               6,
-            EnumPrerequisites:  Array.Empty<string>(),
+            EstimatedMinutes:   6,
+            Antipatterns:  Array.Empty<string>(),
             Kind:               LessonKind.Tutorial,
             Runtime:            LessonGradingRuntime.RoslynCSharp,
             Shape:              LessonShape.ClassMembers);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Lessons.Base;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 
@@ -16,15 +15,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 public sealed class Lesson100_HelloWorld : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 100,
-        title: "Hello, World!",
-        description: "Write your first real program — one line that prints a greeting. This is the tradition every coder starts with.",
-        category: LessonCategory.Output,
-        stage: 1,
-        prerequisiteLessonIds: new[] { 6 },
-        tags: new[] { "output", "beginner", "console" },
-        estimatedMinutes: 5,
-        antipatterns: new[]
+        Id: 100,
+        Title: "Hello, World!",
+        Description: "Write your first real program — one line that prints a greeting. This is the tradition every coder starts with.",
+        Category: LessonCategory.Output,
+        Difficulty: 1,
+        Prerequisites: new[] { 6 },
+        Tags: new[] { "output", "beginner", "console" },
+        EstimatedMinutes: 5,
+        Antipatterns: new[]
         {
             "EmptyMethodBody",
             "ConsoleWriteLineAsString",
@@ -32,7 +31,7 @@ public sealed class Lesson100_HelloWorld : LessonStrategyBase
             "ConsoleWriteLineEmptyArg",
             "MainMethodInsteadOfSolution",
             "WroteFullClassDeclaration"
-        });
+        }, Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Lessons.Base;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 
@@ -27,14 +26,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 public sealed class Lesson101_HelloTarget : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 101,
-        title: "Personalized Greeting",
-        description: "Glue text pieces together with + so you can build a personalized greeting — like putting name tags on a welcome sign.",
-        category: LessonCategory.Output,
-        stage: 1,
-        prerequisiteLessonIds: new[] { 100 },
-        tags: new[] { "output", "strings", "beginner" },
-        estimatedMinutes: 6);
+        Id: 101,
+        Title: "Personalized Greeting",
+        Description: "Glue text pieces together with + so you can build a personalized greeting — like putting name tags on a welcome sign.",
+        Category: LessonCategory.Output,
+        Difficulty: 1,
+        Prerequisites: new[] { 100 },
+        Tags: new[] { "output", "strings", "beginner" },
+        EstimatedMinutes: 6, Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using SyleZa.Business.Domain.Lessons.Base;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 
@@ -25,14 +24,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 public sealed class Lesson102_PrintTwoLines : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 102,
-        title: "Print Two Lines",
-        description: "Programs run line by line, top to bottom. Practice printing two messages in the right order.",
-        category: LessonCategory.Output,
-        stage: 1,
-        prerequisiteLessonIds: new[] { 101 },
-        tags: new[] { "output", "console", "beginner" },
-        estimatedMinutes: 6);
+        Id: 102,
+        Title: "Print Two Lines",
+        Description: "Programs run line by line, top to bottom. Practice printing two messages in the right order.",
+        Category: LessonCategory.Output,
+        Difficulty: 1,
+        Prerequisites: new[] { 101 },
+        Tags: new[] { "output", "console", "beginner" },
+        EstimatedMinutes: 6, Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

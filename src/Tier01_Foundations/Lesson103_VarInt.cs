@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Lessons.Base;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 
@@ -24,14 +23,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 public sealed class Lesson103_VarInt : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 103,
-        title: "Integer Variable",
-        description: "Variables are labeled boxes that hold values. Store a whole number in an int — perfect for scores, counts, and ages.",
-        category: LessonCategory.Variables,
-        stage: 1,
-        prerequisiteLessonIds: new[] { 100 },
-        tags: new[] { "variables", "int", "beginner" },
-        estimatedMinutes: 5);
+        Id: 103,
+        Title: "Integer Variable",
+        Description: "Variables are labeled boxes that hold values. Store a whole number in an int — perfect for scores, counts, and ages.",
+        Category: LessonCategory.Variables,
+        Difficulty: 1,
+        Prerequisites: new[] { 100 },
+        Tags: new[] { "variables", "int", "beginner" },
+        EstimatedMinutes: 5, Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -88,6 +87,6 @@ else
         };
 
         // LocalNames must list the same name that was looked up.
-        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, LocalNames: new[] { varName });
+        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, CapturedLocals: new[] { varName });
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Globalization;
-using SyleZa.Business.Domain.Lessons.Base;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 
@@ -25,14 +24,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 public sealed class Lesson104_VarDouble : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 104,
-        title: "Double Variable",
-        description: "Not every number is a whole number. Use double to store decimals — prices, distances, and measurements.",
-        category: LessonCategory.Variables,
-        stage: 1,
-        prerequisiteLessonIds: new[] { 103 },
-        tags: new[] { "variables", "double", "floating-point" },
-        estimatedMinutes: 5);
+        Id: 104,
+        Title: "Double Variable",
+        Description: "Not every number is a whole number. Use double to store decimals — prices, distances, and measurements.",
+        Category: LessonCategory.Variables,
+        Difficulty: 1,
+        Prerequisites: new[] { 103 },
+        Tags: new[] { "variables", "double", "floating-point" },
+        EstimatedMinutes: 5, Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -88,6 +87,6 @@ else
             ["value"] = raw
         };
 
-        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, LocalNames: new[] { varName });
+        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, CapturedLocals: new[] { varName });
     }
 }

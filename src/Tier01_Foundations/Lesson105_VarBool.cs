@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Lessons.Base;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 
@@ -23,14 +22,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 public sealed class Lesson105_VarBool : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 105,
-        title: "Boolean Variable",
-        description: "Yes or no, on or off — bool variables store true/false flags for decisions your program will make later.",
-        category: LessonCategory.Variables,
-        stage: 1,
-        prerequisiteLessonIds: new[] { 104 },
-        tags: new[] { "variables", "bool", "boolean" },
-        estimatedMinutes: 5);
+        Id: 105,
+        Title: "Boolean Variable",
+        Description: "Yes or no, on or off — bool variables store true/false flags for decisions your program will make later.",
+        Category: LessonCategory.Variables,
+        Difficulty: 1,
+        Prerequisites: new[] { 104 },
+        Tags: new[] { "variables", "bool", "boolean" },
+        EstimatedMinutes: 5, Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -88,6 +87,6 @@ else
             ["literal"] = literal
         };
 
-        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, LocalNames: new[] { varName });
+        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, CapturedLocals: new[] { varName });
     }
 }

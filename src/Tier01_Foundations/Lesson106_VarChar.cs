@@ -8,11 +8,11 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 public sealed class Lesson106_VarChar : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 106,
+        Id: 106,
         Title: "Character Variable",
-        ShortDescription: "Sometimes you only need one letter or symbol. char stores a single character — like a grade or an initial.",
+        Description: "Sometimes you only need one letter or symbol. char stores a single character — like a grade or an initial.",
         Category: LessonCategory.Variables,
-        Tier: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 105 },
         Tags: new[] { "variables", "char" },
         EstimatedMinutes: 5,
@@ -75,6 +75,6 @@ else
             starter,
             body,
             new Dictionary<string, object> { ["name"] = chosen, ["value"] = c },
-            TimedAnswerNames: new[] { chosen });
+            CapturedLocals: new[] { chosen });
     }
 }

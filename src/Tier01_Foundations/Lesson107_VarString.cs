@@ -8,11 +8,11 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier01_Foundations;
 public sealed class Lesson107_VarString : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 107,
+        Id: 107,
         Title: "String Variable",
-        ShortDescription: "Text lives in string variables — names, cities, messages. Wrap your words in double quotes and store them for later.",
+        Description: "Text lives in string variables — names, cities, messages. Wrap your words in double quotes and store them for later.",
         Category: LessonCategory.Variables,
-        Tier: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 106 },
         Tags: new[] { "variables", "string" },
         EstimatedMinutes: 5,
@@ -74,6 +74,6 @@ else
             starter,
             body,
             new Dictionary<string, object> { ["name"] = chosen, ["value"] = w },
-            TimedAnswerNames: new[] { chosen });
+            CapturedLocals: new[] { chosen });
     }
 }

@@ -6,15 +6,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 public sealed class Lesson200_Addition : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 200,
-        title: "Addition",
-        description: "Programs add numbers constantly — scores, distances, inventory counts. The + operator is your first step from math on paper to math in code.",
-        category: LessonCategory.Operators,
-        tier: 1,
-        issueDependency: new[] { 103 },
-        tags: new[] { "arithmetic", "int", "operators" },
-        xpReward: 5,
-        shape: LessonShape.MethodBody);
+        Id: 200,
+        Title: "Addition",
+        Description: "Programs add numbers constantly — scores, distances, inventory counts. The + operator is your first step from math on paper to math in code.",
+        Category: LessonCategory.Operators,
+        Difficulty: 1,
+        Prerequisites: new[] { 103 },
+        Tags: new[] { "arithmetic", "int", "operators" },
+        EstimatedMinutes: 5,
+        Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -67,6 +67,6 @@ public sealed class Lesson200_Addition : LessonStrategyBase
         };
 
         // questLocals names the learner's local variables that the test reads back.
-        return new BuiltAttempt(instructions, hints, starter, test, locals, questLocals: new[] { "sum" });
+        return new BuiltAttempt(instructions, hints, starter, test, locals, CapturedLocals: new[] { "sum" });
     }
 }

@@ -6,15 +6,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 public sealed class Lesson201_FourOps : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 201,
-        title: "All Four Arithmetic Operators",
-        description: "Real calculations mix add, subtract, multiply, and divide in one line. Parentheses let you control which operation runs first — just like in math class.",
-        category: LessonCategory.Operators,
-        tier: 2,
-        issueDependency: new[] { 200 },
-        tags: new[] { "arithmetic", "precedence", "operators" },
-        xpReward: 7,
-        shape: LessonShape.MethodBody);
+        Id: 201,
+        Title: "All Four Arithmetic Operators",
+        Description: "Real calculations mix add, subtract, multiply, and divide in one line. Parentheses let you control which operation runs first — just like in math class.",
+        Category: LessonCategory.Operators,
+        Difficulty: 2,
+        Prerequisites: new[] { 200 },
+        Tags: new[] { "arithmetic", "precedence", "operators" },
+        EstimatedMinutes: 7,
+        Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -84,6 +84,6 @@ public sealed class Lesson201_FourOps : LessonStrategyBase
             ["expected"] = expected
         };
 
-        return new BuiltAttempt(instructions, hints, starter, test, locals, questLocals: new[] { "result" });
+        return new BuiltAttempt(instructions, hints, starter, test, locals, CapturedLocals: new[] { "result" });
     }
 }

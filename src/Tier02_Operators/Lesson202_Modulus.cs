@@ -6,15 +6,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 public sealed class Lesson202_Modulus : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 202,
-        title: "Modulus (Remainder)",
-        description: "Division sometimes leaves a leftover — that's the remainder. The `%` operator captures it, which powers patterns like every-Nth-item or even/odd checks.",
-        category: LessonCategory.Operators,
-        tier: 2,
-        issueDependency: new[] { 200 },
-        tags: new[] { "arithmetic", "modulus", "operators" },
-        xpReward: 5,
-        shape: LessonShape.MethodBody);
+        Id: 202,
+        Title: "Modulus (Remainder)",
+        Description: "Division sometimes leaves a leftover — that's the remainder. The `%` operator captures it, which powers patterns like every-Nth-item or even/odd checks.",
+        Category: LessonCategory.Operators,
+        Difficulty: 2,
+        Prerequisites: new[] { 200 },
+        Tags: new[] { "arithmetic", "modulus", "operators" },
+        EstimatedMinutes: 5,
+        Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -66,6 +66,6 @@ public sealed class Lesson202_Modulus : LessonStrategyBase
             ["expected"] = expected
         };
 
-        return new BuiltAttempt(instructions, hints, starter, test, locals, questLocals: new[] { "remainder" });
+        return new BuiltAttempt(instructions, hints, starter, test, locals, CapturedLocals: new[] { "remainder" });
     }
 }

@@ -6,15 +6,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 public sealed class Lesson203_Comparison : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 203,
-        title: "Comparison Operators",
-        description: "Decisions start with questions: is this bigger? equal? Comparison operators answer with `true` or `false` so your code can branch later.",
-        category: LessonCategory.Operators,
-        tier: 2,
-        issueDependency: new[] { 200, 105 },
-        tags: new[] { "comparison", "bool", "operators" },
-        xpReward: 6,
-        shape: LessonShape.MethodBody);
+        Id: 203,
+        Title: "Comparison Operators",
+        Description: "Decisions start with questions: is this bigger? equal? Comparison operators answer with `true` or `false` so your code can branch later.",
+        Category: LessonCategory.Operators,
+        Difficulty: 2,
+        Prerequisites: new[] { 200, 105 },
+        Tags: new[] { "comparison", "bool", "operators" },
+        EstimatedMinutes: 6,
+        Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -76,6 +76,6 @@ public sealed class Lesson203_Comparison : LessonStrategyBase
             ["areEqual"] = expectedEqual
         };
 
-        return new BuiltAttempt(instructions, hints, starter, test, locals, questLocals: new[] { "isGreater", "areEqual" });
+        return new BuiltAttempt(instructions, hints, starter, test, locals, CapturedLocals: new[] { "isGreater", "areEqual" });
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Lessons.Base;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 
@@ -26,14 +25,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 public sealed class Lesson204_Logical : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 204,
-        title: "Logical Operators",
-        description: "One condition is rarely enough — you often need AND, OR, and NOT. Logical operators let you combine `bool` values into richer yes/no rules.",
-        category: LessonCategory.Operators,
-        stage: 2,
-        prerequisiteLessonIds: new[] { 203 },
-        tags: new[] { "logical", "bool", "operators" },
-        estimatedMinutes: 6);
+        Id: 204,
+        Title: "Logical Operators",
+        Description: "One condition is rarely enough — you often need AND, OR, and NOT. Logical operators let you combine `bool` values into richer yes/no rules.",
+        Category: LessonCategory.Operators,
+        Difficulty: 2,
+        Prerequisites: new[] { 203 },
+        Tags: new[] { "logical", "bool", "operators" },
+        EstimatedMinutes: 6, Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -102,6 +101,6 @@ public sealed class Lesson204_Logical : LessonStrategyBase
             ["qLit"] = Lit(bFlag)
         };
 
-        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, LocalNames: new[] { "bothTrue", "eitherTrue", "negated" });
+        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, CapturedLocals: new[] { "bothTrue", "eitherTrue", "negated" });
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Lessons.Base;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 
@@ -23,14 +22,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 public sealed class Lesson205_Ternary : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 205,
-        title: "Ternary (Conditional) Expression",
-        description: "Sometimes you pick one of two values based on a test — pass or fail, open or closed. The ternary operator packs that choice into one expression.",
-        category: LessonCategory.Operators,
-        stage: 2,
-        prerequisiteLessonIds: new[] { 203 },
-        tags: new[] { "ternary", "operators", "strings" },
-        estimatedMinutes: 6);
+        Id: 205,
+        Title: "Ternary (Conditional) Expression",
+        Description: "Sometimes you pick one of two values based on a test — pass or fail, open or closed. The ternary operator packs that choice into one expression.",
+        Category: LessonCategory.Operators,
+        Difficulty: 2,
+        Prerequisites: new[] { 203 },
+        Tags: new[] { "ternary", "operators", "strings" },
+        EstimatedMinutes: 6, Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -74,6 +73,6 @@ else results.Add("FAIL: label expected '{{expected}}' but got '" + actualValue +
             ["threshold"] = threshold
         };
 
-        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, LocalNames: new[] { "label" });
+        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, CapturedLocals: new[] { "label" });
     }
 }

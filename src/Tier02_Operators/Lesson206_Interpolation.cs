@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Lessons.Base;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 
@@ -23,14 +22,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 public sealed class Lesson206_Interpolation : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 206,
-        title: "String Interpolation",
-        description: "Gluing strings together with + gets messy fast. Interpolation lets you drop variables right inside a string — cleaner messages for users and logs.",
-        category: LessonCategory.Operators,
-        stage: 2,
-        prerequisiteLessonIds: new[] { 107 },
-        tags: new[] { "strings", "interpolation" },
-        estimatedMinutes: 6);
+        Id: 206,
+        Title: "String Interpolation",
+        Description: "Gluing strings together with + gets messy fast. Interpolation lets you drop variables right inside a string — cleaner messages for users and logs.",
+        Category: LessonCategory.Operators,
+        Difficulty: 2,
+        Prerequisites: new[] { 107 },
+        Tags: new[] { "strings", "interpolation" },
+        EstimatedMinutes: 6, Shape: LessonShape.MethodBody);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -79,6 +78,6 @@ else results.Add("FAIL: greeting expected '{{expEsc}}' but got '" + actualValue 
             ["age"] = age
         };
 
-        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, LocalNames: new[] { "greeting" });
+        return new BuiltAttempt(instructions, hints, buggy, wrapped, inputs, CapturedLocals: new[] { "greeting" });
     }
 }

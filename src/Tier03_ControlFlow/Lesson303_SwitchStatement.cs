@@ -6,15 +6,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier03_ControlFlow;
 public sealed class Lesson303_SwitchStatement : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 303,
-        title: "Switch Statement",
-        description: "When you match one value against many fixed options, `switch` is clearer than a long if-chain. Day numbers are a perfect practice case.",
-        category: LessonCategory.ControlFlow,
-        tier: 2,
-        issueDependency: new[] { 302 },
-        tags: new[] { "switch", "control-flow" },
-        xpReward: 7,
-        shape: LessonShape.ClassMembers);
+        Id: 303,
+        Title: "Switch Statement",
+        Description: "When you match one value against many fixed options, `switch` is clearer than a long if-chain. Day numbers are a perfect practice case.",
+        Category: LessonCategory.ControlFlow,
+        Difficulty: 2,
+        Prerequisites: new[] { 302 },
+        Tags: new[] { "switch", "control-flow" },
+        EstimatedMinutes: 7,
+        Shape: LessonShape.ClassMembers);
 
     /// <summary>
     /// Builds one attempt at the DayName exercise. Each call draws a fresh probe, so two attempts

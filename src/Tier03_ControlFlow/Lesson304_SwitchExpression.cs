@@ -6,15 +6,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier03_ControlFlow;
 public sealed class Lesson304_SwitchExpression : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 304,
-        title: "Switch Expression (C# 8+)",
-        description: "Switch expressions are the modern shorthand: same day mapping, less boilerplate. You'll see `=>` arms instead of `case` blocks — handy in real C# codebases.",
-        category: LessonCategory.ControlFlow,
-        tier: 3,
-        issueDependency: new[] { 303 },
-        tags: new[] { "switch-expression", "modern" },
-        xpReward: 6,
-        shape: LessonShape.ClassMembers);
+        Id: 304,
+        Title: "Switch Expression (C# 8+)",
+        Description: "Switch expressions are the modern shorthand: same day mapping, less boilerplate. You'll see `=>` arms instead of `case` blocks — handy in real C# codebases.",
+        Category: LessonCategory.ControlFlow,
+        Difficulty: 3,
+        Prerequisites: new[] { 303 },
+        Tags: new[] { "switch-expression", "modern" },
+        EstimatedMinutes: 6,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

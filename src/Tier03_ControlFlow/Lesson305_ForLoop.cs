@@ -6,15 +6,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier03_ControlFlow;
 public sealed class Lesson305_ForLoop : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 305,
-        title: "For Loop",
-        description: "Loops repeat work without copy-pasting code. A `for` loop is ideal when you know how many times to run — like adding 1 through N.",
-        category: LessonCategory.ControlFlow,
-        tier: 2,
-        issueDependency: new[] { 301 },
-        tags: new[] { "for-loop", "iteration" },
-        xpReward: 7,
-        shape: LessonShape.ClassMembers);
+        Id: 305,
+        Title: "For Loop",
+        Description: "Loops repeat work without copy-pasting code. A `for` loop is ideal when you know how many times to run — like adding 1 through N.",
+        Category: LessonCategory.ControlFlow,
+        Difficulty: 2,
+        Prerequisites: new[] { 301 },
+        Tags: new[] { "for-loop", "iteration" },
+        EstimatedMinutes: 7,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

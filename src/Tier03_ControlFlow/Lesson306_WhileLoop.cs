@@ -6,15 +6,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier03_ControlFlow;
 public sealed class Lesson306_WhileLoop : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 306,
-        title: "While Loop",
-        description: "A `while` loop keeps going until a condition fails — great for countdowns and fill-until-done tasks. Here you'll pack n..0 into an array slot by slot.",
-        category: LessonCategory.ControlFlow,
-        tier: 2,
-        issueDependency: new[] { 305 },
-        tags: new[] { "while-loop", "iteration" },
-        xpReward: 7,
-        shape: LessonShape.ClassMembers);
+        Id: 306,
+        Title: "While Loop",
+        Description: "A `while` loop keeps going until a condition fails — great for countdowns and fill-until-done tasks. Here you'll pack n..0 into an array slot by slot.",
+        Category: LessonCategory.ControlFlow,
+        Difficulty: 2,
+        Prerequisites: new[] { 305 },
+        Tags: new[] { "while-loop", "iteration" },
+        EstimatedMinutes: 7,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

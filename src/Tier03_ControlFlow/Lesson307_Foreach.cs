@@ -8,15 +8,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier03_ControlFlow;
 public sealed class Lesson307_Foreach : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        id: 307,
-        title: "Foreach Loop",
-        description: "`foreach` walks every item in an array or list without managing an index. Summing a collection is the go-to pattern you'll use constantly.",
-        category: LessonCategory.ControlFlow,
-        tier: 2,
-        issueDependency: new[] { 305 },
-        tags: new[] { "foreach", "iteration", "arrays" },
-        xpReward: 6,
-        shape: LessonShape.ClassMembers);
+        Id: 307,
+        Title: "Foreach Loop",
+        Description: "`foreach` walks every item in an array or list without managing an index. Summing a collection is the go-to pattern you'll use constantly.",
+        Category: LessonCategory.ControlFlow,
+        Difficulty: 2,
+        Prerequisites: new[] { 305 },
+        Tags: new[] { "foreach", "iteration", "arrays" },
+        EstimatedMinutes: 6,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

@@ -14,7 +14,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier03_ControlFlow
             Difficulty: 2,
             Prerequisites: new[] { 203 },
             Tags: new[] { "if", "control-flow" },
-            Xp: 7,
+            EstimatedMinutes: 7,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.RoslynCSharp,
             Shape: LessonShape.ClassMembers);
@@ -70,7 +70,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier03_ControlFlow
             Difficulty: 2,
             Prerequisites: new[] { 300 },
             Tags: new[] { "if-else", "control-flow" },
-            Xp: 6,
+            EstimatedMinutes: 6,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.RoslynCSharp,
             Shape: LessonShape.ClassMembers);
@@ -126,7 +126,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier03_ControlFlow
             Difficulty: 2,
             Prerequisites: new[] { 301 },
             Tags: new[] { "else-if", "control-flow" },
-            Xp: 8,
+            EstimatedMinutes: 8,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.RoslynCSharp,
             Shape: LessonShape.ClassMembers);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Entities;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier04_Methods;
 
@@ -14,12 +13,12 @@ public sealed class Lesson400_VoidMethod : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 400,
         Title: "Void Method",
-        Summary: "Not every method hands back a number — some just *do* something. " +
+        Description: "Not every method hands back a number — some just *do* something. " +
                  "`void` methods change state or trigger effects; you'll use them whenever the result lives in a field, not a return value.",
         Category: LessonCategory.Methods,
-        DifficultyTier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 300 },
-        Keywords: new[] { "methods", "void" },
+        Tags: new[] { "methods", "void" },
         EstimatedMinutes: 6);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -14,7 +14,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier04_Methods
             Difficulty: 2,
             Prerequisites: new[] { 400 },
             Tags: new[] { "methods", "return" },
-            Xp: 6,
+            EstimatedMinutes: 6,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.RoslynCSharp,
             Shape: LessonShape.ClassMembers);
@@ -74,7 +74,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier04_Methods
             Difficulty: 2,
             Prerequisites: new[] { 401 },
             Tags: new[] { "methods", "parameters" },
-            Xp: 6,
+            EstimatedMinutes: 6,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.RoslynCSharp,
             Shape: LessonShape.ClassMembers);
@@ -133,7 +133,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier04_Methods
             Difficulty: 3,
             Prerequisites: new[] { 402 },
             Tags: new[] { "methods", "overloading" },
-            Xp: 8,
+            EstimatedMinutes: 8,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.RoslynCSharp,
             Shape: LessonShape.ClassMembers);
@@ -198,7 +198,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier04_Methods
             Difficulty: 3,
             Prerequisites: new[] { 402 },
             Tags: new[] { "methods", "out" },
-            Xp: 8,
+            EstimatedMinutes: 8,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.RoslynCSharp,
             Shape: LessonShape.ClassMembers);
@@ -263,7 +263,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier04_Methods
             Difficulty: 3,
             Prerequisites: new[] { 404 },
             Tags: new[] { "methods", "ref" },
-            Xp: 7,
+            EstimatedMinutes: 7,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.RoslynCSharp,
             Shape: LessonShape.ClassMembers);
@@ -319,7 +319,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier04_Methods
             Difficulty: 2,
             Prerequisites: new[] { 401 },
             Tags: new[] { "methods", "expression-bodied", "modern" },
-            Xp: 5,
+            EstimatedMinutes: 5,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.RoslynCSharp,
             Shape: LessonShape.ClassMembers);

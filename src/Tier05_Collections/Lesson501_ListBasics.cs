@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyleZa.Business.Domain.Entities;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier05_Collections;
 
@@ -15,13 +14,13 @@ public sealed class Lesson501_ListBasics : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 501,
         Title: "List<T> Basics",
-        Summary: "Unlike arrays, lists grow as you add items. You'll build a city " +
+        Description: "Unlike arrays, lists grow as you add items. You'll build a city " +
                  "list with `.Add()` — the flexible collection you'll reach for when " +
                  "size isn't known upfront.",
         Category: LessonCategory.Collections,
-        DifficultyTier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 500 },
-        Keywords: new[] { "list", "generics", "collections" },
+        Tags: new[] { "list", "generics", "collections" },
         EstimatedMinutes: 6);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyleZa.Business.Domain.Entities;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier05_Collections;
 
@@ -15,12 +14,12 @@ public sealed class Lesson502_ListIteration : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 502,
         Title: "List Iteration: Find Maximum",
-        Summary: "Finding the biggest number in a list is a classic loop job. You'll walk " +
+        Description: "Finding the biggest number in a list is a classic loop job. You'll walk " +
                  "the list and track the best value so far — a pattern for max, min, and search.",
         Category: LessonCategory.Collections,
-        DifficultyTier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 501 },
-        Keywords: new[] { "list", "iteration", "max" },
+        Tags: new[] { "list", "iteration", "max" },
         EstimatedMinutes: 7);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

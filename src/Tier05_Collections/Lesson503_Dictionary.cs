@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyleZa.Business.Domain.Entities;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier05_Collections;
 
@@ -14,12 +13,12 @@ public sealed class Lesson503_Dictionary : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 503,
         Title: "Dictionary<TK,TV>",
-        Summary: "A dictionary maps keys to values — like a word → count lookup. You'll " +
+        Description: "A dictionary maps keys to values — like a word → count lookup. You'll " +
                  "tally duplicates in a list, the same idea behind inventories and leaderboards.",
         Category: LessonCategory.Collections,
-        DifficultyTier: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 502 },
-        Keywords: new[] { "dictionary", "map", "collections" },
+        Tags: new[] { "dictionary", "map", "collections" },
         EstimatedMinutes: 10);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyleZa.Business.Domain.Entities;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier05_Collections;
 
@@ -15,12 +14,12 @@ public sealed class Lesson504_HashSet : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 504,
         Title: "HashSet<T>: Deduplicate",
-        Summary: "Need unique items only? A HashSet ignores duplicates automatically. " +
+        Description: "Need unique items only? A HashSet ignores duplicates automatically. " +
                  "You'll count distinct values — handy for tags, visitors, and unique IDs.",
         Category: LessonCategory.Collections,
-        DifficultyTier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 501 },
-        Keywords: new[] { "hashset", "dedupe", "collections" },
+        Tags: new[] { "hashset", "dedupe", "collections" },
         EstimatedMinutes: 5);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyleZa.Business.Domain.Entities;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier05_Collections;
 
@@ -15,12 +14,12 @@ public sealed class Lesson505_TwoDArray : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 505,
         Title: "2D Array Sum",
-        Summary: "Grids (rows and columns) show up in maps, game boards, and spreadsheets. " +
+        Description: "Grids (rows and columns) show up in maps, game boards, and spreadsheets. " +
                  "Nested loops let you visit every cell in a 2D array and add them up.",
         Category: LessonCategory.Collections,
-        DifficultyTier: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 500 },
-        Keywords: new[] { "2d-array", "nested-loops", "collections" },
+        Tags: new[] { "2d-array", "nested-loops", "collections" },
         EstimatedMinutes: 8);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyleZa.Business.Domain.Entities;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier05_Collections;
 
@@ -15,12 +14,12 @@ public sealed class Lesson506_ArrayVsList : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 506,
         Title: "Array vs List: Convert Between",
-        Summary: "Arrays and lists store the same data differently — fixed vs growable. " +
+        Description: "Arrays and lists store the same data differently — fixed vs growable. " +
                  "Converting between them is a everyday task you'll do when APIs expect one shape or the other.",
         Category: LessonCategory.Collections,
-        DifficultyTier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 501 },
-        Keywords: new[] { "array", "list", "conversion" },
+        Tags: new[] { "array", "list", "conversion" },
         EstimatedMinutes: 5);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

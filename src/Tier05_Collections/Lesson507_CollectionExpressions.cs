@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyleZa.Business.Domain.Entities;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier05_Collections;
 
@@ -17,12 +16,12 @@ public sealed class Lesson507_CollectionExpressions : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 507,
         Title: "Collection Expressions [1, 2, 3]",
-        Summary: "C# 12's `[1, 2, 3]` syntax works for arrays and lists alike — " +
+        Description: "C# 12's `[1, 2, 3]` syntax works for arrays and lists alike — " +
                  "less typing than `new int[] { }`. It's the modern shortcut you'll see in fresh code.",
         Category: LessonCategory.Collections,
-        DifficultyTier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 506 },
-        Keywords: new[] { "collections", "csharp-12", "modern", "collection-expression" },
+        Tags: new[] { "collections", "csharp-12", "modern", "collection-expression" },
         EstimatedMinutes: 5);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -10,15 +10,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier07_Classes
     {
         public override LessonMetadata Metadata { get; } =
             new LessonMetadata(
-                ChapterId: 700,
+                Id: 700,
                 Title: "Defining a Class",
                 Description:
                     "A class is a blueprint for objects — it groups data your program can create many times. You'll declare your first class with a property, the building block of bigger apps.",
                 Category: LessonCategory.Classes,
-                TierLevel: 2,
+                Difficulty: 2,
                 Prerequisites: new[] { 107 },
                 Tags: new[] { "class", "oop" },
-                ValueUsd: 7);
+                EstimatedMinutes: 7);
 
         /// <summary>
         /// The class and property names are random for each attempt, which stops a single memorized

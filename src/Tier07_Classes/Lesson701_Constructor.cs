@@ -9,15 +9,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier07_Classes
     {
         public override LessonMetadata Metadata { get; } =
             new LessonMetadata(
-                ChapterId: 701,
+                Id: 701,
                 Title: "Constructor",
                 Description:
                     "Creating an object with `new` should leave it ready to use. Constructors run at birth and set initial values — like placing a point on a map at (x, y).",
                 Category: LessonCategory.Classes,
-                TierLevel: 2,
+                Difficulty: 2,
                 Prerequisites: new[] { 700 },
                 Tags: new[] { "class", "constructor", "oop" },
-                ValueUsd: 8);
+                EstimatedMinutes: 8);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {

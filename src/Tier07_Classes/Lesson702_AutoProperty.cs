@@ -9,15 +9,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier07_Classes
     {
         public override LessonMetadata Metadata { get; } =
             new LessonMetadata(
-                ChapterId: 702,
+                Id: 702,
                 Title: "Auto-Properties with Default Values",
                 Description:
                     "New objects can start with sensible defaults. Property initializers set a starting value right on the declaration — less setup code in every constructor.",
                 Category: LessonCategory.Classes,
-                TierLevel: 2,
+                Difficulty: 2,
                 Prerequisites: new[] { 700 },
                 Tags: new[] { "properties", "auto-property" },
-                ValueUsd: 5);
+                EstimatedMinutes: 5);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {

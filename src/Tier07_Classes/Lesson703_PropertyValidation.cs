@@ -12,13 +12,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier07_Classes
         public override LessonMetadata Metadata { get; } = new(
             Id: 703,
             Title: "Property Setter Validation",
-            TeachingText: "Sometimes setters must reject bad input — volume over 100%, negative health. A backing field plus custom setter logic keeps data in a safe range.",
+            Description: "Sometimes setters must reject bad input — volume over 100%, negative health. A backing field plus custom setter logic keeps data in a safe range.",
             Category: LessonCategory.Classes,
-            Tier: 3,
-            PrerequisiteLessonIds: [702],
+            Difficulty: 3,
+            Prerequisites: [702],
             Tags: ["properties", "validation", "encapsulation"],
             EstimatedMinutes: 10,
-            GradingRuntime: LessonGradingRuntime.RoslynCSharp);
+            Runtime: LessonGradingRuntime.RoslynCSharp);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {

@@ -9,13 +9,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier07_Classes
         public override LessonMetadata Metadata { get; } = new(
             Id: 704,
             Title: "Static Method",
-            TeachingText: "Some helpers don't need an object — they belong to the class itself. Static methods run on the type (`MathUtil.Triple(5)`), which you'll see for utilities and factories.",
+            Description: "Some helpers don't need an object — they belong to the class itself. Static methods run on the type (`MathUtil.Triple(5)`), which you'll see for utilities and factories.",
             Category: LessonCategory.Classes,
-            Tier: 2,
-            PrerequisiteLessonIds: [700],
+            Difficulty: 2,
+            Prerequisites: [700],
             Tags: ["static", "classes", "oop"],
             EstimatedMinutes: 6,
-            GradingRuntime: LessonGradingRuntime.RoslynCSharp);
+            Runtime: LessonGradingRuntime.RoslynCSharp);
 
         /// <summary>
         /// The probe is drawn from rng, so each attempt checks a different product.

@@ -8,13 +8,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier07_Classes
         public override LessonMetadata Metadata { get; } = new(
             Id: 705,
             Title: "Readonly Field in Constructor",
-            TeachingText: "Some values should never change after setup — ticket codes, IDs. `readonly` fields can only be set in the constructor, giving you safe, write-once data.",
+            Description: "Some values should never change after setup — ticket codes, IDs. `readonly` fields can only be set in the constructor, giving you safe, write-once data.",
             Category: LessonCategory.Classes,
-            Tier: 3,
-            PrerequisiteLessonIds: [701],
+            Difficulty: 3,
+            Prerequisites: [701],
             Tags: ["readonly", "immutability", "constructor"],
             EstimatedMinutes: 7,
-            GradingRuntime: LessonGradingRuntime.RoslynCSharp);
+            Runtime: LessonGradingRuntime.RoslynCSharp);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {

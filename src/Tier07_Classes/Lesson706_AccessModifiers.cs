@@ -8,13 +8,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier07_Classes
         public override LessonMetadata Metadata { get; } = new(
             Id: 706,
             Title: "Access Modifiers",
-            TeachingText: "Good classes hide how they work inside. Private fields plus a public read-only property let outsiders see the count without changing it directly.",
+            Description: "Good classes hide how they work inside. Private fields plus a public read-only property let outsiders see the count without changing it directly.",
             Category: LessonCategory.Classes,
-            Tier: 3,
-            PrerequisiteLessonIds: [703],
+            Difficulty: 3,
+            Prerequisites: [703],
             Tags: ["private", "public", "encapsulation"],
             EstimatedMinutes: 8,
-            GradingRuntime: LessonGradingRuntime.RoslynCSharp);
+            Runtime: LessonGradingRuntime.RoslynCSharp);
 
         /// <summary>
         /// Grading checks three separate things: field visibility, absence of a setter, and the

@@ -8,13 +8,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier07_Classes
         public override LessonMetadata Metadata { get; } = new(
             Id: 707,
             Title: "The 'this' Keyword",
-            TeachingText: "When a parameter and a field share a name, `this` points at the object's field. It's the fix for accidental self-assignment bugs in constructors.",
+            Description: "When a parameter and a field share a name, `this` points at the object's field. It's the fix for accidental self-assignment bugs in constructors.",
             Category: LessonCategory.Classes,
-            Tier: 3,
-            PrerequisiteLessonIds: [701],
+            Difficulty: 3,
+            Prerequisites: [701],
             Tags: ["this", "constructor", "shadowing"],
             EstimatedMinutes: 6,
-            GradingRuntime: LessonGradingRuntime.RoslynCSharp);
+            Runtime: LessonGradingRuntime.RoslynCSharp);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {

@@ -9,13 +9,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier07_Classes
         public override LessonMetadata Metadata { get; } = new(
             Id: 708,
             Title: "Init-Only Properties (get; init;)",
-            TeachingText: "`init` is a cleaner way to set properties once at creation — like a guest name on signup that can't be changed later. You'll use it instead of a full constructor for simple immutable data.",
+            Description: "`init` is a cleaner way to set properties once at creation — like a guest name on signup that can't be changed later. You'll use it instead of a full constructor for simple immutable data.",
             Category: LessonCategory.Classes,
-            Tier: 3,
-            PrerequisiteLessonIds: [702],
+            Difficulty: 3,
+            Prerequisites: [702],
             Tags: ["properties", "init", "immutability", "csharp-9", "modern"],
             EstimatedMinutes: 6,
-            GradingRuntime: LessonGradingRuntime.RoslynCSharp);
+            Runtime: LessonGradingRuntime.RoslynCSharp);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {

@@ -9,13 +9,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier07_Classes
         public override LessonMetadata Metadata { get; } = new(
             Id: 709,
             Title: "Required Members",
-            TeachingText: "Forgot to set a critical field? `required` catches it at compile time. Paired with `init`, it's a shorter, safer alternative to long constructor parameter lists.",
+            Description: "Forgot to set a critical field? `required` catches it at compile time. Paired with `init`, it's a shorter, safer alternative to long constructor parameter lists.",
             Category: LessonCategory.Classes,
-            Tier: 3,
-            PrerequisiteLessonIds: [708],
+            Difficulty: 3,
+            Prerequisites: [708],
             Tags: ["properties", "required", "csharp-11", "modern"],
             EstimatedMinutes: 6,
-            GradingRuntime: LessonGradingRuntime.RoslynCSharp);
+            Runtime: LessonGradingRuntime.RoslynCSharp);
 
         /// <summary>
         /// The planet comes from six fixed names, and the distance from 1..998, since Next excludes

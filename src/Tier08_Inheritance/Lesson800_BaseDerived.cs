@@ -13,15 +13,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier08_Inheritance
     {
         public override LessonMetadata Metadata { get; } =
             new LessonMetadata(
-                ChapterId: 800,
+                Id: 800,
                 Title: "Base and Derived Classes",
                 Description:
                     "Specialized types can reuse a base class's fields — `Dog` gets `Name` and `Age` from `Animal` without rewriting them. Inheritance is how you share structure across related objects.",
                 Category: LessonCategory.Inheritance,
-                TierLevel: 3,
+                Difficulty: 3,
                 Prerequisites: new[] { 700 },
                 Tags: new[] { "inheritance", "oop" },
-                ValueUsd: 8);
+                EstimatedMinutes: 8);
 
         /// <summary>
         /// Nothing here is randomized; the probe values "Rex" and 5 are fixed in the test.

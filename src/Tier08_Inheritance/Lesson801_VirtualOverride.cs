@@ -9,15 +9,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier08_Inheritance
     {
         public override LessonMetadata Metadata { get; } =
             new LessonMetadata(
-                ChapterId: 801,
+                Id: 801,
                 Title: "Virtual / Override",
                 Description:
                     "Same method name, different behavior per type — that's polymorphism. `virtual` on the base and `override` on the child let `Circle` describe itself differently from `Shape`.",
                 Category: LessonCategory.Inheritance,
-                TierLevel: 3,
+                Difficulty: 3,
                 Prerequisites: new[] { 800 },
                 Tags: new[] { "virtual", "override", "polymorphism" },
-                ValueUsd: 9);
+                EstimatedMinutes: 9);
 
         /// <summary>
         /// The test makes three checks: the base result, the override result, and a dispatch

@@ -9,15 +9,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier08_Inheritance
     {
         public override LessonMetadata Metadata { get; } =
             new LessonMetadata(
-                ChapterId: 802,
+                Id: 802,
                 Title: "Abstract Class",
                 Description:
                     "An abstract class defines a role but leaves key steps to subclasses. `Operation` says \"do something to a number\"; `Doubler` fills in the how — a pattern for plugins and game actions.",
                 Category: LessonCategory.Inheritance,
-                TierLevel: 4,
+                Difficulty: 4,
                 Prerequisites: new[] { 801 },
                 Tags: new[] { "abstract", "inheritance", "oop" },
-                ValueUsd: 10);
+                EstimatedMinutes: 10);
 
         /// <summary>
         /// Each attempt uses a different probe, so a hard-coded return value will not pass.

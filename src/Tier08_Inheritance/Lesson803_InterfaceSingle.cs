@@ -9,15 +9,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier08_Inheritance
     {
         public override LessonMetadata Metadata { get; } =
             new LessonMetadata(
-                ChapterId: 803,
+                Id: 803,
                 Title: "Implementing an Interface",
                 Description:
                     "An interface is a promise: \"any class that implements me must provide these members.\" It's how unrelated types share a capability — like anything that can compute area.",
                 Category: LessonCategory.Inheritance,
-                TierLevel: 4,
+                Difficulty: 4,
                 Prerequisites: new[] { 800 },
                 Tags: new[] { "interface", "contract" },
-                ValueUsd: 10);
+                EstimatedMinutes: 10);
 
         /// <summary>
         /// The side length is random for each attempt, and the expected area is computed here

@@ -9,15 +9,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier08_Inheritance
     {
         public override LessonMetadata Metadata { get; } =
             new LessonMetadata(
-                ChapterId: 804,
+                Id: 804,
                 Title: "Multiple Interfaces",
                 Description:
                     "Classes inherit from one parent, but can implement many interfaces. `Robot` can both run and stop because it signs two separate contracts.",
                 Category: LessonCategory.Inheritance,
-                TierLevel: 4,
+                Difficulty: 4,
                 Prerequisites: new[] { 803 },
                 Tags: new[] { "interface", "multiple" },
-                ValueUsd: 9);
+                EstimatedMinutes: 9);
 
         /// <summary>
         /// Nothing is randomized; the test is driven by the Run and Stop sequence instead.

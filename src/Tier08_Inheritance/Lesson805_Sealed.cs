@@ -13,15 +13,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier08_Inheritance
     {
         public override LessonMetadata Metadata { get; } =
             new LessonMetadata(
-                ChapterId: 805,
+                Id: 805,
                 Title: "Sealed Classes",
                 Description:
                     "Sometimes a class is meant to be the last link in a chain. `sealed` locks it so nobody subclasses it — useful when overriding would break assumptions or security.",
                 Category: LessonCategory.Inheritance,
-                TierLevel: 3,
+                Difficulty: 3,
                 Prerequisites: new[] { 800 },
                 Tags: new[] { "sealed", "inheritance" },
-                ValueUsd: 5);
+                EstimatedMinutes: 5);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {

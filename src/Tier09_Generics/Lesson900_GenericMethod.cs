@@ -14,10 +14,10 @@ public sealed class Lesson900_GenericMethod : LessonStrategyBase
         Title: "Generic Method",
         Description: "One method can work with ints, strings, or anything else — you just teach C# a placeholder type T. That's the power of generics.",
         Category: LessonCategory.Generics,
-        TierNumber: 4,
+        Difficulty: 4,
         Prerequisites: new[] { 502 },
         Tags: new[] { "generics", "type-parameters" },
-        DifficultyStars: 8);
+        EstimatedMinutes: 8);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

@@ -13,10 +13,10 @@ public sealed class Lesson901_GenericClass : LessonStrategyBase
         Title: "Generic Class (Simple Stack)",
         Description: "Generics work on whole classes too — build a tiny stack that safely holds any type you choose.",
         Category: LessonCategory.Generics,
-        TierNumber: 4,
+        Difficulty: 4,
         Prerequisites: new[] { 900 },
         Tags: new[] { "generics", "class" },
-        DifficultyStars: 12);
+        EstimatedMinutes: 12);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

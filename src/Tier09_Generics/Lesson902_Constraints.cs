@@ -14,10 +14,10 @@ public sealed class Lesson902_Constraints : LessonStrategyBase
         Title: "Generic Constraints",
         Description: "Sometimes T needs superpowers — a constraint tells the compiler which methods T is allowed to use.",
         Category: LessonCategory.Generics,
-        TierNumber: 4,
+        Difficulty: 4,
         Prerequisites: new[] { 900 },
         Tags: new[] { "generics", "constraints" },
-        DifficultyStars: 9);
+        EstimatedMinutes: 9);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

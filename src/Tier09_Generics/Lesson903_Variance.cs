@@ -14,16 +14,16 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier09_Generics
         /// </summary>
         public override LessonMetadata Metadata { get; } =
             new LessonMetadata(
-                ChapterId: 903,
+                Id: 903,
                 Title: "Covariance (out T)",
                 Description:
                     "When a producer only *returns* T, C# can treat Apple producers as Fruit " +
                     "producers — that's covariance, and `out` is the keyword that makes it legal.",
                 Category: LessonCategory.Generics,
-                TierLevel: 5,
+                Difficulty: 5,
                 Prerequisites: new[] { 803, 901 },
                 Tags: new[] { "generics", "variance", "covariance" },
-                ValueUsd: 10);
+                EstimatedMinutes: 10);
 
         /// <summary>
         /// This lesson randomizes nothing, so rng goes unused and the args dictionary is empty.

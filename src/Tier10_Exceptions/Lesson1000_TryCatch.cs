@@ -14,10 +14,10 @@ public sealed class Lesson1000_TryCatch : LessonStrategyBase
         Title: "Try / Catch",
         Description: "Programs crash when something unexpected happens — try/catch lets you recover gracefully instead of giving up.",
         Category: LessonCategory.Exceptions,
-        TierNumber: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 604 },
         Tags: new[] { "exceptions", "try-catch" },
-        DifficultyStars: 7);
+        EstimatedMinutes: 7);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

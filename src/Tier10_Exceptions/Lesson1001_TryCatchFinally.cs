@@ -14,10 +14,10 @@ public sealed class Lesson1001_TryCatchFinally : LessonStrategyBase
         Title: "Try / Catch / Finally",
         Description: "Some cleanup must happen no matter what — `finally` is your guarantee that it always runs.",
         Category: LessonCategory.Exceptions,
-        TierNumber: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 1000 },
         Tags: new[] { "exceptions", "finally" },
-        DifficultyStars: 7);
+        EstimatedMinutes: 7);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

@@ -14,10 +14,10 @@ public sealed class Lesson1002_CustomException : LessonStrategyBase
         Title: "Custom Exception",
         Description: "Built-in exceptions are generic — your own exception type tells callers exactly what went wrong.",
         Category: LessonCategory.Exceptions,
-        TierNumber: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 1000 },
         Tags: new[] { "exceptions", "custom" },
-        DifficultyStars: 8);
+        EstimatedMinutes: 8);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

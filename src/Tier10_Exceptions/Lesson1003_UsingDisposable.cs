@@ -14,10 +14,10 @@ public sealed class Lesson1003_UsingDisposable : LessonStrategyBase
         Title: "using Statement + IDisposable",
         Description: "Opened files and connections need closing — `using` is like a promise that cleanup happens when you're done, even if something goes wrong.",
         Category: LessonCategory.Exceptions,
-        TierNumber: 4,
+        Difficulty: 4,
         Prerequisites: new[] { 1001 },
         Tags: new[] { "using", "idisposable", "resources" },
-        DifficultyStars: 10);
+        EstimatedMinutes: 10);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

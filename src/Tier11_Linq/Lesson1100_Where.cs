@@ -1,4 +1,3 @@
-using SyleZa.Business.Contracts.Lessons;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier11_Linq;
 
@@ -13,8 +12,8 @@ public sealed class Lesson1100_Where : LessonStrategyBase
         Title: "LINQ Where",
         Description: "Big list, only want some items? LINQ's Where filters in one readable line — no manual loop required.",
         Category: LessonCategory.Linq,
-        DifficultyLevel: 3,
-        PrerequisiteLessonIds: [502],
+        Difficulty: 3,
+        Prerequisites: [502],
         Tags: ["linq", "where", "filter"],
         EstimatedMinutes: 7,
         Kind: LessonKind.Challenge,

@@ -1,4 +1,3 @@
-using SyleZa.Business.Contracts.Lessons;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier11_Linq;
 
@@ -12,8 +11,8 @@ public sealed class Lesson1101_Select : LessonStrategyBase
         Title: "LINQ Select",
         Description: "Transform every item in a list at once — Select maps each value to something new while keeping the same count.",
         Category: LessonCategory.Linq,
-        DifficultyLevel: 3,
-        PrerequisiteLessonIds: [1100],
+        Difficulty: 3,
+        Prerequisites: [1100],
         Tags: ["linq", "select", "project"],
         EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,

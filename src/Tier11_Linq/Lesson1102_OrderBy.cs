@@ -1,4 +1,3 @@
-using SyleZa.Business.Contracts.Lessons;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier11_Linq;
 
@@ -12,8 +11,8 @@ public sealed class Lesson1102_OrderBy : LessonStrategyBase
         Title: "LINQ OrderBy / OrderByDescending",
         Description: "Sort any list without rearranging the original — OrderBy gives you a fresh, sorted copy.",
         Category: LessonCategory.Linq,
-        DifficultyLevel: 3,
-        PrerequisiteLessonIds: [1100],
+        Difficulty: 3,
+        Prerequisites: [1100],
         Tags: ["linq", "orderby", "sorting"],
         EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,

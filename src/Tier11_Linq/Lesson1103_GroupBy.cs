@@ -1,4 +1,3 @@
-using SyleZa.Business.Contracts.Lessons;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier11_Linq;
 
@@ -12,8 +11,8 @@ public sealed class Lesson1103_GroupBy : LessonStrategyBase
         Title: "LINQ GroupBy",
         Description: "Group words by their first letter and count each pile — GroupBy buckets items so you can summarize them.",
         Category: LessonCategory.Linq,
-        DifficultyLevel: 4,
-        PrerequisiteLessonIds: [1101],
+        Difficulty: 4,
+        Prerequisites: [1101],
         Tags: ["linq", "groupby", "aggregation"],
         EstimatedMinutes: 10,
         Kind: LessonKind.Challenge,

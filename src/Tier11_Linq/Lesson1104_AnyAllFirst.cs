@@ -14,10 +14,10 @@ public sealed class Lesson1104_AnyAllFirst : LessonStrategyBase
         Title: "LINQ Any / All / First",
         Description: "Ask quick yes/no questions about a list — Any, All, and FirstOrDefault answer without scanning more than necessary.",
         Category: LessonCategory.Linq,
-        TierNumber: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 1100 },
         Tags: new[] { "linq", "any", "all", "first" },
-        DifficultyStars: 7);
+        EstimatedMinutes: 7);
 
     /// <summary>
     /// The random source is unused here, so every attempt of this lesson has the same fixed test

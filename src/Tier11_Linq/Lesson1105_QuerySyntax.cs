@@ -15,10 +15,10 @@ public sealed class Lesson1105_QuerySyntax : LessonStrategyBase
         Title: "LINQ Query Syntax",
         Description: "LINQ has two faces — method chains and readable query syntax that looks like a tiny SQL sentence.",
         Category: LessonCategory.Linq,
-        TierNumber: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 1101 },
         Tags: new[] { "linq", "query-syntax" },
-        DifficultyStars: 7);
+        EstimatedMinutes: 7);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

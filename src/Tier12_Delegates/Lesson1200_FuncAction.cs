@@ -1,4 +1,3 @@
-using SyleZa.Business.Contracts.Lessons;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier12_Delegates;
 
@@ -13,8 +12,8 @@ public sealed class Lesson1200_FuncAction : LessonStrategyBase
         Title: "Func<T, TResult> and Action<T>",
         Description: "Func and Action are ready-made \"function slots\" — pass behavior around like any other variable.",
         Category: LessonCategory.Delegates,
-        DifficultyLevel: 4,
-        PrerequisiteLessonIds: [406],
+        Difficulty: 4,
+        Prerequisites: [406],
         Tags: ["delegates", "func", "action"],
         EstimatedMinutes: 8,
         Kind: LessonKind.Challenge,

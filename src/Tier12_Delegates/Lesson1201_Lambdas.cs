@@ -1,4 +1,3 @@
-using SyleZa.Business.Contracts.Lessons;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier12_Delegates;
 
@@ -12,8 +11,8 @@ public sealed class Lesson1201_Lambdas : LessonStrategyBase
         Title: "Lambda Expressions",
         Description: "Lambdas are tiny functions you write on the spot — and they can remember variables from where they were created.",
         Category: LessonCategory.Delegates,
-        DifficultyLevel: 3,
-        PrerequisiteLessonIds: [1200],
+        Difficulty: 3,
+        Prerequisites: [1200],
         Tags: ["lambdas", "closures"],
         EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,

@@ -1,4 +1,3 @@
-using SyleZa.Business.Contracts.Lessons;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier12_Delegates;
 
@@ -12,8 +11,8 @@ public sealed class Lesson1202_HigherOrder : LessonStrategyBase
         Title: "Higher-Order Methods",
         Description: "Higher-order methods accept other functions as arguments — you choose the transformation, they run the loop.",
         Category: LessonCategory.Delegates,
-        DifficultyLevel: 4,
-        PrerequisiteLessonIds: [1201],
+        Difficulty: 4,
+        Prerequisites: [1201],
         Tags: ["higher-order", "delegates"],
         EstimatedMinutes: 8,
         Kind: LessonKind.Challenge,

@@ -1,4 +1,3 @@
-using SyleZa.Business.Contracts.Lessons;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier12_Delegates;
 
@@ -13,8 +12,8 @@ public sealed class Lesson1203_Events : LessonStrategyBase
         Title: "Events with EventHandler<T>",
         Description: "Events are notifications — when something changes, subscribers get a callback, like a doorbell for your objects.",
         Category: LessonCategory.Delegates,
-        DifficultyLevel: 4,
-        PrerequisiteLessonIds: [1200],
+        Difficulty: 4,
+        Prerequisites: [1200],
         Tags: ["events", "eventhandler"],
         EstimatedMinutes: 10,
         Kind: LessonKind.Challenge,

@@ -14,12 +14,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier13_Patterns
             new(
                 Id: 1300,
                 Title: "Switch Expression with Patterns",
-                Summary: "Switch expressions can inspect an object's real type at runtime — smarter than a pile of if-checks.",
+                Description: "Switch expressions can inspect an object's real type at runtime — smarter than a pile of if-checks.",
                 Category: LessonCategory.Patterns,
-                Star: 4,
+                Difficulty: 4,
                 Prerequisites: new[] { 304 },
                 Tags: new[] { "patterns", "switch" },
-                EstimatedCallsites: 8);
+                EstimatedMinutes: 8);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
@@ -74,12 +74,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier13_Patterns
             new(
                 Id: 1301,
                 Title: "is Type + Property Patterns",
-                Summary: "The `is` keyword can match both type and property values in one clean test — no casting required.",
+                Description: "The `is` keyword can match both type and property values in one clean test — no casting required.",
                 Category: LessonCategory.Patterns,
-                Star: 4,
+                Difficulty: 4,
                 Prerequisites: new[] { 1300 },
                 Tags: new[] { "patterns", "is" },
-                EstimatedCallsites: 8);
+                EstimatedMinutes: 8);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
@@ -131,12 +131,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier13_Patterns
             new(
                 Id: 1302,
                 Title: "Record Types + with Expressions",
-                Summary: "Records bundle data cleanly, and `with` lets you copy-and-tweak without mutating the original.",
+                Description: "Records bundle data cleanly, and `with` lets you copy-and-tweak without mutating the original.",
                 Category: LessonCategory.Patterns,
-                Star: 4,
+                Difficulty: 4,
                 Prerequisites: new[] { 701 },
                 Tags: new[] { "records", "immutability" },
-                EstimatedCallsites: 9);
+                EstimatedMinutes: 9);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
@@ -191,12 +191,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier13_Patterns
             new(
                 Id: 1303,
                 Title: "List Patterns",
-                Summary: "List patterns let you describe an array's shape — empty, one item, a pair, or first-and-last — right inside a switch.",
+                Description: "List patterns let you describe an array's shape — empty, one item, a pair, or first-and-last — right inside a switch.",
                 Category: LessonCategory.Patterns,
-                Star: 4,
+                Difficulty: 4,
                 Prerequisites: new[] { 1300 },
                 Tags: new[] { "patterns", "list-patterns", "csharp-11", "modern" },
-                EstimatedCallsites: 8);
+                EstimatedMinutes: 8);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {

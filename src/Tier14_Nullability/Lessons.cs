@@ -13,12 +13,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier14_Nullability
             new(
                 Id: 1400,
                 Title: "Nullable Value Types",
-                Summary: "Sometimes a number is unknown — `int?` lets you represent \"no answer yet\" without crashing your program.",
+                Description: "Sometimes a number is unknown — `int?` lets you represent \"no answer yet\" without crashing your program.",
                 Category: LessonCategory.Nullability,
-                Star: 3,
+                Difficulty: 3,
                 Prerequisites: new[] { 103 },
                 Tags: new[] { "nullable", "value-types" },
-                EstimatedCallsites: 6);
+                EstimatedMinutes: 6);
 
         /// <summary>
         /// Checks the null branch first and then one random number, so both the null check and the
@@ -69,12 +69,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier14_Nullability
             new(
                 Id: 1401,
                 Title: "?. and ?? Operators",
-                Summary: "`?.` and `??` are your safety net — reach through nullable references without fear of a null crash.",
+                Description: "`?.` and `??` are your safety net — reach through nullable references without fear of a null crash.",
                 Category: LessonCategory.Nullability,
-                Star: 3,
+                Difficulty: 3,
                 Prerequisites: new[] { 1400 },
                 Tags: new[] { "null-coalescing", "null-conditional" },
-                EstimatedCallsites: 7);
+                EstimatedMinutes: 7);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
@@ -126,12 +126,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier14_Nullability
             new(
                 Id: 1402,
                 Title: "Nullable Reference Types",
-                Summary: "`string?` warns you that null is possible — check before you use it, just like nullable value types.",
+                Description: "`string?` warns you that null is possible — check before you use it, just like nullable value types.",
                 Category: LessonCategory.Nullability,
-                Star: 4,
+                Difficulty: 4,
                 Prerequisites: new[] { 1401 },
                 Tags: new[] { "nullable", "reference-types" },
-                EstimatedCallsites: 7);
+                EstimatedMinutes: 7);
 
         protected override BuiltAttempt BuildAttempt(Random rng)
         {

@@ -52,13 +52,13 @@ else results.Add(""FAIL: DoubleAsync({probe}) expected {expected} got "" + actua
 	public override LessonMetadata Metadata { get; } = new(
 		Id: 1500,
 		Title: "Task Basics",
-		GoalSummary: "Async work returns a Task — a box that will eventually hold your result. Start by wrapping a value you already have.",
+		Description: "Async work returns a Task — a box that will eventually hold your result. Start by wrapping a value you already have.",
 		Category: LessonCategory.Async,
 		Difficulty: 4,
 		Prerequisites: new[] { 401 },
 		Tags: new[] { "async", "task" },
 		EstimatedMinutes: 7,
-		Objectives: null,
+		Antipatterns: null,
 		Kind: LessonKind.Challenge,
 		Runtime: LessonGradingRuntime.RoslynCSharp);
 }

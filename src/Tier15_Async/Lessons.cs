@@ -14,12 +14,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier15_Async
             new(
                 Id: 1501,
                 Title: "async / await",
-                Summary: "`async` and `await` let your app breathe — the UI keeps responding while slow work finishes in the background.",
+                Description: "`async` and `await` let your app breathe — the UI keeps responding while slow work finishes in the background.",
                 Category: LessonCategory.Async,
-                Star: 5,
+                Difficulty: 5,
                 Prerequisites: new[] { 1500 },
                 Tags: new[] { "async", "await" },
-                EstimatedCallsites: 9);
+                EstimatedMinutes: 9);
 
         /// <summary>
         /// Builds one attempt; a, b and the test script are drawn from rng here, so the same seed
@@ -79,12 +79,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier15_Async
             new(
                 Id: 1502,
                 Title: "Task.WhenAll",
-                Summary: "Run several tasks in parallel and gather every result with WhenAll — the fan-out / fan-in pattern real apps use.",
+                Description: "Run several tasks in parallel and gather every result with WhenAll — the fan-out / fan-in pattern real apps use.",
                 Category: LessonCategory.Async,
-                Star: 5,
+                Difficulty: 5,
                 Prerequisites: new[] { 1501 },
                 Tags: new[] { "async", "whenall", "concurrency" },
-                EstimatedCallsites: 10);
+                EstimatedMinutes: 10);
 
         /// <summary>
         /// Fan-out/fan-in lesson; the expected total is worked out here in C# and baked into the
@@ -146,12 +146,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier15_Async
             new(
                 Id: 1503,
                 Title: "Cancellation Tokens",
-                Summary: "When the user clicks Cancel, your async method should stop cooperatively — CancellationToken is how they signal you.",
+                Description: "When the user clicks Cancel, your async method should stop cooperatively — CancellationToken is how they signal you.",
                 Category: LessonCategory.Async,
-                Star: 5,
+                Difficulty: 5,
                 Prerequisites: new[] { 1501 },
                 Tags: new[] { "async", "cancellation" },
-                EstimatedCallsites: 10);
+                EstimatedMinutes: 10);
 
         /// <summary>
         /// The test takes no random input, so every attempt of this lesson has the same script and

@@ -55,13 +55,13 @@ public sealed class Lesson1600_ParamsArray : LessonStrategyBase
 	public override LessonMetadata Metadata { get; } = new(
 		Id: 1600,
 		Title: "params Arrays",
-		GoalSummary: "You've earned the advanced tier — `params` lets callers pass as many arguments as they want without building an array first.",
+		Description: "You've earned the advanced tier — `params` lets callers pass as many arguments as they want without building an array first.",
 		Category: LessonCategory.Advanced,
 		Difficulty: 3,
 		Prerequisites: new[] { 402 },
 		Tags: new[] { "params", "variadic" },
 		EstimatedMinutes: 6,
-		Objectives: null,
+		Antipatterns: null,
 		Kind: LessonKind.Challenge,
 		Runtime: LessonGradingRuntime.RoslynCSharp);
 }

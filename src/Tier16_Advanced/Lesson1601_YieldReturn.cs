@@ -56,13 +56,13 @@ public sealed class Lesson1601_YieldReturn : LessonStrategyBase
 	public override LessonMetadata Metadata { get; } = new(
 		Id: 1601,
 		Title: "yield return (Iterators)",
-		GoalSummary: "Yield return produces values one at a time, lazily — like handing out Fibonacci numbers on demand instead of building the whole list upfront.",
+		Description: "Yield return produces values one at a time, lazily — like handing out Fibonacci numbers on demand instead of building the whole list upfront.",
 		Category: LessonCategory.Advanced,
 		Difficulty: 4,
 		Prerequisites: new[] { 307 },
 		Tags: new[] { "yield", "iterator", "enumerable" },
 		EstimatedMinutes: 8,
-		Objectives: null,
+		Antipatterns: null,
 		Kind: LessonKind.Challenge,
 		Runtime: LessonGradingRuntime.RoslynCSharp);
 }

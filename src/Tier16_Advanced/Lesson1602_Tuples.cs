@@ -61,13 +61,13 @@ else results.Add(""FAIL: MinMax(empty) expected (0,0)"");");
 	public override LessonMetadata Metadata { get; } = new(
 		Id: 1602,
 		Title: "Tuples and Deconstruction",
-		GoalSummary: "Need two results from one method? Tuples let you return a pair without inventing a whole new class.",
+		Description: "Need two results from one method? Tuples let you return a pair without inventing a whole new class.",
 		Category: LessonCategory.Advanced,
 		Difficulty: 3,
 		Prerequisites: new[] { 402 },
 		Tags: new[] { "tuple", "deconstruct" },
 		EstimatedMinutes: 7,
-		Objectives: null,
+		Antipatterns: null,
 		Kind: LessonKind.Challenge,
 		Runtime: LessonGradingRuntime.RoslynCSharp);
 }

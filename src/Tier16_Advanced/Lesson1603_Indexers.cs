@@ -62,13 +62,13 @@ public sealed class Lesson1603_Indexers : LessonStrategyBase
 	public override LessonMetadata Metadata { get; } = new(
 		Id: 1603,
 		Title: "Indexers",
-		GoalSummary: "Indexers let your class behave like an array — use square brackets on your own types.",
+		Description: "Indexers let your class behave like an array — use square brackets on your own types.",
 		Category: LessonCategory.Advanced,
 		Difficulty: 4,
 		Prerequisites: new[] { 702 },
 		Tags: new[] { "indexer", "this" },
 		EstimatedMinutes: 8,
-		Objectives: null,
+		Antipatterns: null,
 		Kind: LessonKind.Challenge,
 		Runtime: LessonGradingRuntime.RoslynCSharp);
 }

@@ -62,13 +62,13 @@ else results.Add(""FAIL: (a+b).Y expected {a2 + b2} got "" + y);");
 	public override LessonMetadata Metadata { get; } = new(
 		Id: 1604,
 		Title: "Operator Overloading",
-		GoalSummary: "Capstone finish — teach your own types to use + so `Vec2 a + Vec2 b` feels as natural as adding numbers.",
+		Description: "Capstone finish — teach your own types to use + so `Vec2 a + Vec2 b` feels as natural as adding numbers.",
 		Category: LessonCategory.Advanced,
 		Difficulty: 4,
 		Prerequisites: new[] { 701 },
 		Tags: new[] { "operator", "overload" },
 		EstimatedMinutes: 8,
-		Objectives: null,
+		Antipatterns: null,
 		Kind: LessonKind.Challenge,
 		Runtime: LessonGradingRuntime.RoslynCSharp);
 }
