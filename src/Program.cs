@@ -1,6 +1,7 @@
 using System.Text.Json;
 using SyleZa.Business.Domain.CodeExecution.Execution;
 using SyleZa.Business.Domain.Lessons;
+using SyleZa.Business.Domain.Lessons.Translations;
 
 namespace SyleZa;
 
@@ -10,7 +11,7 @@ namespace SyleZa;
 public static class Program
 {
     private const string Usage =
-        "usage: list | show <id> [--seed N] | grade <id> <submission-file> [--seed N] [--theme T] [--std STD] [--dialect gnu|nasm|fasm] [--stdin FILE]";
+        "usage: list | show <id> [--seed N] [--locale en|es] [--translation FILE] | grade <id> <submission-file> [--seed N] [--theme T] [--std STD] [--dialect gnu|nasm|fasm] [--stdin FILE]";
 
     public static int Main(string[] args) => Run(args, Console.Out);
 
@@ -45,17 +46,24 @@ public static class Program
 
     private static int Show(string[] args, TextWriter output)
     {
-        var options = ParseOptions(args, 2, "--seed");
+        var options = ParseOptions(args, 2, "--seed", "--locale", "--translation");
         var lesson = FindLesson(args);
-        var attempt = lesson.Build(Seed(options));
+        var locale = CurriculumLocale.En;
+        if (options.TryGetValue("--locale", out var raw))
+        {
+            locale = CurriculumLocaleResolver.Normalize(raw) ?? throw new UsageException($"unknown locale '{raw}'");
+        }
+        var translation = options.TryGetValue("--translation", out var file) ? ReadTranslation(file) : null;
+        var attempt = lesson.BuildLocalized(Seed(options), translation);
+        var text = lesson.LocalizeText(translation);
         var m = lesson.Metadata;
 
-        output.WriteLine($"# {m.Id} {m.Title}");
+        output.WriteLine($"# {m.Id} {text.Title.For(locale)}");
         output.WriteLine($"{m.Runtime} {m.Kind}, difficulty {m.Difficulty}, about {m.EstimatedMinutes} min");
-        output.WriteLine(m.Description);
-        Section(output, "Instructions", attempt.Instructions);
-        Section(output, "Hints", attempt.Hints);
-        foreach (var panel in attempt.TutorialContent ?? [])
+        output.WriteLine(text.Description.For(locale));
+        Section(output, "Instructions", attempt.Instructions.Select(l => l.For(locale)).ToList());
+        Section(output, "Hints", attempt.Hints.Select(l => l.For(locale)).ToList());
+        foreach (var panel in attempt.TutorialContent?.Select(p => p.For(locale)) ?? [])
         {
             output.WriteLine();
             output.WriteLine($"## {panel.Heading}");
@@ -121,6 +129,20 @@ public static class Program
         var passed = result.TestResults.Count(t => t.Passed);
         output.WriteLine($"{passed} passed, {result.TestResults.Count - passed + result.CompilationErrors.Count} failed");
         return result.Success ? 0 : 1;
+    }
+
+    /// <summary>Reads a <see cref="LessonTranslation"/> from a JSON file (camelCase names).</summary>
+    private static LessonTranslation ReadTranslation(string file)
+    {
+        try
+        {
+            return JsonSerializer.Deserialize<LessonTranslation>(File.ReadAllText(file), new JsonSerializerOptions(JsonSerializerDefaults.Web))
+                ?? throw new UsageException($"empty translation file: {file}");
+        }
+        catch (Exception e) when (e is IOException or JsonException or UnauthorizedAccessException)
+        {
+            throw new UsageException($"cannot read translation {file}: {e.Message}");
+        }
     }
 
     private static LessonStrategyBase FindLesson(string[] args)

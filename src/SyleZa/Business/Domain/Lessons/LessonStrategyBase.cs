@@ -129,6 +129,43 @@ public abstract class LessonStrategyBase
     /// </summary>
     protected virtual string? LocalizeEmbeddedStarter(string testCode, LessonTranslation tr, IReadOnlyDictionary<string, object> seed) => null;
 
+    /// <summary>The lesson's title and description in both languages; English where the translation is silent.</summary>
+    public LocalizedLessonText LocalizeText(LessonTranslation? tr) =>
+        new(Pair(Metadata.Title, tr?.Title), Pair(Metadata.Description, tr?.Description));
+
+    /// <summary>
+    /// Builds the attempt for a seed in both languages: the prose as English/Spanish pairs, Spanish
+    /// where the translation gives it and English where it is silent. A translated starter gets the
+    /// seed's values and, through <see cref="LocalizeEmbeddedStarter"/>, goes into test code that
+    /// carries the starter; the grading itself stays as built.
+    /// </summary>
+    public LocalizedBuiltAttempt BuildLocalized(int seed, LessonTranslation? tr)
+    {
+        var attempt = Build(seed);
+        var starter = attempt.CodeTemplate;
+        var testCode = attempt.TestCode;
+        if (tr is not null && !string.IsNullOrEmpty(tr.CodeTemplate))
+        {
+            starter = ApplySeedTokens(tr.CodeTemplate, attempt.Seed);
+            testCode = LocalizeEmbeddedStarter(attempt.TestCode, tr, attempt.Seed) ?? attempt.TestCode;
+        }
+        var panels = attempt.TutorialContent?.Select((panel, i) =>
+        {
+            var translated = tr?.TutorialContent?.ElementAtOrDefault(i);
+            return new LocalizedTutorialPanel(
+                Pair(panel.Heading, translated?.Heading), Pair(panel.Body, translated?.Body),
+                panel.Code, panel.CodeLanguage, panel.RunnableTemplate);
+        }).ToList();
+        return new LocalizedBuiltAttempt(
+            Pairs(attempt.Instructions, tr?.Instructions), Pairs(attempt.Hints, tr?.Hints),
+            starter, testCode, attempt.Seed, panels, attempt.CapturedLocals);
+    }
+
+    private static L Pair(string english, string? spanish) => new(english, spanish ?? english);
+
+    private static IReadOnlyList<L> Pairs(IReadOnlyList<string> english, IReadOnlyList<string>? spanish) =>
+        english.Select((text, i) => Pair(text, spanish?.ElementAtOrDefault(i))).ToList();
+
     /// <summary>Replaces each {{key}} in the template with the seed's value for that key.</summary>
     public static string ApplySeedTokens(string template, IReadOnlyDictionary<string, object?> seed)
     {
