@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Curriculum;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier00_Welcome;
 
@@ -15,7 +14,7 @@ public sealed class Lesson20002_WhatIsPython : LessonStrategyBase
                 "Python is a **general-purpose, dynamically-typed** language. \"Dynamically-typed\" means you don't have to declare what kind of value a variable holds — the language figures it out at runtime. It's used for web apps, data science, machine learning, automation, scripting, and countless other things."),
             new TutorialPanel("What Python looks like",
                 "Python uses **indentation** (whitespace) to group blocks. There are no curly braces. A block opens with a colon at the end of the line, then the body is indented by 4 spaces.",
-                code: "def greet(name):\n    print(\"Hello, \" + name)\n\ngreet(\"world\")", codeLanguage: "python"),
+                Code: "def greet(name):\n    print(\"Hello, \" + name)\n\ngreet(\"world\")", CodeLanguage: "python"),
             new TutorialPanel("What we're going to do",
                 "Over the coming lessons you'll learn variables, operators, control flow, functions, collections, classes, inheritance, exceptions, decorators, comprehensions, generators, async/await, and Python-specific idioms. By the end you'll be able to read and write real Python codebases."),
         };

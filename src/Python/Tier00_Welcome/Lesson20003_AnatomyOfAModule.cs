@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Curriculum;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier00_Welcome;
 
@@ -16,7 +15,7 @@ public sealed class Lesson20003_AnatomyOfAModule : LessonStrategyBase
                 "Unlike C# or Java, Python has no required `class` or `Main` method. A file like `hello.py` is a **module**. When you run `python hello.py`, Python executes the lines top to bottom."),
             new TutorialPanel("Definitions vs. running code",
                 "Lines that say `def name(...):` or `class Name:` **define** something but don't run it. Lines without that prefix run immediately at module load.",
-                code: "# This defines a function but doesn't call it.\ndef shout(text):\n    print(text.upper())\n\n# This runs the function.\nshout(\"hi\")", codeLanguage: "python"),
+                Code: "# This defines a function but doesn't call it.\ndef shout(text):\n    print(text.upper())\n\n# This runs the function.\nshout(\"hi\")", CodeLanguage: "python"),
             new TutorialPanel("Why this matters",
                 "When the grader checks your lesson, it imports your module and then calls a hidden test function. If your code prints something at the top level, that runs **before** the tests do. For most lessons, just defining the requested function is enough."),
         };

@@ -18,7 +18,7 @@ public sealed class Lesson20004_AnatomyOfAFunction : LessonStrategyBase {
     /// The random source goes unused, so every student sees exactly the same panels.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) {
-        // The third panel gives only a starter snippet (starterCodeAfter), with no separate code
+        // The third panel gives only a starter snippet (RunnableTemplate), with no separate code
         // sample or language tag, so its text is the only thing shown besides the editor seed.
         IReadOnlyList<TutorialPanel> panels = new TutorialPanel[] {
             new("def, parens, colon, body",
@@ -29,7 +29,7 @@ public sealed class Lesson20004_AnatomyOfAFunction : LessonStrategyBase {
                 "`print(x)` shows `x` on the screen. `return x` **hands a value back to whoever called the function**. Most lesson tests will call your function and compare the **return value** — printing it isn't enough."),
             new("Try it",
                 "Use the editor: define `double` that returns its argument doubled, then call it.",
-                starterCodeAfter: $"def double(x):\n    return x * 2\n\nprint(double(5))  # 10")
+                RunnableTemplate: $"def double(x):\n    return x * 2\n\nprint(double(5))  # 10")
         };
         // Empty instructions, hints, starter code and grader, plus an empty parameter bag, mark
         // this as a panels-only attempt; the same shape returns at the end of each tutorial in

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Curriculum;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier01_Foundations;
 

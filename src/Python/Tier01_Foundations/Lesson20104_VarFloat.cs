@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using SyleZa.Business.Domain.Curriculum;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier01_Foundations;
 

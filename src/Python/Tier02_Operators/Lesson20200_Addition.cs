@@ -70,12 +70,12 @@ public sealed class Lesson20200_Addition : LessonStrategyBase
         "Addition",
         "Build confidence with Addition through clear practice steps, so you can reuse the pattern in new Python problems.",
         LessonCategory.Operators,
-        Tier: 1,
-        PrerequisiteLessonIds: new[] { 20107 },
+        Difficulty: 1,
+        Prerequisites: new[] { 20107 },
         Tags: new[] { "python", "operators", "arithmetic" },
         EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.CPython,
-        PositionId: 200,
+        Runtime: LessonGradingRuntime.CPython,
+        LessonNumber: 200,
         Shape: LessonShape.ClassMembers);
 }

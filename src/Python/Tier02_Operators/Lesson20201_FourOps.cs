@@ -65,12 +65,12 @@ def divide(a, b):
         "Four Operators",
         "Build confidence with Four Operators through clear practice steps, so you can reuse the pattern in new Python problems.",
         LessonCategory.Operators,
-        Tier: 1,
-        PrerequisiteLessonIds: new[] { 20200 },
+        Difficulty: 1,
+        Prerequisites: new[] { 20200 },
         Tags: new[] { "python", "operators", "arithmetic" },
         EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.CPython,
-        PositionId: 201,
+        Runtime: LessonGradingRuntime.CPython,
+        LessonNumber: 201,
         Shape: LessonShape.ClassMembers);
 }

@@ -51,12 +51,12 @@ public sealed class Lesson20202_Modulus : LessonStrategyBase
         "Modulus and Even/Odd",
         "Build confidence with Modulus and Even/Odd through clear practice steps, so you can reuse the pattern in new Python problems.",
         LessonCategory.Operators,
-        Tier: 1,
-        PrerequisiteLessonIds: new[] { 20201 },
+        Difficulty: 1,
+        Prerequisites: new[] { 20201 },
         Tags: new[] { "python", "operators", "modulus" },
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.CPython,
-        PositionId: 202,
+        Runtime: LessonGradingRuntime.CPython,
+        LessonNumber: 202,
         Shape: LessonShape.ClassMembers);
 }

@@ -59,12 +59,12 @@ def is_equal(a, b):
         "Comparison Operators",
         "Build confidence with Comparison Operators through clear practice steps, so you can reuse the pattern in new Python problems.",
         LessonCategory.Operators,
-        Tier: 1,
-        PrerequisiteLessonIds: new[] { 20202 },
+        Difficulty: 1,
+        Prerequisites: new[] { 20202 },
         Tags: new[] { "python", "operators", "comparison" },
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.CPython,
-        PositionId: 203,
+        Runtime: LessonGradingRuntime.CPython,
+        LessonNumber: 203,
         Shape: LessonShape.ClassMembers);
 }

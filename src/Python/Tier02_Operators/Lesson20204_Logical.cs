@@ -50,12 +50,12 @@ public sealed class Lesson20204_Logical : LessonStrategyBase
         "Logical Operators",
         "Build confidence with Logical Operators through clear practice steps, so you can reuse the pattern in new Python problems.",
         LessonCategory.Operators,
-        Tier: 1,
-        PrerequisiteLessonIds: new[] { 20203 },
+        Difficulty: 1,
+        Prerequisites: new[] { 20203 },
         Tags: new[] { "python", "operators", "logical" },
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.CPython,
-        PositionId: 204,
+        Runtime: LessonGradingRuntime.CPython,
+        LessonNumber: 204,
         Shape: LessonShape.ClassMembers);
 }

@@ -55,12 +55,12 @@ public sealed class Lesson20205_ConditionalExpression : LessonStrategyBase
         "Conditional Expression",
         "Build confidence with Conditional Expression through clear practice steps, so you can reuse the pattern in new Python problems.",
         LessonCategory.Operators,
-        Tier: 1,
-        PrerequisiteLessonIds: new[] { 20204 },
+        Difficulty: 1,
+        Prerequisites: new[] { 20204 },
         Tags: new[] { "python", "operators", "ternary" },
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.CPython,
-        PositionId: 205,
+        Runtime: LessonGradingRuntime.CPython,
+        LessonNumber: 205,
         Shape: LessonShape.ClassMembers);
 }

@@ -13,9 +13,9 @@ public sealed class Lesson20300_IfStatement : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20300, Title: "if Statement",
         Description: "Build confidence with if Statement through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.ControlFlow, Level: 1, PrerequisiteIds: new[] { 20206 },
+        Category: LessonCategory.ControlFlow, Difficulty: 1, Prerequisites: new[] { 20206 },
         Tags: new[] { "python", "control-flow", "if" },
-        BaseXP: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 300,
+        EstimatedMinutes: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 300,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -13,9 +13,9 @@ public sealed class Lesson20301_IfElse : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20301, Title: "if / else",
         Description: "Build confidence with if / else through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.ControlFlow, Level: 1, PrerequisiteIds: new[] { 20300 },
+        Category: LessonCategory.ControlFlow, Difficulty: 1, Prerequisites: new[] { 20300 },
         Tags: new[] { "python", "control-flow", "if-else" },
-        BaseXP: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 301,
+        EstimatedMinutes: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 301,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

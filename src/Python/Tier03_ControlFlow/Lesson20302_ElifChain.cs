@@ -13,9 +13,9 @@ public sealed class Lesson20302_ElifChain : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20302, Title: "elif Chain (Letter Grade)",
         Description: "Build confidence with elif Chain (Letter Grade) through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.ControlFlow, Level: 1, PrerequisiteIds: new[] { 20301 },
+        Category: LessonCategory.ControlFlow, Difficulty: 1, Prerequisites: new[] { 20301 },
         Tags: new[] { "python", "control-flow", "elif" },
-        BaseXP: 7, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 302,
+        EstimatedMinutes: 7, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 302,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -70,11 +70,11 @@ public sealed class Lesson20303_DayOfWeekDispatch : LessonStrategyBase
         "Build confidence with if/elif/else Dispatch (Day of Week) through clear practice steps, so you can reuse the pattern in new Python problems.",
         LessonCategory.ControlFlow,
         2,
-        PrerequisiteLessonIds: new[] { 20302 },
+        Prerequisites: new[] { 20302 },
         Tags: new[] { "python", "control-flow", "elif", "dispatch" },
         EstimatedMinutes: 7,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.CPython,
-        PositionId: 303,
+        Runtime: LessonGradingRuntime.CPython,
+        LessonNumber: 303,
         Shape: LessonShape.ClassMembers);
 }

@@ -65,11 +65,11 @@ public sealed class Lesson20304_DictDispatch : LessonStrategyBase
         "Build confidence with Dict Dispatch (Switch Expression) through clear practice steps, so you can reuse the pattern in new Python problems.",
         LessonCategory.ControlFlow,
         2,
-        PrerequisiteLessonIds: new[] { 20303 },
+        Prerequisites: new[] { 20303 },
         Tags: new[] { "python", "control-flow", "dict" },
         EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.CPython,
-        PositionId: 304,
+        Runtime: LessonGradingRuntime.CPython,
+        LessonNumber: 304,
         Shape: LessonShape.ClassMembers);
 }

@@ -65,11 +65,11 @@ public sealed class Lesson20305_ForLoop : LessonStrategyBase
         "Build confidence with for Loop with range through clear practice steps, so you can reuse the pattern in new Python problems.",
         LessonCategory.ControlFlow,
         1,
-        PrerequisiteLessonIds: new[] { 20304 },
+        Prerequisites: new[] { 20304 },
         Tags: new[] { "python", "control-flow", "for", "range" },
         EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.CPython,
-        PositionId: 305,
+        Runtime: LessonGradingRuntime.CPython,
+        LessonNumber: 305,
         Shape: LessonShape.ClassMembers);
 }

@@ -64,11 +64,11 @@ public sealed class Lesson20306_WhileLoop : LessonStrategyBase
         "Build confidence with while Loop (Countdown) through clear practice steps, so you can reuse the pattern in new Python problems.",
         LessonCategory.ControlFlow,
         1,
-        PrerequisiteLessonIds: new[] { 20305 },
+        Prerequisites: new[] { 20305 },
         Tags: new[] { "python", "control-flow", "while" },
         EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.CPython,
-        PositionId: 306,
+        Runtime: LessonGradingRuntime.CPython,
+        LessonNumber: 306,
         Shape: LessonShape.ClassMembers);
 }

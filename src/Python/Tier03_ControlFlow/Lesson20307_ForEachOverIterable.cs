@@ -63,11 +63,11 @@ public sealed class Lesson20307_ForEachOverIterable : LessonStrategyBase
         "Build confidence with for ... in (Iterating) through clear practice steps, so you can reuse the pattern in new Python problems.",
         LessonCategory.ControlFlow,
         1,
-        PrerequisiteLessonIds: new[] { 20306 },
+        Prerequisites: new[] { 20306 },
         Tags: new[] { "python", "control-flow", "iteration" },
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.CPython,
-        PositionId: 307,
+        Runtime: LessonGradingRuntime.CPython,
+        LessonNumber: 307,
         Shape: LessonShape.ClassMembers);
 }

@@ -14,9 +14,9 @@ public sealed class Lesson20400_NoReturn : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20400, Title: "Functions Without Return",
         Description: "Build confidence with Functions Without Return through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.Methods, Level: 1, PrerequisiteIds: new[] { 20307 },
+        Category: LessonCategory.Methods, Difficulty: 1, Prerequisites: new[] { 20307 },
         Tags: new[] { "python", "functions", "side-effects" },
-        BaseXP: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 400,
+        EstimatedMinutes: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 400,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -13,9 +13,9 @@ public sealed class Lesson20401_ReturnValue : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20401, Title: "Return Value",
         Description: "Build confidence with Return Value through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.Methods, Level: 1, PrerequisiteIds: new[] { 20400 },
+        Category: LessonCategory.Methods, Difficulty: 1, Prerequisites: new[] { 20400 },
         Tags: new[] { "python", "functions", "return" },
-        BaseXP: 4, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 401,
+        EstimatedMinutes: 4, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 401,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

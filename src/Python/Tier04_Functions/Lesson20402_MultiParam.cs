@@ -13,9 +13,9 @@ public sealed class Lesson20402_MultiParam : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20402, Title: "Multiple Parameters",
         Description: "Build confidence with Multiple Parameters through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.Methods, Level: 1, PrerequisiteIds: new[] { 20401 },
+        Category: LessonCategory.Methods, Difficulty: 1, Prerequisites: new[] { 20401 },
         Tags: new[] { "python", "functions", "parameters" },
-        BaseXP: 4, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 402,
+        EstimatedMinutes: 4, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 402,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

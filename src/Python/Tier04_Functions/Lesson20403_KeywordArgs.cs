@@ -11,9 +11,9 @@ public sealed class Lesson20403_KeywordArgs : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20403, Title: "Keyword Arguments",
         Description: "Build confidence with Keyword Arguments through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.Methods, Level: 2, PrerequisiteIds: new[] { 20402 },
+        Category: LessonCategory.Methods, Difficulty: 2, Prerequisites: new[] { 20402 },
         Tags: new[] { "python", "functions", "kwargs" },
-        BaseXP: 6, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 403,
+        EstimatedMinutes: 6, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 403,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -11,9 +11,9 @@ public sealed class Lesson20404_DefaultParams : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20404, Title: "Default Parameter Values",
         Description: "Build confidence with Default Parameter Values through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.Methods, Level: 2, PrerequisiteIds: new[] { 20403 },
+        Category: LessonCategory.Methods, Difficulty: 2, Prerequisites: new[] { 20403 },
         Tags: new[] { "python", "functions", "defaults" },
-        BaseXP: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 404,
+        EstimatedMinutes: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 404,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

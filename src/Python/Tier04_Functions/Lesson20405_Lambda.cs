@@ -10,9 +10,9 @@ public sealed class Lesson20405_Lambda : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20405, Title: "Lambda Expressions (Bound to a Name)",
         Description: "Build confidence with Lambda Expressions (Bound to a Name) through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.Methods, Level: 2, PrerequisiteIds: new[] { 20404 },
+        Category: LessonCategory.Methods, Difficulty: 2, Prerequisites: new[] { 20404 },
         Tags: new[] { "python", "functions", "lambda" },
-        BaseXP: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 405,
+        EstimatedMinutes: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 405,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Curriculum.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier05_Collections
 {
@@ -13,12 +12,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier05_Collections
         /// of the collections tier.
         /// </summary>
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            id: 20500, name: "Lists",
-            description: "Build confidence with Lists through clear practice steps, so you can reuse the pattern in new Python problems.",
-            category: LessonCategory.Collections, difficulty: 1,
-            prerequisiteLessonIds: new[] { 20405 },
-            tags: new[] { "python", "collections", "list" },
-            estimatedMinutes: 4, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 500,
+            Id: 20500, Title: "Lists",
+            Description: "Build confidence with Lists through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Category: LessonCategory.Collections, Difficulty: 1,
+            Prerequisites: new[] { 20405 },
+            Tags: new[] { "python", "collections", "list" },
+            EstimatedMinutes: 4, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 500,
             LessonShape.ClassMembers, LessonPreprocessor.None);
 
         protected override BuiltAttempt BuildAttempt(Random rng)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Curriculum.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier05_Collections
 {
@@ -9,12 +8,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier05_Collections
     public sealed class Lesson20501_ListAppend : LessonStrategyBase
     {
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            id: 20501, name: "List append() and len()",
-            description: "Build confidence with List append() and len() through clear practice steps, so you can reuse the pattern in new Python problems.",
-            category: LessonCategory.Collections, difficulty: 1,
-            prerequisiteLessonIds: new[] { 20500 },
-            tags: new[] { "python", "collections", "list", "append" },
-            estimatedMinutes: 5, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 501,
+            Id: 20501, Title: "List append() and len()",
+            Description: "Build confidence with List append() and len() through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Category: LessonCategory.Collections, Difficulty: 1,
+            Prerequisites: new[] { 20500 },
+            Tags: new[] { "python", "collections", "list", "append" },
+            EstimatedMinutes: 5, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 501,
             LessonShape.ClassMembers, LessonPreprocessor.None);
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Curriculum.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier05_Collections
 {
@@ -9,12 +8,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier05_Collections
     public sealed class Lesson20502_ListIteration : LessonStrategyBase
     {
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            id: 20502, name: "Find the Maximum",
-            description: "Build confidence with Find the Maximum through clear practice steps, so you can reuse the pattern in new Python problems.",
-            category: LessonCategory.Collections, difficulty: 2,
-            prerequisiteLessonIds: new[] { 20501 },
-            tags: new[] { "python", "collections", "iteration" },
-            estimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 502,
+            Id: 20502, Title: "Find the Maximum",
+            Description: "Build confidence with Find the Maximum through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Category: LessonCategory.Collections, Difficulty: 2,
+            Prerequisites: new[] { 20501 },
+            Tags: new[] { "python", "collections", "iteration" },
+            EstimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 502,
             LessonShape.ClassMembers, LessonPreprocessor.None);
 
         protected override BuiltAttempt BuildAttempt(Random rng)

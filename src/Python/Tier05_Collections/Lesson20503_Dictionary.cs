@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Curriculum.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier05_Collections
 {
@@ -9,12 +8,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier05_Collections
     public sealed class Lesson20503_Dictionary : LessonStrategyBase
     {
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            id: 20503, name: "Word Count Dict",
-            description: "Build confidence with Word Count Dict through clear practice steps, so you can reuse the pattern in new Python problems.",
-            category: LessonCategory.Collections, difficulty: 2,
-            prerequisiteLessonIds: new[] { 20502 },
-            tags: new[] { "python", "collections", "dict" },
-            estimatedMinutes: 7, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 503,
+            Id: 20503, Title: "Word Count Dict",
+            Description: "Build confidence with Word Count Dict through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Category: LessonCategory.Collections, Difficulty: 2,
+            Prerequisites: new[] { 20502 },
+            Tags: new[] { "python", "collections", "dict" },
+            EstimatedMinutes: 7, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 503,
             LessonShape.ClassMembers, LessonPreprocessor.None);
 
         protected override BuiltAttempt BuildAttempt(Random rng)

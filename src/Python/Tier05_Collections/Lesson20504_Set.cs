@@ -15,9 +15,9 @@ public sealed class Lesson20504_Set : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20504, Title: "Deduplicate with Set",
         Description: "Build confidence with Deduplicate with Set through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.Collections, Level: 2, PrerequisiteIds: new[] { 20503 },
+        Category: LessonCategory.Collections, Difficulty: 2, Prerequisites: new[] { 20503 },
         Tags: new[] { "python", "collections", "set" },
-        BaseXP: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 504,
+        EstimatedMinutes: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 504,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -13,9 +13,9 @@ public sealed class Lesson20505_NestedLists : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20505, Title: "Nested Lists (2D Sum)",
         Description: "Build confidence with Nested Lists (2D Sum) through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.Collections, Level: 2, PrerequisiteIds: new[] { 20504 },
+        Category: LessonCategory.Collections, Difficulty: 2, Prerequisites: new[] { 20504 },
         Tags: new[] { "python", "collections", "nested" },
-        BaseXP: 6, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 505,
+        EstimatedMinutes: 6, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 505,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

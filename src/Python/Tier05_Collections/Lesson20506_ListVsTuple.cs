@@ -10,9 +10,9 @@ public sealed class Lesson20506_ListVsTuple : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 20506, Title: "List vs Tuple",
         Description: "Build confidence with List vs Tuple through clear practice steps, so you can reuse the pattern in new Python problems.",
-        Category: LessonCategory.Collections, Level: 2, PrerequisiteIds: new[] { 20505 },
+        Category: LessonCategory.Collections, Difficulty: 2, Prerequisites: new[] { 20505 },
         Tags: new[] { "python", "collections", "tuple" },
-        BaseXP: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 506,
+        EstimatedMinutes: 5, null, LessonKind.Challenge, Runtime: LessonGradingRuntime.CPython, 506,
         LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Curriculum.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
 {
@@ -13,12 +12,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
         /// id's last three digits.
         /// </summary>
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            id: 20600, name: "String Slicing",
-            description: "Build confidence with String Slicing through clear practice steps, so you can reuse the pattern in new Python problems.",
-            category: LessonCategory.Strings, difficulty: 2,
-            prerequisiteLessonIds: new[] { 20506 },
-            tags: new[] { "python", "strings", "slicing" },
-            estimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 600,
+            Id: 20600, Title: "String Slicing",
+            Description: "Build confidence with String Slicing through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Category: LessonCategory.Strings, Difficulty: 2,
+            Prerequisites: new[] { 20506 },
+            Tags: new[] { "python", "strings", "slicing" },
+            EstimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 600,
             LessonShape.ClassMembers, LessonPreprocessor.None);
 
         protected override BuiltAttempt BuildAttempt(Random rng)

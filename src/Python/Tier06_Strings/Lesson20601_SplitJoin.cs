@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Curriculum.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
 {
@@ -12,12 +11,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
         /// Prerequisite 20600 makes slicing come before this lesson.
         /// </summary>
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            id: 20601, name: "split() and join()",
-            description: "Build confidence with split() and join() through clear practice steps, so you can reuse the pattern in new Python problems.",
-            category: LessonCategory.Strings, difficulty: 2,
-            prerequisiteLessonIds: new[] { 20600 },
-            tags: new[] { "python", "strings", "split", "join" },
-            estimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 601,
+            Id: 20601, Title: "split() and join()",
+            Description: "Build confidence with split() and join() through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Category: LessonCategory.Strings, Difficulty: 2,
+            Prerequisites: new[] { 20600 },
+            Tags: new[] { "python", "strings", "split", "join" },
+            EstimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 601,
             LessonShape.ClassMembers, LessonPreprocessor.None);
 
         protected override BuiltAttempt BuildAttempt(Random rng)

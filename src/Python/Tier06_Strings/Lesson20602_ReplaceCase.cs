@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Curriculum.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
 {
@@ -13,12 +12,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
         /// than the 6 used by its neighbours.
         /// </summary>
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            id: 20602, name: "Replace and Case",
-            description: "Build confidence with Replace and Case through clear practice steps, so you can reuse the pattern in new Python problems.",
-            category: LessonCategory.Strings, difficulty: 2,
-            prerequisiteLessonIds: new[] { 20601 },
-            tags: new[] { "python", "strings", "replace" },
-            estimatedMinutes: 5, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 602,
+            Id: 20602, Title: "Replace and Case",
+            Description: "Build confidence with Replace and Case through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Category: LessonCategory.Strings, Difficulty: 2,
+            Prerequisites: new[] { 20601 },
+            Tags: new[] { "python", "strings", "replace" },
+            EstimatedMinutes: 5, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 602,
             LessonShape.ClassMembers, LessonPreprocessor.None);
 
         protected override BuiltAttempt BuildAttempt(Random rng)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Curriculum.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
 {
@@ -13,12 +12,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
         /// loop.
         /// </summary>
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            id: 20603, name: "Building Strings with join",
-            description: "Build confidence with Building Strings with join through clear practice steps, so you can reuse the pattern in new Python problems.",
-            category: LessonCategory.Strings, difficulty: 2,
-            prerequisiteLessonIds: new[] { 20602 },
-            tags: new[] { "python", "strings", "performance" },
-            estimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 603,
+            Id: 20603, Title: "Building Strings with join",
+            Description: "Build confidence with Building Strings with join through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Category: LessonCategory.Strings, Difficulty: 2,
+            Prerequisites: new[] { 20602 },
+            Tags: new[] { "python", "strings", "performance" },
+            EstimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 603,
             LessonShape.ClassMembers, LessonPreprocessor.None);
 
         protected override BuiltAttempt BuildAttempt(Random rng)

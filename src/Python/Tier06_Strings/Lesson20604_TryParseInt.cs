@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Curriculum.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
 {
@@ -13,12 +12,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
         /// try/except.
         /// </summary>
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            id: 20604, name: "Validate Before Parsing",
-            description: "Build confidence with Validate Before Parsing through clear practice steps, so you can reuse the pattern in new Python problems.",
-            category: LessonCategory.Strings, difficulty: 2,
-            prerequisiteLessonIds: new[] { 20603 },
-            tags: new[] { "python", "strings", "parsing", "validation", "isdigit" },
-            estimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 604,
+            Id: 20604, Title: "Validate Before Parsing",
+            Description: "Build confidence with Validate Before Parsing through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Category: LessonCategory.Strings, Difficulty: 2,
+            Prerequisites: new[] { 20603 },
+            Tags: new[] { "python", "strings", "parsing", "validation", "isdigit" },
+            EstimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 604,
             LessonShape.ClassMembers, LessonPreprocessor.None);
 
         protected override BuiltAttempt BuildAttempt(Random rng)

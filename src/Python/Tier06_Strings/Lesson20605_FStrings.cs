@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Curriculum.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
 {
@@ -13,12 +12,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier06_Strings
         /// confidence with ..." text.
         /// </summary>
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            id: 20605, name: "F-Strings (String Interpolation)",
-            description: "Use f-strings to build readable sentences with variables, so your output code is cleaner than string concatenation.",
-            category: LessonCategory.Strings, difficulty: 2,
-            prerequisiteLessonIds: new[] { 20604 },
-            tags: new[] { "python", "strings", "fstring", "formatting", "interpolation" },
-            estimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 605,
+            Id: 20605, Title: "F-Strings (String Interpolation)",
+            Description: "Use f-strings to build readable sentences with variables, so your output code is cleaner than string concatenation.",
+            Category: LessonCategory.Strings, Difficulty: 2,
+            Prerequisites: new[] { 20604 },
+            Tags: new[] { "python", "strings", "fstring", "formatting", "interpolation" },
+            EstimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 605,
             LessonShape.ClassMembers, LessonPreprocessor.None);
 
         protected override BuiltAttempt BuildAttempt(Random rng)

@@ -21,24 +21,24 @@ public sealed class Lesson20699_DecoratorSyntaxRecipe : LessonStrategyBase
     /// panel points to 20700, which lists 20699 as its prerequisite.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        ChallengeHelp: [],
-        ChallengeHints: [],
-        ChallengeStarterCode: string.Empty,
-        ChallengeTestHarness: string.Empty,
-        ExtraBindings: new Dictionary<string, object>(),
-        TutorialPanels: new[]
+        Instructions: [],
+        Hints: [],
+        CodeTemplate: string.Empty,
+        TestCode: string.Empty,
+        Seed: new Dictionary<string, object>(),
+        TutorialContent: new[]
         {
             new TutorialPanel(
-                PanelTitle: "You're about to see lines that start with @",
-                PanelBody:
+                Heading: "You're about to see lines that start with @",
+                Body:
                     "Over the next few lessons you'll meet `@property`, `@staticmethod`, `@classmethod`, " +
                     "and `@abstractmethod`. They're called **decorators**. Decorators are a real Python " +
                     "feature with a fascinating story we'll tell properly in Tier 12.\n\n" +
                     "For now, treat them as a *recipe* — when you see `@something` on the line above a " +
                     "`def`, copy the recipe exactly. Don't stress about *why* it works yet."),
             new TutorialPanel(
-                PanelTitle: "The recipe (just three rules)",
-                PanelBody:
+                Heading: "The recipe (just three rules)",
+                Body:
                     "1. The `@name` line goes on its own line, **directly above** a `def`. No blank line " +
                     "between them.\n" +
                     "2. The decorator name is just an identifier — Python looks it up the same way it " +
@@ -46,7 +46,7 @@ public sealed class Lesson20699_DecoratorSyntaxRecipe : LessonStrategyBase
                     "`classmethod`); others are imported (`from abc import abstractmethod`).\n" +
                     "3. You don't *call* the decorator yourself. Putting `@something` above the `def` " +
                     "is the call.",
-                CodeSample:
+                Code:
                     "class Counter:\n" +
                     "    def __init__(self):\n" +
                     "        self._n = 0\n" +
@@ -59,8 +59,8 @@ public sealed class Lesson20699_DecoratorSyntaxRecipe : LessonStrategyBase
                     "print(c.count)  # 0  -- note: NO parentheses",
                 CodeLanguage: "python"),
             new TutorialPanel(
-                PanelTitle: "What each one means in plain words",
-                PanelBody:
+                Heading: "What each one means in plain words",
+                Body:
                     "**`@property`** — \"this method is read like a regular attribute.\" Callers write " +
                     "`obj.balance`, not `obj.balance()`. You'll meet it in Lesson 20703.\n\n" +
                     "**`@<name>.setter`** — pairs with the property above; runs whenever someone " +
@@ -76,8 +76,8 @@ public sealed class Lesson20699_DecoratorSyntaxRecipe : LessonStrategyBase
                     "pattern, you can pass the lessons. The full theory — how decorators are functions " +
                     "that return functions — comes in Tier 12, where it'll feel obvious."),
             new TutorialPanel(
-                PanelTitle: "Next",
-                PanelBody:
+                Heading: "Next",
+                Body:
                     "Click **Continue**. Lesson 20700 — Define a Class — kicks off Tier 7 properly."),
         });
 
@@ -90,16 +90,16 @@ public sealed class Lesson20699_DecoratorSyntaxRecipe : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
             Id: 20699,
             Title: "Decorator syntax: a recipe for Tier 7",
-            Objective: "Take a friendly tour of Decorator syntax: a recipe for Tier 7 so you understand what you will do next and why it matters.",
+            Description: "Take a friendly tour of Decorator syntax: a recipe for Tier 7 so you understand what you will do next and why it matters.",
             Category: LessonCategory.Classes,
-            DifficultyTier: 1,
-            PrerequisiteLessonIds: [20605],
+            Difficulty: 1,
+            Prerequisites: [20605],
             Tags: ["python", "tutorial", "classes", "decorator", "recipe"],
-            Points: 5,
-            ExpectedError: [],
+            EstimatedMinutes: 5,
+            Antipatterns: [],
             Kind: LessonKind.Tutorial,
-            GradingRuntime: LessonGradingRuntime.CPython,
+            Runtime: LessonGradingRuntime.CPython,
             Shape: LessonShape.ClassMembers,  // closest fit for tutorial-style decoration topics
             Preprocessor: LessonPreprocessor.None,
-            TierRolloverLessonId: 699);
+            LessonNumber: 699);
 }

@@ -18,24 +18,24 @@ public sealed class Lesson20700_ClassDefinition : LessonStrategyBase
     /// run_tests, not a FAIL entry.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        ChallengeHelp:
+        Instructions:
         [
             "Concept first: Define a Class is today's core idea. A `class` is a blueprint for making objects that carry related data together.",
             "Define a class `Pet` with an `__init__(self, name)` that stores `name` as `self.name`.",
             "An instance like `Pet(\"Rex\")` should expose `.name == \"Rex\"`.",
         ],
-        ChallengeHints:
+        Hints:
         [
             "Start with the concept: describe the behavior first, then map it to Python syntax. Start with `class Pet:`.",
             "Inside the class, define `__init__(self, name)`.",
             "`self` means the specific Pet object being created.",
             "Store the incoming name on the object with `self.name = name`.",
         ],
-        ChallengeStarterCode:
+        CodeTemplate:
             "class Pet:\n" +
             "    # TODO: add the members this lesson asks for\n" +
             "    pass\n",
-        ChallengeTestHarness:
+        TestCode:
             "def run_tests():\n" +
             "    results = []\n" +
             "    if 'Pet' not in globals():\n" +
@@ -50,7 +50,7 @@ public sealed class Lesson20700_ClassDefinition : LessonStrategyBase
             "        return results\n" +
             "    results.append(\"PASS:Pet stores name attribute\")\n" +
             "    return results",
-        ExtraBindings: new Dictionary<string, object>()
+        Seed: new Dictionary<string, object>()
     );
 
     /// <summary>
@@ -59,16 +59,16 @@ public sealed class Lesson20700_ClassDefinition : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
             Id: 20700,
             Title: "Define a Class",
-            Objective: "Build confidence with Define a Class through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Description: "Build confidence with Define a Class through clear practice steps, so you can reuse the pattern in new Python problems.",
             Category: LessonCategory.Classes,
-            DifficultyTier: 2,
-            PrerequisiteLessonIds: [20699],
+            Difficulty: 2,
+            Prerequisites: [20699],
             Tags: ["python", "classes", "init"],
-            Points: 7,
-            ExpectedError: null,
+            EstimatedMinutes: 7,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.CPython,
+            Runtime: LessonGradingRuntime.CPython,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None,
-            TierRolloverLessonId: 700);
+            LessonNumber: 700);
 }

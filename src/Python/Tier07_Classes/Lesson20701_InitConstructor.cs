@@ -18,23 +18,23 @@ public sealed class Lesson20701_InitConstructor : LessonStrategyBase
     /// the first check by comparison, because a bound method is never equal to 12.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        ChallengeHelp:
+        Instructions:
         [
             "Concept first: __init__ with Multiple Args is today's core idea. `__init__` can accept more than one piece of startup data.",
             "Define `Rectangle` with `__init__(self, width, height)`.",
             "Store `width` and `height`, and pre-compute `self.area = width * height`.",
         ],
-        ChallengeHints:
+        Hints:
         [
             "Start with the concept: describe the behavior first, then map it to Python syntax. Inside `__init__`, store `width` on `self.width`.",
             "Store `height` on `self.height`.",
             "Compute `self.area` from the two stored dimensions.",
         ],
-        ChallengeStarterCode:
+        CodeTemplate:
             "class Rectangle:\n" +
             "    # TODO: add the members this lesson asks for\n" +
             "    pass\n",
-        ChallengeTestHarness:
+        TestCode:
             "def run_tests():\n" +
             "    results = []\n" +
             "    if 'Rectangle' not in globals():\n" +
@@ -50,7 +50,7 @@ public sealed class Lesson20701_InitConstructor : LessonStrategyBase
             "        return results\n" +
             "    results.append(\"PASS:Rectangle stores width/height and computes area\")\n" +
             "    return results",
-        ExtraBindings: new Dictionary<string, object>()
+        Seed: new Dictionary<string, object>()
     );
 
     /// <summary>
@@ -59,16 +59,16 @@ public sealed class Lesson20701_InitConstructor : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
             Id: 20701,
             Title: "__init__ with Multiple Args",
-            Objective: "Build confidence with __init__ with Multiple Args through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Description: "Build confidence with __init__ with Multiple Args through clear practice steps, so you can reuse the pattern in new Python problems.",
             Category: LessonCategory.Classes,
-            DifficultyTier: 2,
-            PrerequisiteLessonIds: [20700],
+            Difficulty: 2,
+            Prerequisites: [20700],
             Tags: ["python", "classes", "init"],
-            Points: 7,
-            ExpectedError: null,
+            EstimatedMinutes: 7,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.CPython,
+            Runtime: LessonGradingRuntime.CPython,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None,
-            TierRolloverLessonId: 701);
+            LessonNumber: 701);
 }

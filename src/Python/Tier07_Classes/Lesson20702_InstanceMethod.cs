@@ -17,24 +17,24 @@ public sealed class Lesson20702_InstanceMethod : LessonStrategyBase
     /// increment is ignored.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        ChallengeHelp:
+        Instructions:
         [
             "Concept first: Instance Method is today's core idea. An instance method is behavior attached to one object.",
             "Define `Counter` with `__init__(self)` that initializes `self.value = 0`.",
             "Add an `increment(self)` method that increases `self.value` by 1.",
         ],
-        ChallengeHints:
+        Hints:
         [
             "Start with the concept: describe the behavior first, then map it to Python syntax. `__init__` sets the starting state: `self.value = 0`.",
             "Method header: `def increment(self):`.",
             "Inside `increment`, update the same object's value with `self.value += 1`.",
             "No return value is needed; the method changes the object.",
         ],
-        ChallengeStarterCode:
+        CodeTemplate:
             "class Counter:\n" +
             "    # TODO: add the members this lesson asks for\n" +
             "    pass\n",
-        ChallengeTestHarness:
+        TestCode:
             "def run_tests():\n" +
             "    results = []\n" +
             "    if 'Counter' not in globals():\n" +
@@ -50,7 +50,7 @@ public sealed class Lesson20702_InstanceMethod : LessonStrategyBase
             "        return results\n" +
             "    results.append(\"PASS:Counter increments correctly\")\n" +
             "    return results",
-        ExtraBindings: new Dictionary<string, object>()
+        Seed: new Dictionary<string, object>()
     );
 
     /// <summary>
@@ -59,16 +59,16 @@ public sealed class Lesson20702_InstanceMethod : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
             Id: 20702,
             Title: "Instance Method",
-            Objective: "Build confidence with Instance Method through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Description: "Build confidence with Instance Method through clear practice steps, so you can reuse the pattern in new Python problems.",
             Category: LessonCategory.Classes,
-            DifficultyTier: 2,
-            PrerequisiteLessonIds: [20701],
+            Difficulty: 2,
+            Prerequisites: [20701],
             Tags: ["python", "classes", "method"],
-            Points: 6,
-            ExpectedError: null,
+            EstimatedMinutes: 6,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.CPython,
+            Runtime: LessonGradingRuntime.CPython,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None,
-            TierRolloverLessonId: 702);
+            LessonNumber: 702);
 }

@@ -19,7 +19,7 @@ public sealed class Lesson20703_PropertyValidation : LessonStrategyBase
     /// balance stays unclamped. The harness never tests one either.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        ChallengeHelp:
+        Instructions:
         [
             "Concept first: @property with Clamping is today's core idea. A property lets outside code read and assign an attribute while your class controls what really gets stored.",
             "Define `Account` with `__init__(self, balance)` storing the balance internally as `self._balance`.",
@@ -28,7 +28,7 @@ public sealed class Lesson20703_PropertyValidation : LessonStrategyBase
             "  • `@property` — written on the line above a getter method. Lets callers read `account.balance` without parentheses.",
             "  • `@<name>.setter` — written on the line above a setter method with the same name. Runs whenever someone writes `account.balance = x`.",
         ],
-        ChallengeHints:
+        Hints:
         [
             "Start with the concept: describe the behavior first, then map it to Python syntax. Build it in pieces: first `__init__`, then the getter, then the setter.",
             "The clamping rule is the only logic in the setter: any negative input becomes `0`, anything else is stored as-is.",
@@ -51,11 +51,11 @@ public sealed class Lesson20703_PropertyValidation : LessonStrategyBase
             "            self._balance = value\n" +
             "```",
         ],
-        ChallengeStarterCode:
+        CodeTemplate:
             "class Account:\n" +
             "    # TODO: add the members this lesson asks for\n" +
             "    pass\n",
-        ChallengeTestHarness:
+        TestCode:
             "def run_tests():\n" +
             "    results = []\n" +
             "    if 'Account' not in globals():\n" +
@@ -79,7 +79,7 @@ public sealed class Lesson20703_PropertyValidation : LessonStrategyBase
             "        return results\n" +
             "    results.append(\"PASS:property getter + clamping setter\")\n" +
             "    return results",
-        ExtraBindings: new Dictionary<string, object>()
+        Seed: new Dictionary<string, object>()
     );
 
     /// <summary>
@@ -89,16 +89,16 @@ public sealed class Lesson20703_PropertyValidation : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
             Id: 20703,
             Title: "@property with Clamping",
-            Objective: "Build confidence with @property with Clamping through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Description: "Build confidence with @property with Clamping through clear practice steps, so you can reuse the pattern in new Python problems.",
             Category: LessonCategory.Classes,
-            DifficultyTier: 3,
-            PrerequisiteLessonIds: [20702],
+            Difficulty: 3,
+            Prerequisites: [20702],
             Tags: ["python", "classes", "property"],
-            Points: 8,
-            ExpectedError: null,
+            EstimatedMinutes: 8,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.CPython,
+            Runtime: LessonGradingRuntime.CPython,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None,
-            TierRolloverLessonId: 703);
+            LessonNumber: 703);
 }

@@ -18,24 +18,24 @@ public sealed class Lesson20704_StaticAndClassMethods : LessonStrategyBase
     /// celsius is checked, so the stored attribute must be called exactly celsius.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        ChallengeHelp:
+        Instructions:
         [
             "Concept first: @staticmethod and @classmethod is today's core idea. Some class methods are helpers, and some are alternate ways to create an object.",
             "Define `Temperature` with `__init__(self, celsius)` storing celsius.",
             "Add a `@staticmethod` `to_fahrenheit(c)` returning `c * 9 / 5 + 32`.",
             "Add a `@classmethod` `from_fahrenheit(cls, f)` returning a new `Temperature` whose celsius = `(f - 32) * 5 / 9`.",
         ],
-        ChallengeHints:
+        Hints:
         [
             "Start with the concept: describe the behavior first, then map it to Python syntax. `@staticmethod` is for a helper that does not need a particular object, so it does not take `self`.",
             "`@classmethod` takes `cls`, which means the class itself.",
             "Use `return cls(celsius_value)` in the classmethod to create the new Temperature.",
         ],
-        ChallengeStarterCode:
+        CodeTemplate:
             "class Temperature:\n" +
             "    # TODO: add the members this lesson asks for\n" +
             "    pass\n",
-        ChallengeTestHarness:
+        TestCode:
             "def run_tests():\n" +
             "    results = []\n" +
             "    if 'Temperature' not in globals():\n" +
@@ -53,7 +53,7 @@ public sealed class Lesson20704_StaticAndClassMethods : LessonStrategyBase
             "        return results\n" +
             "    results.append(\"PASS:static and class methods work\")\n" +
             "    return results",
-        ExtraBindings: new Dictionary<string, object>()
+        Seed: new Dictionary<string, object>()
     );
 
     /// <summary>
@@ -62,16 +62,16 @@ public sealed class Lesson20704_StaticAndClassMethods : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
             Id: 20704,
             Title: "@staticmethod and @classmethod",
-            Objective: "Build confidence with @staticmethod and @classmethod through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Description: "Build confidence with @staticmethod and @classmethod through clear practice steps, so you can reuse the pattern in new Python problems.",
             Category: LessonCategory.Classes,
-            DifficultyTier: 3,
-            PrerequisiteLessonIds: [20703],
+            Difficulty: 3,
+            Prerequisites: [20703],
             Tags: ["python", "classes", "static", "classmethod"],
-            Points: 8,
-            ExpectedError: null,
+            EstimatedMinutes: 8,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.CPython,
+            Runtime: LessonGradingRuntime.CPython,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None,
-            TierRolloverLessonId: 704);
+            LessonNumber: 704);
 }

@@ -17,23 +17,23 @@ public sealed class Lesson20705_Repr : LessonStrategyBase
     /// student sees the string's quotes.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        ChallengeHelp:
+        Instructions:
         [
             "Concept first: __repr__ is today's core idea. `__repr__` gives an object a useful developer-facing string.",
             "Define `Point` with `__init__(self, x, y)` and a `__repr__(self)` that returns `f\"Point({x}, {y})\"`.",
             "Example: `repr(Point(3, 4))` returns `\"Point(3, 4)\"`.",
         ],
-        ChallengeHints:
+        Hints:
         [
             "Start with the concept: describe the behavior first, then map it to Python syntax. `__repr__(self)` returns a string that should look like a Python expression — by convention, something a developer could paste back to reconstruct the object.",
             "Build the string with an f-string referencing `self.x` and `self.y`.",
             "`repr(obj)` and the interactive REPL both call `__repr__` automatically.",
         ],
-        ChallengeStarterCode:
+        CodeTemplate:
             "class Point:\n" +
             "    # TODO: add the members this lesson asks for\n" +
             "    pass\n",
-        ChallengeTestHarness:
+        TestCode:
             "def run_tests():\n" +
             "    results = []\n" +
             "    if 'Point' not in globals():\n" +
@@ -45,7 +45,7 @@ public sealed class Lesson20705_Repr : LessonStrategyBase
             "        return results\n" +
             "    results.append(\"PASS:__repr__ produces Point(x, y)\")\n" +
             "    return results",
-        ExtraBindings: new Dictionary<string, object>()
+        Seed: new Dictionary<string, object>()
     );
 
     /// <summary>
@@ -54,16 +54,16 @@ public sealed class Lesson20705_Repr : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
             Id: 20705,
             Title: "__repr__",
-            Objective: "Build confidence with __repr__ through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Description: "Build confidence with __repr__ through clear practice steps, so you can reuse the pattern in new Python problems.",
             Category: LessonCategory.Classes,
-            DifficultyTier: 2,
-            PrerequisiteLessonIds: [20704],
+            Difficulty: 2,
+            Prerequisites: [20704],
             Tags: ["python", "classes", "dunder", "repr"],
-            Points: 6,
-            ExpectedError: null,
+            EstimatedMinutes: 6,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.CPython,
+            Runtime: LessonGradingRuntime.CPython,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None,
-            TierRolloverLessonId: 705);
+            LessonNumber: 705);
 }

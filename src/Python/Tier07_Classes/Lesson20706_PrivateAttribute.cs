@@ -18,24 +18,24 @@ public sealed class Lesson20706_PrivateAttribute : LessonStrategyBase
     /// changed.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        ChallengeHelp:
+        Instructions:
         [
             "Concept first: _private Convention is today's core idea. Python privacy is mostly a team agreement, not a locked door.",
             "Define `BankAccount(amount)` storing the amount as `self._amount` (single underscore).",
             "Expose a `get_amount(self)` method that returns `self._amount`.",
             "(Python doesn't enforce privacy; the underscore is a convention that says \"hands off\".)",
         ],
-        ChallengeHints:
+        Hints:
         [
             "Start with the concept: describe the behavior first, then map it to Python syntax. Same constructor pattern as before, but name the attribute `_amount`.",
             "The leading underscore tells other programmers this is internal.",
             "Methods inside the class can read and return `_amount` as usual.",
         ],
-        ChallengeStarterCode:
+        CodeTemplate:
             "class BankAccount:\n" +
             "    # TODO: add the members this lesson asks for\n" +
             "    pass\n",
-        ChallengeTestHarness:
+        TestCode:
             "def run_tests():\n" +
             "    results = []\n" +
             "    if 'BankAccount' not in globals():\n" +
@@ -50,7 +50,7 @@ public sealed class Lesson20706_PrivateAttribute : LessonStrategyBase
             "        return results\n" +
             "    results.append(\"PASS:_amount stored and exposed\")\n" +
             "    return results",
-        ExtraBindings: new Dictionary<string, object>()
+        Seed: new Dictionary<string, object>()
     );
 
     /// <summary>
@@ -59,16 +59,16 @@ public sealed class Lesson20706_PrivateAttribute : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
             Id: 20706,
             Title: "_private Convention",
-            Objective: "Build confidence with _private Convention through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Description: "Build confidence with _private Convention through clear practice steps, so you can reuse the pattern in new Python problems.",
             Category: LessonCategory.Classes,
-            DifficultyTier: 2,
-            PrerequisiteLessonIds: [20705],
+            Difficulty: 2,
+            Prerequisites: [20705],
             Tags: ["python", "classes", "private"],
-            Points: 5,
-            ExpectedError: null,
+            EstimatedMinutes: 5,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.CPython,
+            Runtime: LessonGradingRuntime.CPython,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None,
-            TierRolloverLessonId: 706);
+            LessonNumber: 706);
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Curriculum.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier07_Classes
 {
@@ -13,12 +12,12 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier07_Classes
         /// 707 matches the id's last three digits, as in the other lessons of this set.
         /// </summary>
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            id: 20707, name: "self in Methods (Reusing Methods From Methods)",
-            description: "Build confidence with self in Methods (Reusing Methods From Methods) through clear practice steps, so you can reuse the pattern in new Python problems.",
-            category: LessonCategory.Classes, difficulty: 2,
-            prerequisiteLessonIds: new[] { 20706 },
-            tags: new[] { "python", "classes", "self" },
-            estimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 707,
+            Id: 20707, Title: "self in Methods (Reusing Methods From Methods)",
+            Description: "Build confidence with self in Methods (Reusing Methods From Methods) through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Category: LessonCategory.Classes, Difficulty: 2,
+            Prerequisites: new[] { 20706 },
+            Tags: new[] { "python", "classes", "self" },
+            EstimatedMinutes: 6, null, LessonKind.Challenge, LessonGradingRuntime.CPython, 707,
             LessonShape.ClassMembers, LessonPreprocessor.None);
 
         /// <summary>

@@ -20,20 +20,20 @@ public sealed class Lesson20803_ProtocolDuckTyping : LessonStrategyBase
     /// returns right after appending, so the list never holds more than one entry.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        ChallengeHelp:
+        Instructions:
         [
             "Concept first: Duck Typing is today's core idea. Duck typing means Python cares about what an object can do, not what family tree it came from.",
             "Define `make_quack(thing)` that returns `thing.quack()` for **any** object that has a `.quack()` method.",
             "There's no shared base class — duck typing means you call `.quack()` and trust it works.",
         ],
-        ChallengeHints:
+        Hints:
         [
             "Start with the concept: describe the behavior first, then map it to Python syntax. Call the method directly on the parameter — no `isinstance` check, no try/except.",
             "If a caller passes something without `.quack`, Python raises `AttributeError` automatically. That's *the point* of duck typing — the contract is checked at the call site, not the type signature.",
         ],
-        ChallengeStarterCode:
+        CodeTemplate:
             "def make_quack(thing):\n    # TODO: apply the lesson idea with your own values\n    pass\n",
-        ChallengeTestHarness:
+        TestCode:
             "class Duck:\n" +
             "    def quack(self):\n" +
             "        return 'quack!'\n" +
@@ -55,7 +55,7 @@ public sealed class Lesson20803_ProtocolDuckTyping : LessonStrategyBase
             "        return results\n" +
             "    results.append(\"PASS:make_quack works on any quack-able object\")\n" +
             "    return results",
-        ExtraBindings: new Dictionary<string, object>()
+        Seed: new Dictionary<string, object>()
     );
 
     /// <summary>
@@ -67,16 +67,16 @@ public sealed class Lesson20803_ProtocolDuckTyping : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
             Id: 20803,
             Title: "Duck Typing",
-            Objective: "Build confidence with Duck Typing through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Description: "Build confidence with Duck Typing through clear practice steps, so you can reuse the pattern in new Python problems.",
             Category: LessonCategory.Inheritance,
-            DifficultyTier: 2,
-            PrerequisiteLessonIds: [20802],
+            Difficulty: 2,
+            Prerequisites: [20802],
             Tags: ["python", "inheritance", "duck-typing"],
-            Points: 6,
-            ExpectedError: null,
+            EstimatedMinutes: 6,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.CPython,
+            Runtime: LessonGradingRuntime.CPython,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None,
-            TierRolloverLessonId: 803);
+            LessonNumber: 803);
 }

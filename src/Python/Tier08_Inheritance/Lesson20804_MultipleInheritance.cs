@@ -20,7 +20,7 @@ public sealed class Lesson20804_MultipleInheritance : LessonStrategyBase
     /// who submits it unchanged fails at the issubclass check, not the name check.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        ChallengeHelp:
+        Instructions:
         [
             "Concept first: Multiple Inheritance & MRO is today's core idea. Multiple inheritance lets one class reuse behavior from more than one parent class.",
             "Define class `Walker` with method `move(self)` returning `\"walking\"`.",
@@ -28,14 +28,14 @@ public sealed class Lesson20804_MultipleInheritance : LessonStrategyBase
             "Define class `Duck(Walker, Swimmer)` that inherits both — no body needed (`pass`).",
             "An instance of `Duck` must support both `.move()` and `.swim()`.",
         ],
-        ChallengeHints:
+        Hints:
         [
             "Start with the concept: describe the behavior first, then map it to Python syntax. Give Walker one method: `move`.",
             "Give Swimmer one method: `swim`.",
             "`class Duck(Walker, Swimmer): pass` is enough because Duck receives both parent methods.",
             "This simple form is often called using mixins: small parent classes that add one ability.",
         ],
-        ChallengeStarterCode:
+        CodeTemplate:
             "class Walker:\n" +
             "    pass\n" +
             "\n" +
@@ -44,7 +44,7 @@ public sealed class Lesson20804_MultipleInheritance : LessonStrategyBase
             "\n" +
             "class Duck:\n" +
             "    pass\n",
-        ChallengeTestHarness:
+        TestCode:
             "def run_tests():\n" +
             "    results = []\n" +
             "    for n in ('Walker', 'Swimmer', 'Duck'):\n" +
@@ -63,7 +63,7 @@ public sealed class Lesson20804_MultipleInheritance : LessonStrategyBase
             "        return results\n" +
             "    results.append(\"PASS:Duck inherits both mixins\")\n" +
             "    return results",
-        ExtraBindings: new Dictionary<string, object>()
+        Seed: new Dictionary<string, object>()
     );
 
     /// <summary>
@@ -74,16 +74,16 @@ public sealed class Lesson20804_MultipleInheritance : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
             Id: 20804,
             Title: "Multiple Inheritance & MRO",
-            Objective: "Build confidence with Multiple Inheritance & MRO through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Description: "Build confidence with Multiple Inheritance & MRO through clear practice steps, so you can reuse the pattern in new Python problems.",
             Category: LessonCategory.Inheritance,
-            DifficultyTier: 3,
-            PrerequisiteLessonIds: [20803],
+            Difficulty: 3,
+            Prerequisites: [20803],
             Tags: ["python", "inheritance", "mro", "mixins"],
-            Points: 8,
-            ExpectedError: null,
+            EstimatedMinutes: 8,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.CPython,
+            Runtime: LessonGradingRuntime.CPython,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None,
-            TierRolloverLessonId: 804);
+            LessonNumber: 804);
 }

@@ -20,26 +20,26 @@ public sealed class Lesson20805_SuperKeyword : LessonStrategyBase
     /// repr(d.name) is evaluated while the message is built.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        ChallengeHelp:
+        Instructions:
         [
             "Concept first: super() Calls is today's core idea. `super()` lets a child class reuse parent setup before adding its own setup.",
             "Define `Animal` with `__init__(self, name)` storing `self.name`.",
             "Define `Dog(Animal)` whose `__init__(self, name, breed)` calls `super().__init__(name)` and stores `self.breed`.",
             "`Dog(\"Rex\", \"Lab\").name == \"Rex\"` and `.breed == \"Lab\"`.",
         ],
-        ChallengeHints:
+        Hints:
         [
             "Start with the concept: describe the behavior first, then map it to Python syntax. Dog should inherit from Animal.",
             "Inside Dog's `__init__`, call `super().__init__(name)` first to let Animal store the name.",
             "Then store the new Dog-specific data with `self.breed = breed`.",
         ],
-        ChallengeStarterCode:
+        CodeTemplate:
             "class Animal:\n" +
             "    pass\n" +
             "\n" +
             "class Dog:\n" +
             "    pass\n",
-        ChallengeTestHarness:
+        TestCode:
             "def run_tests():\n" +
             "    results = []\n" +
             "    for n in ('Animal', 'Dog'):\n" +
@@ -52,7 +52,7 @@ public sealed class Lesson20805_SuperKeyword : LessonStrategyBase
             "        return results\n" +
             "    results.append(\"PASS:super() chains to parent __init__\")\n" +
             "    return results",
-        ExtraBindings: new Dictionary<string, object>()
+        Seed: new Dictionary<string, object>()
     );
 
     /// <summary>
@@ -62,16 +62,16 @@ public sealed class Lesson20805_SuperKeyword : LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
             Id: 20805,
             Title: "super() Calls",
-            Objective: "Build confidence with super() Calls through clear practice steps, so you can reuse the pattern in new Python problems.",
+            Description: "Build confidence with super() Calls through clear practice steps, so you can reuse the pattern in new Python problems.",
             Category: LessonCategory.Inheritance,
-            DifficultyTier: 3,
-            PrerequisiteLessonIds: [20804],
+            Difficulty: 3,
+            Prerequisites: [20804],
             Tags: ["python", "inheritance", "super"],
-            Points: 7,
-            ExpectedError: null,
+            EstimatedMinutes: 7,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.CPython,
+            Runtime: LessonGradingRuntime.CPython,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None,
-            TierRolloverLessonId: 805);
+            LessonNumber: 805);
 }

@@ -13,12 +13,12 @@ public sealed class Lesson21100_ListComprehensionFilter : LessonStrategyBase
         Title: "List Comprehension — Filter",
         Description: "Build confidence with List Comprehension — Filter through clear practice steps, so you can reuse the pattern in new Python problems.",
         Category: LessonCategory.Comprehensions,
-        Tier: 2,
-        PrerequisiteIds: new[] { 21003 },
+        Difficulty: 2,
+        Prerequisites: new[] { 21003 },
         Tags: new[] { "python", "comprehension", "filter" },
         EstimatedMinutes: 6,
         Runtime: LessonGradingRuntime.CPython,
-        SortIndex: 1100);
+        LessonNumber: 1100);
 
     /// <summary>
     /// The attempt is fixed; `rng` is never read.

@@ -14,12 +14,12 @@ public sealed class Lesson21101_ListComprehensionMap : LessonStrategyBase
         Title: "List Comprehension — Map",
         Description: "Build confidence with List Comprehension — Map through clear practice steps, so you can reuse the pattern in new Python problems.",
         Category: LessonCategory.Comprehensions,
-        Tier: 2,
-        PrerequisiteIds: new[] { 21100 },
+        Difficulty: 2,
+        Prerequisites: new[] { 21100 },
         Tags: new[] { "python", "comprehension", "map" },
         EstimatedMinutes: 5,
         Runtime: LessonGradingRuntime.CPython,
-        SortIndex: 1101);
+        LessonNumber: 1101);
 
     /// <summary>
     /// The attempt is fixed; `rng` is unused.

@@ -13,12 +13,12 @@ public sealed class Lesson21102_SortedKey : LessonStrategyBase
         Title: "sorted() with a Key",
         Description: "Build confidence with sorted() with a Key through clear practice steps, so you can reuse the pattern in new Python problems.",
         Category: LessonCategory.Linq,
-        Tier: 2,
-        PrerequisiteIds: new[] { 21101 },
+        Difficulty: 2,
+        Prerequisites: new[] { 21101 },
         Tags: new[] { "python", "sorted", "key" },
         EstimatedMinutes: 6,
         Runtime: LessonGradingRuntime.CPython,
-        SortIndex: 1102);
+        LessonNumber: 1102);
 
     /// <summary>
     /// The attempt is fixed; `rng` is unused.

@@ -13,12 +13,12 @@ public sealed class Lesson21103_GroupBy : LessonStrategyBase
         Title: "Group with a Dict",
         Description: "Build confidence with Group with a Dict through clear practice steps, so you can reuse the pattern in new Python problems.",
         Category: LessonCategory.Linq,
-        Tier: 3,
-        PrerequisiteIds: new[] { 21102 },
+        Difficulty: 3,
+        Prerequisites: new[] { 21102 },
         Tags: new[] { "python", "groupby", "dict" },
         EstimatedMinutes: 8,
         Runtime: LessonGradingRuntime.CPython,
-        SortIndex: 1103);
+        LessonNumber: 1103);
 
     /// <summary>
     /// The attempt is fixed; `rng` is never read.

@@ -13,12 +13,12 @@ public sealed class Lesson21104_AnyAllNext : LessonStrategyBase
         Title: "any / all / next",
         Description: "Build confidence with any / all / next through clear practice steps, so you can reuse the pattern in new Python problems.",
         Category: LessonCategory.Linq,
-        Tier: 2,
-        PrerequisiteIds: new[] { 21103 },
+        Difficulty: 2,
+        Prerequisites: new[] { 21103 },
         Tags: new[] { "python", "any", "all", "next" },
         EstimatedMinutes: 6,
         Runtime: LessonGradingRuntime.CPython,
-        SortIndex: 1104);
+        LessonNumber: 1104);
 
     /// <summary>
     /// The attempt is fixed; `rng` is unused.

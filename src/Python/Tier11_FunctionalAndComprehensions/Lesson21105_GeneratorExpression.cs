@@ -1,4 +1,3 @@
-using SyleZa.Business.Infrastructure;
 using System.Collections.Generic;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Python.Tier11_FunctionalAndComprehensions;

@@ -14,12 +14,12 @@ public sealed class Lesson21200_Callable : LessonStrategyBase
         Title: "Functions Are Values",
         Description: "Build confidence with Functions Are Values through clear practice steps, so you can reuse the pattern in new Python problems.",
         Category: LessonCategory.Delegates,
-        Tier: 2,
-        PrerequisiteIds: new[] { 21105 },
+        Difficulty: 2,
+        Prerequisites: new[] { 21105 },
         Tags: new[] { "python", "callable", "first-class" },
         EstimatedMinutes: 6,
         Runtime: LessonGradingRuntime.CPython,
-        SortIndex: 1200);
+        LessonNumber: 1200);
 
     /// <summary>
     /// The attempt is fixed; `rng` is never read.

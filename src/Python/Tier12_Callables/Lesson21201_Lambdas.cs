@@ -13,12 +13,12 @@ public sealed class Lesson21201_Lambdas : LessonStrategyBase
         Title: "Lambdas Passed to Higher-Order Functions",
         Description: "Build confidence with Lambdas Passed to Higher-Order Functions through clear practice steps, so you can reuse the pattern in new Python problems.",
         Category: LessonCategory.Delegates,
-        Tier: 2,
-        PrerequisiteIds: new[] { 21200 },
+        Difficulty: 2,
+        Prerequisites: new[] { 21200 },
         Tags: new[] { "python", "lambda", "filter" },
         EstimatedMinutes: 5,
         Runtime: LessonGradingRuntime.CPython,
-        SortIndex: 1201);
+        LessonNumber: 1201);
 
     /// <summary>
     /// The attempt is fixed; nothing is drawn from `rng`.

@@ -14,12 +14,12 @@ public sealed class Lesson21202_HigherOrder : LessonStrategyBase
         Title: "Function Returning a Function",
         Description: "Build confidence with Function Returning a Function through clear practice steps, so you can reuse the pattern in new Python problems.",
         Category: LessonCategory.Delegates,
-        Tier: 3,
-        PrerequisiteIds: new[] { 21201 },
+        Difficulty: 3,
+        Prerequisites: new[] { 21201 },
         Tags: new[] { "python", "higher-order", "closure" },
         EstimatedMinutes: 7,
         Runtime: LessonGradingRuntime.CPython,
-        SortIndex: 1202);
+        LessonNumber: 1202);
 
     /// <summary>
     /// The attempt is fixed; `rng` is unused.

@@ -13,12 +13,12 @@ public sealed class Lesson21203_Decorators : LessonStrategyBase
         Title: "Decorators",
         Description: "Build confidence with Decorators through clear practice steps, so you can reuse the pattern in new Python problems.",
         Category: LessonCategory.Decorators,
-        Tier: 3,
-        PrerequisiteIds: new[] { 21202 },
+        Difficulty: 3,
+        Prerequisites: new[] { 21202 },
         Tags: new[] { "python", "decorator" },
         EstimatedMinutes: 9,
         Runtime: LessonGradingRuntime.CPython,
-        SortIndex: 1203);
+        LessonNumber: 1203);
 
     /// <summary>
     /// The attempt is fixed; `rng` is unused.

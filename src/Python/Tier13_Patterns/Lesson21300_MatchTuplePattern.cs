@@ -20,23 +20,23 @@ public sealed class Lesson21300_MatchTuplePattern : LessonStrategyBase
     /// Worked example: ('mul', 3, 4) gives "mul 3*4".
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        Syntax: (IReadOnlyList<string>)new[] {
+        Instructions: (IReadOnlyList<string>)new[] {
             "Concept first: match — Tuple Patterns is today's core idea. **This lesson introduces `match` / `case`** — Python 3.10's structural pattern matching. Think of it as a more powerful `if`/`elif` chain that can also *destructure* the value it's looking at.",
             "Skeleton:\n```\nmatch event:\n    case 1:\n        return 'one'\n    case _:\n        return 'other'\n```\nThe top-level keyword is `match` followed by the value; each `case` line names a *pattern*; `case _:` is the catch-all default.",
             "Define `describe(event)` taking a tuple. Cases:",
             "`('add', x)` -> `f\"add {x}\"`; `('mul', x, y)` -> `f\"mul {x}*{y}\"`; anything else -> `\"unknown\"`.",
             "Use `match event:` with `case` arms."
         },
-        SyntaxHints: (IReadOnlyList<string>)new[] {
+        Hints: (IReadOnlyList<string>)new[] {
             "Start with the concept: describe the behavior first, then map it to Python syntax. Tuple patterns let `case` peek inside the tuple AND bind the inside pieces to names: `case ('add', x): return f\"add {x}\"` runs only when the tuple's first element is the literal string `'add'`, and binds the second element to `x`.",
             "`case _:` is the catch-all default — it matches anything not handled by an earlier case.",
             "Compare it to the if/elif chain you wrote in Lesson 20303 — `match` does the same job for value-mapping, but with the bonus power of pulling tuples apart in a single line."
         },
-        SkeletonCode: @"def describe(event):
+        CodeTemplate: @"def describe(event):
     # TODO: apply the lesson idea with your own values
     pass
 ",
-        TestsCode: @"def run_tests():
+        TestCode: @"def run_tests():
     results = []
     if 'describe' not in globals() or not callable(describe):
         results.append(""FAIL:describe() not defined"")
@@ -52,6 +52,6 @@ public sealed class Lesson21300_MatchTuplePattern : LessonStrategyBase
         return results
     results.append(""PASS:tuple patterns work"")
     return results",
-        Parameters: new Dictionary<string, object?>()
+        Seed: new Dictionary<string, object?>()
     );
 }

@@ -14,12 +14,12 @@ public sealed class Lesson21301_MatchClassPattern : LessonStrategyBase
         Title: "match — Class Patterns",
         Description: "Build confidence with match — Class Patterns through clear practice steps, so you can reuse the pattern in new Python problems.",
         Category: LessonCategory.Patterns,
-        Tier: 3,
-        PrerequisiteIds: new[] { 21300 },
+        Difficulty: 3,
+        Prerequisites: new[] { 21300 },
         Tags: new[] { "python", "match", "class-pattern" },
         EstimatedMinutes: 8,
         Runtime: LessonGradingRuntime.CPython,
-        SortIndex: 1301);
+        LessonNumber: 1301);
 
     /// <summary>
     /// The random source is unused; every attempt is identical and the parameter dictionary stays

@@ -14,12 +14,12 @@ public sealed class Lesson21302_Dataclass : LessonStrategyBase
         Title: "@dataclass (Records)",
         Description: "Build confidence with @dataclass (Records) through clear practice steps, so you can reuse the pattern in new Python problems.",
         Category: LessonCategory.Patterns,
-        Tier: 3,
-        PrerequisiteIds: new[] { 21301 },
+        Difficulty: 3,
+        Prerequisites: new[] { 21301 },
         Tags: new[] { "python", "dataclass", "records" },
         EstimatedMinutes: 7,
         Runtime: LessonGradingRuntime.CPython,
-        SortIndex: 1302);
+        LessonNumber: 1302);
 
     /// <summary>
     /// The attempt is fixed: no random values, and the parameter dictionary stays empty.

@@ -21,20 +21,20 @@ public sealed class Lesson21400_OptionalNone : LessonStrategyBase
     /// and both a missing target and an empty list give None.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        Syntax: (IReadOnlyList<string>)new[] {
+        Instructions: (IReadOnlyList<string>)new[] {
             "Concept first: Returning None on Failure is today's core idea. `None` is useful when a search has no result.",
             "Define `find(items, target)` returning the first index where `items[i] == target`, or `None` if not found."
         },
-        SyntaxHints: (IReadOnlyList<string>)new[] {
+        Hints: (IReadOnlyList<string>)new[] {
             "Start with the concept: describe the behavior first, then map it to Python syntax. `enumerate(items)` gives you both the index and the value.",
             "Return the index immediately when the value matches the target.",
             "Return `None` after the loop if nothing matched."
         },
-        SkeletonCode: @"def find(items, target):
+        CodeTemplate: @"def find(items, target):
     # TODO: apply the lesson idea with your own values
     pass
 ",
-        TestsCode: @"def run_tests():
+        TestCode: @"def run_tests():
     results = []
     if 'find' not in globals() or not callable(find):
         results.append(""FAIL:find() not defined"")
@@ -47,7 +47,7 @@ public sealed class Lesson21400_OptionalNone : LessonStrategyBase
         results.append(""FAIL:empty list should return None""); return results
     results.append(""PASS:find returns index or None"")
     return results",
-        Parameters: new Dictionary<string, object?>()
+        Seed: new Dictionary<string, object?>()
     );
 }
 
@@ -69,21 +69,21 @@ public sealed class Lesson21401_OrDefault : LessonStrategyBase
     /// actual value.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        Syntax: (IReadOnlyList<string>)new[] {
+        Instructions: (IReadOnlyList<string>)new[] {
             "Concept first: `or` for Default Values is today's core idea. `or` can choose a backup value when the first value is empty or missing.",
             "Define `display_name(name)` returning `name` if it's non-empty, otherwise `\"Anonymous\"`.",
             "Use Python's `or` operator: `return name or 'Anonymous'`."
         },
-        SyntaxHints: (IReadOnlyList<string>)new[] {
+        Hints: (IReadOnlyList<string>)new[] {
             "Start with the concept: describe the behavior first, then map it to Python syntax. `None` and `\"\"` are both falsy in Python.",
             "`x or y` returns `x` if `x` is truthy; otherwise it returns `y`.",
             "Here, the backup value is exactly `\"Anonymous\"`."
         },
-        SkeletonCode: @"def display_name(name):
+        CodeTemplate: @"def display_name(name):
     # TODO: apply the lesson idea with your own values
     pass
 ",
-        TestsCode: @"def run_tests():
+        TestCode: @"def run_tests():
     results = []
     if 'display_name' not in globals() or not callable(display_name):
         results.append(""FAIL:display_name() not defined"")
@@ -95,7 +95,7 @@ public sealed class Lesson21401_OrDefault : LessonStrategyBase
             return results
     results.append(""PASS:display_name coalesces empties to Anonymous"")
     return results",
-        Parameters: new Dictionary<string, object?>()
+        Seed: new Dictionary<string, object?>()
     );
 }
 
@@ -118,23 +118,23 @@ public sealed class Lesson21402_TypingOptional : LessonStrategyBase
     /// for a missing key would fail.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        Syntax: (IReadOnlyList<string>)new[] {
+        Instructions: (IReadOnlyList<string>)new[] {
             "Concept first: typing.Optional is today's core idea. `Optional[int]` tells readers that the answer may be an int or may be `None`.",
             "Import `Optional` from `typing`.",
             "Define `lookup(d: dict[str, int], key: str) -> Optional[int]` that returns the value at `key` or `None` if missing.",
             "Keep the type hints in your signature — they're the whole point of this lesson."
         },
-        SyntaxHints: (IReadOnlyList<string>)new[] {
+        Hints: (IReadOnlyList<string>)new[] {
             "Start with the concept: describe the behavior first, then map it to Python syntax. `d.get(key)` already returns `None` when the key is missing — no `if` needed.",
             "Annotations don't affect runtime — they document intent. The grader only checks the *return value*, not the annotations.",
             "The signature line is: `def lookup(d: dict[str, int], key: str) -> Optional[int]:`"
         },
-        SkeletonCode: @"from typing import Optional
+        CodeTemplate: @"from typing import Optional
 
 def lookup(d: dict[str, int], key: str) -> Optional[int]:
     pass
 ",
-        TestsCode: @"def run_tests():
+        TestCode: @"def run_tests():
     results = []
     if 'lookup' not in globals() or not callable(lookup):
         results.append(""FAIL:lookup() not defined"")
@@ -145,6 +145,6 @@ def lookup(d: dict[str, int], key: str) -> Optional[int]:
         results.append(""FAIL:missing key should return None""); return results
     results.append(""PASS:lookup returns int or None"")
     return results",
-        Parameters: new Dictionary<string, object?>()
+        Seed: new Dictionary<string, object?>()
     );
 }

@@ -21,20 +21,20 @@ public sealed class Lesson21500_CoroutineBasics : LessonStrategyBase
     /// readable FAIL. The coroutine object is reused for the run so it is not left un-awaited.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        Syntax: (IReadOnlyList<string>)new[] {
+        Instructions: (IReadOnlyList<string>)new[] {
             "Concept first: Coroutine Basics (async def) is today's core idea. Async functions are for work that may need to wait without blocking everything else.",
             "Define an `async def hello()` that returns the string `\"hi\"`.",
             "Tests will await it via `asyncio.run(hello())`."
         },
-        SyntaxHints: (IReadOnlyList<string>)new[] {
+        Hints: (IReadOnlyList<string>)new[] {
             "Start with the concept: describe the behavior first, then map it to Python syntax. Use `async def`, not plain `def`.",
             "Inside the function, return the string `\"hi\"`.",
             "Calling `hello()` creates a coroutine; awaiting/running it produces the returned value."
         },
-        SkeletonCode: @"async def hello():
+        CodeTemplate: @"async def hello():
     pass
 ",
-        TestsCode: @"import asyncio
+        TestCode: @"import asyncio
 def run_tests():
     results = []
     if 'hello' not in globals() or not callable(hello):
@@ -50,7 +50,7 @@ def run_tests():
         return results
     results.append(""PASS:hello is an awaitable returning 'hi'"")
     return results",
-        Parameters: new Dictionary<string, object?>()
+        Seed: new Dictionary<string, object?>()
     );
 }
 
@@ -68,27 +68,27 @@ public sealed class Lesson21501_AsyncAwait : LessonStrategyBase
 
     /// <summary>
     /// Worked values checked by the tests: double_then_add(5) = 5 * 2 + 1 = 11, and
-    /// double_then_add(0) = 0 * 2 + 1 = 1. The test script calls asyncio without importing it, so
-    /// it depends on the learner's code keeping the skeleton's import asyncio line.
+    /// double_then_add(0) = 0 * 2 + 1 = 1.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        Syntax: (IReadOnlyList<string>)new[] {
+        Instructions: (IReadOnlyList<string>)new[] {
             "Concept first: async / await is today's core idea. `await` is how an async function pauses until another coroutine finishes.",
             "Define `async def double_then_add(x)` that:",
             "1. Awaits `asyncio.sleep(0)` (no-op delay).",
             "2. Returns `x * 2 + 1`."
         },
-        SyntaxHints: (IReadOnlyList<string>)new[] {
+        Hints: (IReadOnlyList<string>)new[] {
             "Start with the concept: describe the behavior first, then map it to Python syntax. Inside `async def`, use `await` on every coroutine you call.",
             "`asyncio.sleep(0)` yields control without a real delay.",
             "After the await line, return `x * 2 + 1`."
         },
-        SkeletonCode: @"import asyncio
+        CodeTemplate: @"import asyncio
 
 async def double_then_add(x):
     pass
 ",
-        TestsCode: @"def run_tests():
+        TestCode: @"import asyncio
+def run_tests():
     results = []
     if 'double_then_add' not in globals() or not callable(double_then_add):
         results.append(""FAIL:double_then_add() not defined"")
@@ -102,7 +102,7 @@ async def double_then_add(x):
         return results
     results.append(""PASS:async/await flow correct"")
     return results",
-        Parameters: new Dictionary<string, object?>()
+        Seed: new Dictionary<string, object?>()
     );
 }
 
@@ -119,22 +119,23 @@ public sealed class Lesson21502_AsyncioGather : LessonStrategyBase
         21502, "asyncio.gather (Concurrent Awaits)", "Build confidence with asyncio.gather (Concurrent Awaits) through clear practice steps, so you can reuse the pattern in new Python problems.", LessonCategory.Async, 3, (IReadOnlyList<int>)new[] { 21501 }, (IReadOnlyList<string>)new[] { "python", "async", "gather" }, 8, (IReadOnlyList<string>?)null, LessonKind.Challenge, LessonGradingRuntime.CPython, 1502, LessonShape.ClassMembers, LessonPreprocessor.None);
 
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        Syntax: (IReadOnlyList<string>)new[] {
+        Instructions: (IReadOnlyList<string>)new[] {
             "Concept first: asyncio.gather (Concurrent Awaits) is today's core idea. `asyncio.gather` starts several awaitable jobs and then waits for all of them.",
             "Given an async helper `slow(value)` (provided by harness) that returns the value after `await asyncio.sleep(0)`.",
             "Define `async def gather_all(values)` that awaits `slow(v)` for every `v` in `values` **concurrently** with `asyncio.gather` and returns the list of results in the same order."
         },
-        SyntaxHints: (IReadOnlyList<string>)new[] {
+        Hints: (IReadOnlyList<string>)new[] {
             "Start with the concept: describe the behavior first, then map it to Python syntax. `asyncio.gather(*coros)` takes coroutines as separate positional arguments and runs them concurrently, returning their results as a list in the same order.",
             "Use the `*` unpacking operator to turn `[slow(v) for v in values]` into individual arguments.",
             "Don't forget to `await` the call."
         },
-        SkeletonCode: @"import asyncio
+        CodeTemplate: @"import asyncio
 
 async def gather_all(values):
     pass
 ",
-        TestsCode: @"async def slow(v):
+        TestCode: @"import asyncio
+async def slow(v):
     await asyncio.sleep(0)
     return v
 
@@ -151,7 +152,7 @@ def run_tests():
         results.append(""FAIL:empty input should return an empty list""); return results
     results.append(""PASS:gather_all returns concurrently-awaited values"")
     return results",
-        Parameters: new Dictionary<string, object?>()
+        Seed: new Dictionary<string, object?>()
     );
 }
 
@@ -173,21 +174,22 @@ public sealed class Lesson21503_CancelAsyncio : LessonStrategyBase
     /// yields(5).
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        Syntax: (IReadOnlyList<string>)new[] {
+        Instructions: (IReadOnlyList<string>)new[] {
             "Concept first: Cancellation in asyncio is today's core idea. Cancellation is how async code says 'stop waiting for this task.' Sometimes you convert that signal into a friendly result.",
             "Define `async def cancel_safe(coro)` that awaits `coro` but, if it raises `asyncio.CancelledError`, returns the string `\"cancelled\"` instead of propagating.",
             "Otherwise return whatever `coro` returns."
         },
-        SyntaxHints: (IReadOnlyList<string>)new[] {
+        Hints: (IReadOnlyList<string>)new[] {
             "Start with the concept: describe the behavior first, then map it to Python syntax. Wrap the `await coro` in a `try:` block, then catch `asyncio.CancelledError` in an `except:` block and return the sentinel string from there.",
             "Be specific in the except clause — never catch bare `Exception` or use a bare `except:`."
         },
-        SkeletonCode: @"import asyncio
+        CodeTemplate: @"import asyncio
 
 async def cancel_safe(coro):
     pass
 ",
-        TestsCode: @"async def yields(v):
+        TestCode: @"import asyncio
+async def yields(v):
     await asyncio.sleep(0)
     return v
 
@@ -206,6 +208,6 @@ def run_tests():
         return results
     results.append(""PASS:cancel_safe handles CancelledError"")
     return results",
-        Parameters: new Dictionary<string, object?>()
+        Seed: new Dictionary<string, object?>()
     );
 }

@@ -21,20 +21,20 @@ public sealed class Lesson21602_TupleUnpack : LessonStrategyBase
     /// reports at most one entry, prefixed "PASS:" or "FAIL:".
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        Syntax: (IReadOnlyList<string>)new[] {
+        Instructions: (IReadOnlyList<string>)new[] {
             "Concept first: Tuple Unpacking is today's core idea. Returning a tuple is Python's common way to hand back two related answers.",
             "Define `min_max(items)` returning a tuple `(minimum, maximum)`.",
             "Empty input should return `(None, None)` — built-in `min()` / `max()` raise on empty, so guard first."
         },
-        SyntaxHints: (IReadOnlyList<string>)new[] {
+        Hints: (IReadOnlyList<string>)new[] {
             "Start with the concept: describe the behavior first, then map it to Python syntax. Comma-separated values automatically pack into a tuple: `return a, b` is the same as `return (a, b)`.",
             "Once you've handled the empty case, `min(items)` and `max(items)` give you both halves."
         },
-        SkeletonCode: @"def min_max(items):
+        CodeTemplate: @"def min_max(items):
     # TODO: apply the lesson idea with your own values
     pass
 ",
-        TestsCode: @"def run_tests():
+        TestCode: @"def run_tests():
     results = []
     if 'min_max' not in globals() or not callable(min_max):
         results.append(""FAIL:min_max() not defined"")
@@ -49,7 +49,7 @@ public sealed class Lesson21602_TupleUnpack : LessonStrategyBase
         results.append(""FAIL:single-element list should return (7, 7)""); return results
     results.append(""PASS:min_max returns unpackable tuple"")
     return results",
-        Parameters: new Dictionary<string, object?>()
+        Seed: new Dictionary<string, object?>()
     );
 }
 
@@ -72,22 +72,22 @@ public sealed class Lesson21603_GetItem : LessonStrategyBase
     /// script raises instead of reporting FAIL.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        Syntax: (IReadOnlyList<string>)new[] {
+        Instructions: (IReadOnlyList<string>)new[] {
             "Concept first: __getitem__ (Indexable) is today's core idea. `__getitem__` lets your object act like it can be indexed with square brackets.",
             "Define class `Squares` with `__init__(self, n)` (no storage required).",
             "Implement `__getitem__(self, i)` returning `i * i` for any non-negative integer.",
             "Calling `s[3]` returns `9`, `s[10]` returns `100`."
         },
-        SyntaxHints: (IReadOnlyList<string>)new[] {
+        Hints: (IReadOnlyList<string>)new[] {
             "Start with the concept: describe the behavior first, then map it to Python syntax. Python translates `obj[i]` into a call to `obj.__getitem__(i)` — implementing this method is all it takes to make a class indexable.",
             "The square of `i` is just `i * i` (multiplying it by itself).",
             "You don't need to implement `__len__` for `obj[i]` to work — that's a separate dunder method."
         },
-        SkeletonCode: @"class Squares:
+        CodeTemplate: @"class Squares:
     # TODO: add the members this lesson asks for
     pass
 ",
-        TestsCode: @"def run_tests():
+        TestCode: @"def run_tests():
     results = []
     if 'Squares' not in globals():
         results.append(""FAIL:Squares class not defined"")
@@ -98,7 +98,7 @@ public sealed class Lesson21603_GetItem : LessonStrategyBase
         return results
     results.append(""PASS:Squares supports indexing"")
     return results",
-        Parameters: new Dictionary<string, object?>()
+        Seed: new Dictionary<string, object?>()
     );
 }
 
@@ -120,20 +120,20 @@ public sealed class Lesson21604_OperatorOverloading : LessonStrategyBase
     /// Vector(1, 3) catches an __eq__ that compares only x.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        Syntax: (IReadOnlyList<string>)new[] {
+        Instructions: (IReadOnlyList<string>)new[] {
             "Concept first: Operator Overloading (__add__) is today's core idea. Operator overloading lets your class decide what an operator like `+` means for its objects.",
             "Define `Vector(x, y)` with `__init__`, `__eq__`, and `__add__(self, other)`.",
             "`Vector(1, 2) + Vector(3, 4)` must return `Vector(4, 6)` (a new Vector, equal to a freshly-constructed one with those coords)."
         },
-        SyntaxHints: (IReadOnlyList<string>)new[] {
+        Hints: (IReadOnlyList<string>)new[] {
             "Start with the concept: describe the behavior first, then map it to Python syntax. `__eq__` checks both `x` and `y`.",
             "`__add__` returns `Vector(self.x + other.x, self.y + other.y)`."
         },
-        SkeletonCode: @"class Vector:
+        CodeTemplate: @"class Vector:
     # TODO: add the members this lesson asks for
     pass
 ",
-        TestsCode: @"def run_tests():
+        TestCode: @"def run_tests():
     results = []
     if 'Vector' not in globals():
         results.append(""FAIL:Vector class not defined"")
@@ -151,6 +151,6 @@ public sealed class Lesson21604_OperatorOverloading : LessonStrategyBase
         return results
     results.append(""PASS:Vector supports + and =="")
     return results",
-        Parameters: new Dictionary<string, object?>()
+        Seed: new Dictionary<string, object?>()
     );
 }
