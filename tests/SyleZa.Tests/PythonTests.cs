@@ -1,0 +1,55 @@
+using SyleZa.Business.Domain.Lessons;
+
+namespace SyleZa.Tests;
+
+public class PythonTests
+{
+    [Fact]
+    public void ElifChainPassesWithASolutionAndFailsWithItsStarter()
+    {
+        var solution = """
+            def letter_grade(score):
+                if score >= 90:
+                    return 'A'
+                elif score >= 80:
+                    return 'B'
+                elif score >= 70:
+                    return 'C'
+                elif score >= 60:
+                    return 'D'
+                else:
+                    return 'F'
+            """;
+        var (exit, output) = Cli.Grade(20302, solution);
+        Assert.Equal(0, exit);
+        Assert.Contains("PASS:letter_grade matches all five buckets", output);
+
+        var starter = LessonCatalog.Find(20302)!.Build(1).CodeTemplate;
+        (exit, output) = Cli.Grade(20302, starter);
+        Assert.Equal(1, exit);
+        Assert.Contains("FAIL:letter_grade(95) expected 'A'", output);
+    }
+
+    [Fact]
+    public void AsyncLessonPassesWithoutTheStartersImport()
+    {
+        var solution = """
+            from asyncio import sleep
+
+            async def double_then_add(x):
+                await sleep(0)
+                return x * 2 + 1
+            """;
+        var (exit, output) = Cli.Grade(21501, solution);
+        Assert.Equal(0, exit);
+        Assert.Contains("PASS:async/await flow correct", output);
+    }
+
+    [Fact]
+    public void SyntaxErrorIsReportedAsACompileError()
+    {
+        var (exit, output) = Cli.Grade(20302, "def letter_grade(score)\n    return 'A'\n");
+        Assert.Equal(1, exit);
+        Assert.Contains("ERROR: line 1: SyntaxError: expected ':'", output);
+    }
+}
