@@ -95,6 +95,10 @@ public static class Program
         {
             throw new UsageException(args.Length < 3 ? "grade needs a submission file" : $"no such file: {args[2]}");
         }
+        if (lesson.Metadata.Kind == LessonKind.Tutorial)
+        {
+            throw new UsageException($"lesson {lesson.Metadata.Id} is a tutorial: it has nothing to grade");
+        }
         var engine = GradingEngines.For(lesson.Metadata.Runtime)
             ?? throw new UsageException($"no engine grades {lesson.Metadata.Runtime} lessons yet");
         var stdin = options.GetValueOrDefault("--stdin");
