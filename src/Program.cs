@@ -91,13 +91,13 @@ public static class Program
     {
         var options = ParseOptions(args, 3, "--seed", "--theme", "--std", "--dialect", "--stdin");
         var lesson = FindLesson(args);
-        if (args.Length < 3 || !File.Exists(args[2]))
-        {
-            throw new UsageException(args.Length < 3 ? "grade needs a submission file" : $"no such file: {args[2]}");
-        }
         if (lesson.Metadata.Kind == LessonKind.Tutorial)
         {
             throw new UsageException($"lesson {lesson.Metadata.Id} is a tutorial: it has nothing to grade");
+        }
+        if (args.Length < 3 || !File.Exists(args[2]))
+        {
+            throw new UsageException(args.Length < 3 ? "grade needs a submission file" : $"no such file: {args[2]}");
         }
         var engine = GradingEngines.For(lesson.Metadata.Runtime)
             ?? throw new UsageException($"no engine grades {lesson.Metadata.Runtime} lessons yet");

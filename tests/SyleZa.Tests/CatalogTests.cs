@@ -31,11 +31,14 @@ public class CatalogTests
         Assert.Contains("typeof(Solution).GetMethod(\"Classify\")", output);
     }
 
-    [Fact]
-    public void UnknownIdIsRefused()
+    [Theory]
+    [InlineData("no lesson has id 999999", "show", "999999")]
+    [InlineData("no such file: missing.cs", "grade", "300", "missing.cs")]
+    [InlineData("lesson 1 is a tutorial: it has nothing to grade", "grade", "1", "README.md")]
+    public void UnknownIdMissingFileAndTutorialAreRefused(string message, params string[] args)
     {
-        var (exit, output) = Cli.Run("show", "999999");
+        var (exit, output) = Cli.Run(args);
         Assert.Equal(2, exit);
-        Assert.Equal("no lesson has id 999999", output.Trim());
+        Assert.Equal(message, output.Trim());
     }
 }
