@@ -23,27 +23,27 @@ public sealed class Lesson40100_WelcomeToRegex : RegexLessonStrategyBase
                 "A regular expression — *regex* for short — is a small pattern that describes a set of strings. " +
                 "You feed it test text, and it finds the substrings that match. Regex is everywhere: search-and-replace " +
                 "in your editor, checking form input, scanning logs, and pulling useful data out of messy text.",
-                ToolHighlight: null, PatternHighlight: null, TestTextHighlight: null),
+                Code: null, CodeLanguage: null, RunnableTemplate: null),
             new TutorialPanel(
                 "The Pattern bar",
                 "Type your pattern into the **Pattern** input at the top. The **Flags** box to the right toggles options " +
                 "like /g (find all matches), /i (ignore letter case), /m (multiline), and a few others you'll meet later.",
-                ToolHighlight: null, PatternHighlight: null, TestTextHighlight: null),
+                Code: null, CodeLanguage: null, RunnableTemplate: null),
             new TutorialPanel(
                 "The Test Text panel",
                 "Whatever you type as test text gets searched for matches as you go. Matches are highlighted right in " +
                 "the text. Below it the Tools panel can Explain, Replace, List, or show Details for what was matched.",
-                ToolHighlight: null, PatternHighlight: null, TestTextHighlight: null),
+                Code: null, CodeLanguage: null, RunnableTemplate: null),
             new TutorialPanel(
                 "Lesson Submit",
                 "When you're inside a Lesson, the test text and the matches you have to find are fixed. Click **Submit** to " +
                 "grade your pattern; you'll see green checks for each test that passes and red X's for the ones that don't. " +
                 "There is no penalty for failing. Treat each result like a clue, adjust the pattern, and submit again.",
-                ToolHighlight: null, PatternHighlight: null, TestTextHighlight: null),
+                Code: null, CodeLanguage: null, RunnableTemplate: null),
             new TutorialPanel(
                 "Next",
                 "Click **Continue** to start Lesson 1.2, where you'll write your first regex.",
-                ToolHighlight: null, PatternHighlight: null, TestTextHighlight: null)
+                Code: null, CodeLanguage: null, RunnableTemplate: null)
         };
     }
 

@@ -39,11 +39,11 @@ public sealed class Lesson40101_MatchALiteralWord : RegexLessonStrategyBase
         // The rng is not used, so the text and expected match are the same on every attempt.
         const string text = "the cat sat on the mat";
         return new RegexLessonPlan(
-            Text: text,
-            Expected: Single(text, "cat"),
-            DefaultFlags: null,
-            SeedPatternHint: null,
-            Categories: new[] { "literal" });
+            TestText: text,
+            ExpectedMatches: Single(text, "cat"),
+            RequiredFlags: null,
+            ForbiddenFlags: null,
+            IntroducedTokens: new[] { "literal" });
     }
 
     public override LessonMetadata Metadata { get; } = new LessonMetadata(

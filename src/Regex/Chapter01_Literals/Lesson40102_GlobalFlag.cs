@@ -36,11 +36,11 @@ public sealed class Lesson40102_GlobalFlag : RegexLessonStrategyBase
     {
         const string text = "the cat sat on the mat";
         return new RegexLessonPlan(
-            Text: text,
-            Expected: All(text, "the"),
-            DefaultFlags: "g",
-            SeedPatternHint: null,
-            Categories: new[] { "literal" });
+            TestText: text,
+            ExpectedMatches: All(text, "the"),
+            RequiredFlags: "g",
+            ForbiddenFlags: null,
+            IntroducedTokens: new[] { "literal" });
     }
 
     public override LessonMetadata Metadata { get; } = new LessonMetadata(

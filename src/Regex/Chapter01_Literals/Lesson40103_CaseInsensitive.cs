@@ -35,17 +35,17 @@ public sealed class Lesson40103_CaseInsensitive : RegexLessonStrategyBase
         // space.
         const string text = "Cat cat CAT cAt";
         return new RegexLessonPlan(
-            Text: text,
-            Expected: new[]
+            TestText: text,
+            ExpectedMatches: new[]
             {
                 new ExpectedRegexMatch("Cat", 0),
                 new ExpectedRegexMatch("cat", 4),
                 new ExpectedRegexMatch("CAT", 8),
                 new ExpectedRegexMatch("cAt", 12)
             },
-            DefaultFlags: "gi",
-            SeedPatternHint: null,
-            Categories: new[] { "literal" });
+            RequiredFlags: "gi",
+            ForbiddenFlags: null,
+            IntroducedTokens: new[] { "literal" });
     }
 
     public override LessonMetadata Metadata { get; } = new LessonMetadata(

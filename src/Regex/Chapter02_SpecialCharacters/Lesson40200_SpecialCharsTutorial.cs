@@ -11,17 +11,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter02_SpecialChara
         /// </summary>
         public override LessonMetadata Metadata { get; } = new(
             Id: 40200,
-            Name: "Special characters and escapes",
+            Title: "Special characters and escapes",
             Description: "Understand wildcards and escapes so you can control when characters are special vs literal.",
             Category: LessonCategory.RegexSpecialCharacters,
-            DifficultyScale: 1,
-            PrerequisiteLessonIds: [40103],
+            Difficulty: 1,
+            Prerequisites: [40103],
             Tags: ["regex", "tutorial", "metacharacters"],
             EstimatedMinutes: 4,
-            Objectives: [],
+            Antipatterns: [],
             Kind: LessonKind.Tutorial,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 5,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 5,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -33,16 +33,16 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter02_SpecialChara
             return
             [
                 new TutorialPanel(
-                    Title: "The dot `.`",
+                    Heading: "The dot `.`",
                     Body: "In a regex pattern, `.` matches **any character except a newline**. It's a wildcard for one character. If you want to match a literal period, you escape it with a backslash: `\\.`."),
                 new TutorialPanel(
-                    Title: "Escaping with `\\`",
+                    Heading: "Escaping with `\\`",
                     Body: "Some characters have special meaning in regex (`. ^ $ * + ? ( ) [ ] { } | \\`). To match the literal character you put a backslash before it. So `\\.` matches a literal `.`, `\\(` matches a literal `(`, and `\\\\` matches a literal `\\`."),
                 new TutorialPanel(
-                    Title: "Whitespace escapes",
+                    Heading: "Whitespace escapes",
                     Body: "Regex also recognizes a few escape sequences that match whitespace characters: `\\n` (newline), `\\t` (tab), and `\\r` (carriage return). They behave the same way as in most programming languages."),
                 new TutorialPanel(
-                    Title: "Next",
+                    Heading: "Next",
                     Body: "Click **Continue** to practice using `.` and `\\` to find file extensions.")
             ];
         }

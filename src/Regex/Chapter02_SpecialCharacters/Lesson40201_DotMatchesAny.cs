@@ -11,17 +11,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter02_SpecialChara
         /// </summary>
         public override LessonMetadata Metadata { get; } = new(
             Id: 40201,
-            Name: "The dot matches any character",
+            Title: "The dot matches any character",
             Description: "Use the dot wildcard to generalize a literal pattern without losing intent.",
             Category: LessonCategory.RegexSpecialCharacters,
-            DifficultyScale: 1,
-            PrerequisiteLessonIds: [40200],
+            Difficulty: 1,
+            Prerequisites: [40200],
             Tags: ["regex", "metacharacters", "dot"],
             EstimatedMinutes: 3,
-            Objectives: [],
+            Antipatterns: [],
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 6,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 6,
             Shape: LessonShape.ClassMembers);
 
         protected override IReadOnlyList<string> BuildInstructions(Random rng)
@@ -53,15 +53,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter02_SpecialChara
         protected override RegexLessonPlan BuildRegexPlan(Random rng)
         {
             return new RegexLessonPlan(
-                Text: "cat bat rat",
-                Targets:
+                TestText: "cat bat rat",
+                ExpectedMatches:
                 [
                     new ExpectedRegexMatch("cat", 0, null),
                     new ExpectedRegexMatch("bat", 4, null),
                     new ExpectedRegexMatch("rat", 8, null)
                 ],
-                Flags: "g",
-                MaxAllowedTokens: ["literal", "meta-dot"]);
+                RequiredFlags: "g",
+                IntroducedTokens: ["literal", "meta-dot"]);
         }
     }
 }

@@ -7,17 +7,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter02_SpecialChara
     {
         public override LessonMetadata Metadata { get; } = new(
             Id: 40202,
-            Name: "Escape the dot",
+            Title: "Escape the dot",
             Description: "Learn to escape metacharacters so you can match punctuation literally.",
             Category: LessonCategory.RegexSpecialCharacters,
-            DifficultyScale: 2,
-            PrerequisiteLessonIds: [40201],
+            Difficulty: 2,
+            Prerequisites: [40201],
             Tags: ["regex", "metacharacters", "escape"],
             EstimatedMinutes: 3,
-            Objectives: [],
+            Antipatterns: [],
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 7,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 7,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -52,10 +52,10 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter02_SpecialChara
         protected override RegexLessonPlan BuildRegexPlan(Random rng)
         {
             return new RegexLessonPlan(
-                Text: "app.js index.js styles.css worker.js",
-                Targets: All("app.js index.js styles.css worker.js", ".js"),
-                Flags: "g",
-                MaxAllowedTokens: ["literal", "meta-dot", "escape"]);
+                TestText: "app.js index.js styles.css worker.js",
+                ExpectedMatches: All("app.js index.js styles.css worker.js", ".js"),
+                RequiredFlags: "g",
+                IntroducedTokens: ["literal", "meta-dot", "escape"]);
         }
     }
 }

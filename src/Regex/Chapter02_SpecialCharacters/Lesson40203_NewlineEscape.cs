@@ -36,15 +36,15 @@ public sealed class Lesson40203_NewlineEscape : RegexLessonStrategyBase
         // The hint spans above repeat these offsets, so both places must change together if the
         // text changes.
         return new RegexLessonPlan(
-            Text: "line one\nline two\nline three",
-            Expected: new[]
+            TestText: "line one\nline two\nline three",
+            ExpectedMatches: new[]
             {
                 new ExpectedRegexMatch("\n", 8),
                 new ExpectedRegexMatch("\n", 17)
             },
-            DefaultFlags: "g",
-            SeedPatternHint: null,
-            Categories: new[] { "literal", "meta-dot", "escape" });
+            RequiredFlags: "g",
+            ForbiddenFlags: null,
+            IntroducedTokens: new[] { "literal", "meta-dot", "escape" });
     }
 
     public override LessonMetadata Metadata { get; } = new LessonMetadata(

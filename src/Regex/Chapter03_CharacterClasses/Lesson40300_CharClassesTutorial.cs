@@ -10,17 +10,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
         /// </summary>
         public override LessonMetadata Metadata { get; } = new(
             Id: 40300,
-            Name: "Character classes",
+            Title: "Character classes",
             Description: "Use character classes to match categories of characters instead of one literal at a time.",
             Category: LessonCategory.RegexCharacterClasses,
-            DifficultyScale: 2,
-            PrerequisiteLessonIds: [40203],
+            Difficulty: 2,
+            Prerequisites: [40203],
             Tags: ["regex", "tutorial", "character-class"],
             EstimatedMinutes: 5,
-            Objectives: [],
+            Antipatterns: [],
             Kind: LessonKind.Tutorial,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 9,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 9,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -32,16 +32,16 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
             return
             [
                 new TutorialPanel(
-                    Title: "Bracket sets",
+                    Heading: "Bracket sets",
                     Body: "`[abc]` matches **one** character that is either `a`, `b`, or `c`. `[^abc]` flips that — it matches any character that is NOT `a`, `b`, or `c`. The `^` only means \"NOT\" when it is the first character inside the brackets."),
                 new TutorialPanel(
-                    Title: "Ranges",
+                    Heading: "Ranges",
                     Body: "Inside brackets, `a-z` is a range — every lowercase letter. `0-9` is every digit. You can combine ranges and individual characters: `[A-Za-z0-9_]` matches one alphanumeric or underscore."),
                 new TutorialPanel(
-                    Title: "Shorthand classes",
+                    Heading: "Shorthand classes",
                     Body: "Some classes are so common they have shortcuts:\n- `\\d` — any digit (same as `[0-9]`)\n- `\\w` — word character: `[A-Za-z0-9_]`\n- `\\s` — whitespace: spaces, tabs, line breaks\nTheir uppercase versions (`\\D`, `\\W`, `\\S`) match the opposite."),
                 new TutorialPanel(
-                    Title: "Next",
+                    Heading: "Next",
                     Body: "Click **Continue** to start matching numbers, letters, and ranges.")
             ];
         }

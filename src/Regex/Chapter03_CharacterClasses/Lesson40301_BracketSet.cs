@@ -8,17 +8,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
     {
         public override LessonMetadata Metadata { get; } = new(
             Id: 40301,
-            Name: "Match one of several letters",
+            Title: "Match one of several letters",
             Description: "Choose from a small set of starting letters with one compact class.",
             Category: LessonCategory.RegexCharacterClasses,
-            DifficultyScale: 2,
-            PrerequisiteLessonIds: [40300],
+            Difficulty: 2,
+            Prerequisites: [40300],
             Tags: ["regex", "character-class"],
             EstimatedMinutes: 3,
-            Objectives: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 10,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 10,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -54,15 +54,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
         protected override RegexLessonPlan BuildRegexPlan(Random rng)
         {
             return new RegexLessonPlan(
-                Text: "cat bat hat rat mat",
-                Targets:
+                TestText: "cat bat hat rat mat",
+                ExpectedMatches:
                 [
                     new ExpectedRegexMatch("cat", 0, null),
                     new ExpectedRegexMatch("bat", 4, null),
                     new ExpectedRegexMatch("hat", 8, null)
                 ],
-                Flags: "g",
-                MaxAllowedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content"]);
+                RequiredFlags: "g",
+                IntroducedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content"]);
         }
     }
 }

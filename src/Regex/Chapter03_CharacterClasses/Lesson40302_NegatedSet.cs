@@ -7,17 +7,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
     {
         public override LessonMetadata Metadata { get; } = new(
             Id: 40302,
-            Name: "Negated set",
+            Title: "Negated set",
             Description: "Use negated sets to filter out unwanted starting characters.",
             Category: LessonCategory.RegexCharacterClasses,
-            DifficultyScale: 2,
-            PrerequisiteLessonIds: [40301],
+            Difficulty: 2,
+            Prerequisites: [40301],
             Tags: ["regex", "character-class", "negation"],
             EstimatedMinutes: 3,
-            Objectives: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 11,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 11,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -53,15 +53,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
         protected override RegexLessonPlan BuildRegexPlan(Random rng)
         {
             return new RegexLessonPlan(
-                Text: "cat eat oat hat bat",
-                Targets:
+                TestText: "cat eat oat hat bat",
+                ExpectedMatches:
                 [
                     new ExpectedRegexMatch("cat", 0, null),
                     new ExpectedRegexMatch("hat", 12, null),
                     new ExpectedRegexMatch("bat", 16, null)
                 ],
-                Flags: "g",
-                MaxAllowedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate"]);
+                RequiredFlags: "g",
+                IntroducedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate"]);
         }
     }
 }

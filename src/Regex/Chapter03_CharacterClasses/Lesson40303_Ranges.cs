@@ -8,17 +8,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
     {
         public override LessonMetadata Metadata { get; } = new(
             Id: 40303,
-            Name: "Ranges",
+            Title: "Ranges",
             Description: "Use ranges to match broad character spans with clean syntax.",
             Category: LessonCategory.RegexCharacterClasses,
-            DifficultyScale: 2,
-            PrerequisiteLessonIds: [40302],
+            Difficulty: 2,
+            Prerequisites: [40302],
             Tags: ["regex", "character-class", "range"],
             EstimatedMinutes: 3,
-            Objectives: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 12,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 12,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
             return
             [
                 Hint("Ranges are best when characters are contiguous in order, like uppercase A through Z.", null, "g"),
-                Hint("Inside brackets, `A-Z` is a range covering every uppercase letter.", [new HintHighlightSpan(0, 1), new HintHighlightSpan(6, 1), new HintHighlightSpan(17, 1), new HintHighlightSpan(23, 1)], "g")
+                Hint("Inside brackets, `A-Z` is a range covering every uppercase letter.", [new HintHighlightSpan(0, 1), new HintHighlightSpan(6, 1), new HintHighlightSpan(17, 1), new HintHighlightSpan(21, 1)], "g")
             ];
         }
 
@@ -48,16 +48,16 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
         protected override RegexLessonPlan BuildRegexPlan(Random rng)
         {
             return new RegexLessonPlan(
-                Text: "Hello World from SyleZa",
-                Targets:
+                TestText: "Hello World from SyleZa",
+                ExpectedMatches:
                 [
                     new ExpectedRegexMatch("H", 0, null),
                     new ExpectedRegexMatch("W", 6, null),
                     new ExpectedRegexMatch("S", 17, null),
-                    new ExpectedRegexMatch("S", 23, null)
+                    new ExpectedRegexMatch("Z", 21, null)
                 ],
-                Flags: "g",
-                MaxAllowedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range"]);
+                RequiredFlags: "g",
+                IntroducedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range"]);
         }
     }
 }

@@ -7,17 +7,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
     {
         public override LessonMetadata Metadata { get; } = new(
             Id: 40304,
-            Name: "Digits with \\d",
+            Title: "Digits with \\d",
             Description: "Use shorthand classes to match common categories faster.",
             Category: LessonCategory.RegexCharacterClasses,
-            DifficultyScale: 2,
-            PrerequisiteLessonIds: [40303],
+            Difficulty: 2,
+            Prerequisites: [40303],
             Tags: ["regex", "character-class", "shorthand"],
             EstimatedMinutes: 3,
-            Objectives: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 13,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 13,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -51,16 +51,16 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
         protected override RegexLessonPlan BuildRegexPlan(Random rng)
         {
             return new RegexLessonPlan(
-                Text: "abc 123 xyz 9",
-                Targets:
+                TestText: "abc 123 xyz 9",
+                ExpectedMatches:
                 [
                     new ExpectedRegexMatch("1", 4, null),
                     new ExpectedRegexMatch("2", 5, null),
                     new ExpectedRegexMatch("3", 6, null),
                     new ExpectedRegexMatch("9", 12, null)
                 ],
-                Flags: "g",
-                MaxAllowedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class"]);
+                RequiredFlags: "g",
+                IntroducedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class"]);
         }
     }
 }

@@ -7,17 +7,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
     {
         public override LessonMetadata Metadata { get; } = new(
             Id: 40305,
-            Name: "Non-digits with \\D",
+            Title: "Non-digits with \\D",
             Description: "Use the negated shorthand class to capture non-digit segments.",
             Category: LessonCategory.RegexCharacterClasses,
-            DifficultyScale: 2,
-            PrerequisiteLessonIds: [40304],
+            Difficulty: 2,
+            Prerequisites: [40304],
             Tags: ["regex", "character-class", "shorthand", "negated"],
             EstimatedMinutes: 3,
-            Objectives: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 14,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 14,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -53,14 +53,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
         protected override RegexLessonPlan BuildRegexPlan(Random rng)
         {
             return new RegexLessonPlan(
-                Text: "abc 42 xyz 999",
-                Targets:
+                TestText: "abc 42 xyz 999",
+                ExpectedMatches:
                 [
                     new ExpectedRegexMatch("abc ", 0, null),
                     new ExpectedRegexMatch(" xyz ", 6, null)
                 ],
-                Flags: "g",
-                MaxAllowedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class"]);
+                RequiredFlags: "g",
+                IntroducedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class"]);
         }
     }
 }

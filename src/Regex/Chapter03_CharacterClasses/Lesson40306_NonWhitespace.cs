@@ -7,17 +7,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
     {
         public override LessonMetadata Metadata { get; } = new(
             Id: 40306,
-            Name: "Non-whitespace with \\S",
+            Title: "Non-whitespace with \\S",
             Description: "Extract visible tokens by matching non-whitespace runs across mixed spacing.",
             Category: LessonCategory.RegexCharacterClasses,
-            DifficultyScale: 2,
-            PrerequisiteLessonIds: [40305],
+            Difficulty: 2,
+            Prerequisites: [40305],
             Tags: ["regex", "character-class", "shorthand", "negated"],
             EstimatedMinutes: 3,
-            Objectives: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 15,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 15,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -53,16 +53,16 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
         protected override RegexLessonPlan BuildRegexPlan(Random rng)
         {
             return new RegexLessonPlan(
-                Text: "  fig\ttea_42\n3.14   bye  ",
-                Targets:
+                TestText: "  fig\ttea_42\n3.14   bye  ",
+                ExpectedMatches:
                 [
                     new ExpectedRegexMatch("fig", 2, null),
                     new ExpectedRegexMatch("tea_42", 6, null),
                     new ExpectedRegexMatch("3.14", 13, null),
                     new ExpectedRegexMatch("bye", 20, null)
                 ],
-                Flags: "g",
-                MaxAllowedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class"]);
+                RequiredFlags: "g",
+                IntroducedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class"]);
         }
     }
 }

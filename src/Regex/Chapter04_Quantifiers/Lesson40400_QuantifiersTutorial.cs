@@ -20,9 +20,9 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter04_Quantifiers
             new[] { "regex", "tutorial", "quantifier" },
             5,
             null,
-            kind: LessonKind.Tutorial,
-            gradingRuntime: LessonGradingRuntime.RegexBrowser,
-            browserStarterRevision: 16);
+            Kind: LessonKind.Tutorial,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 16);
 
         /// <summary>
         /// The last panel refers forward to Chapter 7. Keep it accurate if lessons are renumbered

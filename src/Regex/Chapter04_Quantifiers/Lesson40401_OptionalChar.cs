@@ -20,9 +20,9 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter04_Quantifiers
             new[] { "regex", "quantifier", "optional" },
             3,
             null,
-            kind: LessonKind.Challenge,
-            gradingRuntime: LessonGradingRuntime.RegexBrowser,
-            browserStarterRevision: 17);
+            Kind: LessonKind.Challenge,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 17);
 
         protected override IReadOnlyList<string> BuildInstructions(Random rng) => new[]
         {

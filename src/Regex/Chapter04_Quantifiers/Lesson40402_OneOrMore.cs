@@ -13,17 +13,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter04_Quantifiers
         /// </summary>
         public override LessonMetadata Metadata { get; } = new(
             Id: 40402,
-            Name: "One or more digits with `+`",
+            Title: "One or more digits with `+`",
             Description: "Capture whole number chunks by repeating a digit class with `+`.",
             Category: LessonCategory.RegexQuantifiers,
-            DifficultyScale: 2,
-            PrerequisiteLessonIds: [40401],
+            Difficulty: 2,
+            Prerequisites: [40401],
             Tags: ["regex", "quantifier"],
             EstimatedMinutes: 3,
-            Objectives: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 18,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 18,
             Shape: LessonShape.ClassMembers);
 
         protected override IReadOnlyList<string> BuildInstructions(Random rng)
@@ -57,15 +57,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter04_Quantifiers
         protected override RegexLessonPlan BuildRegexPlan(Random rng)
         {
             return new RegexLessonPlan(
-                Text: "abc 123 def 4567 hi 8",
-                Targets:
+                TestText: "abc 123 def 4567 hi 8",
+                ExpectedMatches:
                 [
                     new ExpectedRegexMatch("123", 4, null),
                     new ExpectedRegexMatch("4567", 12, null),
                     new ExpectedRegexMatch("8", 20, null)
                 ],
-                Flags: "g",
-                MaxAllowedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier"]);
+                RequiredFlags: "g",
+                IntroducedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier"]);
         }
     }
 }

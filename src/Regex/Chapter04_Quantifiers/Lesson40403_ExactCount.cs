@@ -7,17 +7,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter04_Quantifiers
     {
         public override LessonMetadata Metadata { get; } = new(
             Id: 40403,
-            Name: "Exact count with `{n}`",
+            Title: "Exact count with `{n}`",
             Description: "Constrain matches to exact lengths with counted quantifiers.",
             Category: LessonCategory.RegexQuantifiers,
-            DifficultyScale: 2,
-            PrerequisiteLessonIds: [40402],
+            Difficulty: 2,
+            Prerequisites: [40402],
             Tags: ["regex", "quantifier"],
             EstimatedMinutes: 3,
-            Objectives: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 19,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 19,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -52,15 +52,15 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter04_Quantifiers
         protected override RegexLessonPlan BuildRegexPlan(Random rng)
         {
             return new RegexLessonPlan(
-                Text: "born 1979 grad 2001 today 2026 phone 123",
-                Targets:
+                TestText: "born 1979 grad 2001 today 2026 phone 123",
+                ExpectedMatches:
                 [
                     new ExpectedRegexMatch("1979", 5, null),
                     new ExpectedRegexMatch("2001", 15, null),
                     new ExpectedRegexMatch("2026", 26, null)
                 ],
-                Flags: "g",
-                MaxAllowedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier"]);
+                RequiredFlags: "g",
+                IntroducedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier"]);
         }
     }
 }

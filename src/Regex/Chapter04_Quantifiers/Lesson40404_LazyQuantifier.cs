@@ -8,17 +8,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter04_Quantifiers
     {
         public override LessonMetadata Metadata { get; } = new(
             Id: 40404,
-            Name: "Lazy quantifier",
+            Title: "Lazy quantifier",
             Description: "Control overmatching by switching from greedy to lazy repetition.",
             Category: LessonCategory.RegexQuantifiers,
-            DifficultyScale: 3,
-            PrerequisiteLessonIds: [40403],
+            Difficulty: 3,
+            Prerequisites: [40403],
             Tags: ["regex", "quantifier", "lazy"],
             EstimatedMinutes: 4,
-            Objectives: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.RegexBrowser,
-            SortOrder: 20,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 20,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -55,14 +55,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter04_Quantifiers
         protected override RegexLessonPlan BuildRegexPlan(Random rng)
         {
             return new RegexLessonPlan(
-                Text: "<b>first</b> and <b>second</b>",
-                Targets:
+                TestText: "<b>first</b> and <b>second</b>",
+                ExpectedMatches:
                 [
                     new ExpectedRegexMatch("<b>first</b>", 0, null),
                     new ExpectedRegexMatch("<b>second</b>", 17, null)
                 ],
-                Flags: "g",
-                MaxAllowedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier", "lazy"]);
+                RequiredFlags: "g",
+                IntroducedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier", "lazy"]);
         }
     }
 }

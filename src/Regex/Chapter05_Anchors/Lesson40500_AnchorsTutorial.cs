@@ -20,9 +20,9 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter05_Anchors
             new[] { "regex", "tutorial", "anchor" },
             4,
             null,
-            kind: LessonKind.Tutorial,
-            gradingRuntime: LessonGradingRuntime.RegexBrowser,
-            browserStarterRevision: 21);
+            Kind: LessonKind.Tutorial,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 21);
 
         /// <summary>
         /// Inside C# literals, `\\b` shows as `\b` in the panel text. Doubling the backslash is

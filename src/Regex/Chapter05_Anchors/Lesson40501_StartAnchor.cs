@@ -20,9 +20,9 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter05_Anchors
             new[] { "regex", "anchor" },
             3,
             null,
-            kind: LessonKind.Challenge,
-            gradingRuntime: LessonGradingRuntime.RegexBrowser,
-            browserStarterRevision: 22);
+            Kind: LessonKind.Challenge,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 22);
 
         protected override IReadOnlyList<string> BuildInstructions(Random rng) => new[]
         {

@@ -20,9 +20,9 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter05_Anchors
             new[] { "regex", "anchor", "multiline" },
             4,
             null,
-            kind: LessonKind.Challenge,
-            gradingRuntime: LessonGradingRuntime.RegexBrowser,
-            browserStarterRevision: 23);
+            Kind: LessonKind.Challenge,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 23);
 
         protected override IReadOnlyList<string> BuildInstructions(Random rng) => new[]
         {

@@ -20,9 +20,9 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter05_Anchors
             new[] { "regex", "anchor", "boundary" },
             3,
             null,
-            kind: LessonKind.Challenge,
-            gradingRuntime: LessonGradingRuntime.RegexBrowser,
-            browserStarterRevision: 24);
+            Kind: LessonKind.Challenge,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 24);
 
         protected override IReadOnlyList<string> BuildInstructions(Random rng) => new[]
         {

@@ -20,9 +20,9 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter06_Alternation
             new[] { "regex", "tutorial", "alternation" },
             3,
             null,
-            kind: LessonKind.Tutorial,
-            gradingRuntime: LessonGradingRuntime.RegexBrowser,
-            browserStarterRevision: 26);
+            Kind: LessonKind.Tutorial,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 26);
 
         /// <summary>
         /// The second panel promises that grouping is covered in Chapter 7. Keep that wording in

@@ -20,9 +20,9 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter06_Alternation
             new[] { "regex", "alternation" },
             3,
             null,
-            kind: LessonKind.Challenge,
-            gradingRuntime: LessonGradingRuntime.RegexBrowser,
-            browserStarterRevision: 27);
+            Kind: LessonKind.Challenge,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 27);
 
         protected override IReadOnlyList<string> BuildInstructions(Random rng) => new[]
         {

@@ -29,21 +29,21 @@ public sealed class Lesson40701_GroupForQuantifier : RegexLessonStrategyBase
             new ExpectedRegexMatch(Value: "abab", Index: 3, Groups: new[] { "ab" }),
             new ExpectedRegexMatch(Value: "ababab", Index: 11, Groups: new[] { "ab" }),
         },
-        FlagsAll: "g",
+        RequiredFlags: "g",
         null,
         new[] { "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier", "lazy", "anchor", "boundary", "alternation", "group-open", "group-close" });
 
     public override LessonMetadata Metadata { get; } = new(
         Id: 40701,
         Title: "Group for a quantifier",
-        Summary: "Group multi-character units so quantifiers repeat the right chunk.",
-        CategoryRef: LessonCategory.RegexCapturingGroups,
+        Description: "Group multi-character units so quantifiers repeat the right chunk.",
+        Category: LessonCategory.RegexCapturingGroups,
         Difficulty: 3,
         Prerequisites: new[] { 40700 },
         Tags: new[] { "regex", "group", "quantifier" },
         EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.RegexBrowser,
-        ParBykeystrokes: 30,
+        LessonNumber: 30,
         Shape: LessonShape.ClassMembers);
 }

@@ -21,9 +21,9 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter07_CapturingGro
             new[] { "regex", "group", "alternation" },
             4,
             null,
-            kind: LessonKind.Challenge,
-            gradingRuntime: LessonGradingRuntime.RegexBrowser,
-            browserStarterRevision: 31);
+            Kind: LessonKind.Challenge,
+            Runtime: LessonGradingRuntime.RegexBrowser,
+            LessonNumber: 31);
 
         protected override IReadOnlyList<string> BuildInstructions(Random rng) => new[]
         {

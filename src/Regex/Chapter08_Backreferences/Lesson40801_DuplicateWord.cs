@@ -29,21 +29,21 @@ public sealed class Lesson40801_DuplicateWord : RegexLessonStrategyBase
             new ExpectedRegexMatch(Value: "is is", Index: 0, Groups: new[] { "is" }),
             new ExpectedRegexMatch(Value: "the the", Index: 14, Groups: new[] { "the" }),
         },
-        FlagsAll: "g",
+        RequiredFlags: "g",
         null,
         new[] { "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier", "lazy", "anchor", "boundary", "alternation", "group-open", "group-close", "group-modifier", "backreference" });
 
     public override LessonMetadata Metadata { get; } = new(
         Id: 40801,
         Title: "Find duplicate words",
-        Summary: "Detect duplicated adjacent words by reusing an earlier capture.",
-        CategoryRef: LessonCategory.RegexBackreferences,
+        Description: "Detect duplicated adjacent words by reusing an earlier capture.",
+        Category: LessonCategory.RegexBackreferences,
         Difficulty: 3,
         Prerequisites: new[] { 40800 },
         Tags: new[] { "regex", "backreference" },
         EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.RegexBrowser,
-        ParBykeystrokes: 35,
+        LessonNumber: 35,
         Shape: LessonShape.ClassMembers);
 }

@@ -30,21 +30,21 @@ public sealed class Lesson40802_RepeatedChar : RegexLessonStrategyBase
             new ExpectedRegexMatch(Value: "tt", Index: 14, Groups: new[] { "t" }),
             new ExpectedRegexMatch(Value: "oo", Index: 20, Groups: new[] { "o" }),
         },
-        FlagsAll: "g",
+        RequiredFlags: "g",
         null,
         new[] { "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier", "lazy", "anchor", "boundary", "alternation", "group-open", "group-close", "group-modifier", "backreference" });
 
     public override LessonMetadata Metadata { get; } = new(
         Id: 40802,
         Title: "Repeated character",
-        Summary: "Use a tiny capture/backreference pair to spot doubled characters.",
-        CategoryRef: LessonCategory.RegexBackreferences,
+        Description: "Use a tiny capture/backreference pair to spot doubled characters.",
+        Category: LessonCategory.RegexBackreferences,
         Difficulty: 3,
         Prerequisites: new[] { 40801 },
         Tags: new[] { "regex", "backreference" },
         EstimatedMinutes: 3,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.RegexBrowser,
-        ParBykeystrokes: 36,
+        LessonNumber: 36,
         Shape: LessonShape.ClassMembers);
 }

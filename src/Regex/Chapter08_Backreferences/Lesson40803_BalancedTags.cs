@@ -34,21 +34,21 @@ public sealed class Lesson40803_BalancedTags : RegexLessonStrategyBase
             new ExpectedRegexMatch(Value: "<b>bold</b>", Index: 0, Groups: new[] { "b" }),
             new ExpectedRegexMatch(Value: "<i>italic</i>", Index: 16, Groups: new[] { "i" }),
         },
-        FlagsAll: "g",
+        RequiredFlags: "g",
         null,
         new[] { "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier", "lazy", "anchor", "boundary", "alternation", "group-open", "group-close", "group-modifier", "backreference" });
 
     public override LessonMetadata Metadata { get; } = new(
         Id: 40803,
         Title: "Balanced HTML tags",
-        Summary: "Enforce matching open/close tag names with a capture and backreference.",
-        CategoryRef: LessonCategory.RegexBackreferences,
+        Description: "Enforce matching open/close tag names with a capture and backreference.",
+        Category: LessonCategory.RegexBackreferences,
         Difficulty: 4,
         Prerequisites: new[] { 40802 },
         Tags: new[] { "regex", "backreference", "html" },
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.RegexBrowser,
-        ParBykeystrokes: 37,
+        LessonNumber: 37,
         Shape: LessonShape.ClassMembers);
 }

@@ -29,7 +29,7 @@ public sealed class Lesson40901_WholeMatch : RegexLessonStrategyBase
             new ExpectedRegexMatch(Value: "3", Index: 7),
             new ExpectedRegexMatch(Value: "25", Index: 20),
         },
-        FlagsAll: "g",
+        RequiredFlags: "g",
         null,
         new[] { "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier", "lazy", "anchor", "boundary", "alternation", "group-open", "group-close", "group-modifier", "backreference" },
         ExpectedReplacement: "I have [3] apples and [25] pears");
@@ -37,14 +37,14 @@ public sealed class Lesson40901_WholeMatch : RegexLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 40901,
         Title: "Wrap each match in brackets",
-        Summary: "Practice whole-match substitution to reshape output safely.",
-        CategoryRef: LessonCategory.RegexReplace,
+        Description: "Practice whole-match substitution to reshape output safely.",
+        Category: LessonCategory.RegexReplace,
         Difficulty: 3,
         Prerequisites: new[] { 40900 },
         Tags: new[] { "regex", "replace" },
         EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.RegexBrowser,
-        ParBykeystrokes: 39,
+        LessonNumber: 39,
         Shape: LessonShape.ClassMembers);
 }

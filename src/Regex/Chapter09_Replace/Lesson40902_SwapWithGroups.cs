@@ -36,14 +36,14 @@ public sealed class Lesson40902_SwapWithGroups : RegexLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 40902,
         Title: "Swap two captures",
-        Summary: "Reorder captured groups in output to reshape structured text.",
-        CategoryRef: LessonCategory.RegexReplace,
+        Description: "Reorder captured groups in output to reshape structured text.",
+        Category: LessonCategory.RegexReplace,
         Difficulty: 3,
         Prerequisites: new[] { 40901 },
         Tags: new[] { "regex", "replace", "groups" },
         EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.RegexBrowser,
-        ParBykeystrokes: 40,
+        LessonNumber: 40,
         Shape: LessonShape.ClassMembers);
 }

@@ -33,7 +33,7 @@ public sealed class Lesson40903_LiteralDollar : RegexLessonStrategyBase
             new ExpectedRegexMatch(Value: "25", Index: 7),
             new ExpectedRegexMatch(Value: "100", Index: 14),
         },
-        FlagsAll: "g",
+        RequiredFlags: "g",
         null,
         new[] { "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier", "lazy", "anchor", "boundary", "alternation", "group-open", "group-close", "group-modifier", "backreference" },
         ExpectedReplacement: "Total: $25 and $100 items");
@@ -41,14 +41,14 @@ public sealed class Lesson40903_LiteralDollar : RegexLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 40903,
         Title: "Literal `$` with `$$`",
-        Summary: "Learn literal-dollar escaping so currency-style replacements stay correct.",
-        CategoryRef: LessonCategory.RegexReplace,
+        Description: "Learn literal-dollar escaping so currency-style replacements stay correct.",
+        Category: LessonCategory.RegexReplace,
         Difficulty: 3,
         Prerequisites: new[] { 40902 },
         Tags: new[] { "regex", "replace" },
         EstimatedMinutes: 3,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.RegexBrowser,
-        ParBykeystrokes: 41,
+        LessonNumber: 41,
         Shape: LessonShape.ClassMembers);
 }

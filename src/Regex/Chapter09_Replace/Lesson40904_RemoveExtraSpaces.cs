@@ -30,7 +30,7 @@ public sealed class Lesson40904_RemoveExtraSpaces : RegexLessonStrategyBase
             new ExpectedRegexMatch(Value: "  ", Index: 13),
             new ExpectedRegexMatch(Value: "    ", Index: 22),
         },
-        FlagsAll: "g",
+        RequiredFlags: "g",
         null,
         new[] { "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier", "lazy", "anchor", "boundary", "alternation", "group-open", "group-close", "group-modifier", "backreference" },
         ExpectedReplacement: "hello world goodbye friend");
@@ -38,14 +38,14 @@ public sealed class Lesson40904_RemoveExtraSpaces : RegexLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 40904,
         Title: "Remove extra spaces",
-        Summary: "Normalize messy spacing by replacing repeated separators consistently.",
-        CategoryRef: LessonCategory.RegexReplace,
+        Description: "Normalize messy spacing by replacing repeated separators consistently.",
+        Category: LessonCategory.RegexReplace,
         Difficulty: 3,
         Prerequisites: new[] { 40903 },
         Tags: new[] { "regex", "replace", "whitespace" },
         EstimatedMinutes: 3,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.RegexBrowser,
-        ParBykeystrokes: 42,
+        LessonNumber: 42,
         Shape: LessonShape.ClassMembers);
 }

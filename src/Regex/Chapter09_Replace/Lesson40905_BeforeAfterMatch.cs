@@ -37,14 +37,14 @@ public sealed class Lesson40905_BeforeAfterMatch : RegexLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 40905,
         Title: "Before & after the match",
-        Summary: "Use before/after replacement tokens to rearrange fields without extra captures.",
-        CategoryRef: LessonCategory.RegexReplace,
+        Description: "Use before/after replacement tokens to rearrange fields without extra captures.",
+        Category: LessonCategory.RegexReplace,
         Difficulty: 3,
         Prerequisites: new[] { 40904 },
         Tags: new[] { "regex", "replace", "before-after" },
         EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.RegexBrowser,
-        ParBykeystrokes: 43,
+        LessonNumber: 43,
         Shape: LessonShape.ClassMembers);
 }

@@ -10,14 +10,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter10_Lookarounds;
 public sealed class Lesson41000_LookaroundsTutorial : RegexLessonStrategyBase
 {
 	public override LessonMetadata Metadata { get; } = new(
-			lessonId: 41000,
-			title: "Lookarounds",
-		shortDescription: "Apply context-aware matching with zero-width assertions that do not consume text.",
-		category: LessonCategory.RegexLookarounds,
-		difficulty: 4,
-		prerequisites: [40905],
-		tags: ["regex", "tutorial", "lookaround"],
-		estimatedMinutes: 5,
+			Id: 41000,
+			Title: "Lookarounds",
+		Description: "Apply context-aware matching with zero-width assertions that do not consume text.",
+		Category: LessonCategory.RegexLookarounds,
+		Difficulty: 4,
+		Prerequisites: [40905],
+		Tags: ["regex", "tutorial", "lookaround"],
+		EstimatedMinutes: 5,
 		null,
 		LessonKind.Tutorial,
 		LessonGradingRuntime.RegexBrowser,

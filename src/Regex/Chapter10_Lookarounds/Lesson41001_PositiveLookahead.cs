@@ -10,14 +10,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter10_Lookarounds;
 public sealed class Lesson41001_PositiveLookahead : RegexLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        lessonId: 41001,
-        title: "Positive lookahead",
-        shortDescription: "Filter matches by required trailing context using positive lookahead.",
-        category: LessonCategory.RegexLookarounds,
-        difficulty: 4,
-        prerequisites: [41000],
-        tags: ["regex", "lookaround"],
-        estimatedMinutes: 4,
+        Id: 41001,
+        Title: "Positive lookahead",
+        Description: "Filter matches by required trailing context using positive lookahead.",
+        Category: LessonCategory.RegexLookarounds,
+        Difficulty: 4,
+        Prerequisites: [41000],
+        Tags: ["regex", "lookaround"],
+        EstimatedMinutes: 4,
         null,
         LessonKind.Challenge,
         LessonGradingRuntime.RegexBrowser,
@@ -40,11 +40,11 @@ public sealed class Lesson41001_PositiveLookahead : RegexLessonStrategyBase
         {
             Hint(
                 "Use lookahead when the context to the right is required for validation but should not be consumed.",
-                extraFlags: ["g"]),
+                flags: ["g"]),
             Hint(
                 "`(?=px)` is a zero-width assertion — the `px` has to be there but it doesn't end up in the match.",
                 [new HintHighlightSpan(0, 4), new HintHighlightSpan(18, 4)],
-                extraFlags: ["g"])
+                flags: ["g"])
         };
     }
 
@@ -53,13 +53,13 @@ public sealed class Lesson41001_PositiveLookahead : RegexLessonStrategyBase
         // "34em" is rejected because "em" follows it, and the trailing "78" is rejected because
         // nothing follows it, leaving only 12 at 0 and 56 at 18.
         return new RegexLessonPlan(
-            targetString: "12px and 34em and 56px and 78",
-            expectedMatches:
+            TestText: "12px and 34em and 56px and 78",
+            ExpectedMatches:
             [
                 new ExpectedRegexMatch("12", 0),
                 new ExpectedRegexMatch("56", 18)
             ],
-            flags: "g",
+            RequiredFlags: "g",
             null,
             [
                 "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range",

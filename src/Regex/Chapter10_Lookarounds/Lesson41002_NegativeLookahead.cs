@@ -10,14 +10,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter10_Lookarounds;
 public sealed class Lesson41002_NegativeLookahead : RegexLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        lessonId: 41002,
-        title: "Negative lookahead",
-        shortDescription: "Exclude matches based on what follows using negative lookahead.",
-        category: LessonCategory.RegexLookarounds,
-        difficulty: 4,
-        prerequisites: [41001],
-        tags: ["regex", "lookaround"],
-        estimatedMinutes: 4,
+        Id: 41002,
+        Title: "Negative lookahead",
+        Description: "Exclude matches based on what follows using negative lookahead.",
+        Category: LessonCategory.RegexLookarounds,
+        Difficulty: 4,
+        Prerequisites: [41001],
+        Tags: ["regex", "lookaround"],
+        EstimatedMinutes: 4,
         null,
         LessonKind.Challenge,
         LessonGradingRuntime.RegexBrowser,
@@ -41,11 +41,11 @@ public sealed class Lesson41002_NegativeLookahead : RegexLessonStrategyBase
         {
             Hint(
                 "Guard the end of each digit run first, then apply a negative condition to the immediate trailing context.",
-                extraFlags: ["g"]),
+                flags: ["g"]),
             Hint(
                 "Use a digit-run core with an end boundary, then reject runs when `px` follows immediately.",
                 [new HintHighlightSpan(5, 2), new HintHighlightSpan(13, 2)],
-                extraFlags: ["g"])
+                flags: ["g"])
         };
     }
 
@@ -54,13 +54,13 @@ public sealed class Lesson41002_NegativeLookahead : RegexLessonStrategyBase
         // Both expected runs end at a space or at the end of the string; the "12px" and "56px"
         // runs must produce no match at all.
         return new RegexLessonPlan(
-            targetString: "12px 34 56px 78",
-            expectedMatches:
+            TestText: "12px 34 56px 78",
+            ExpectedMatches:
             [
                 new ExpectedRegexMatch("34", 5),
                 new ExpectedRegexMatch("78", 13)
             ],
-            flags: "g",
+            RequiredFlags: "g",
             null,
             [
                 "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range",

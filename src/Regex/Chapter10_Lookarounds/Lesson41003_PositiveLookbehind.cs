@@ -10,14 +10,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter10_Lookarounds;
 public sealed class Lesson41003_PositiveLookbehind : RegexLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        lessonId: 41003,
-        title: "Positive lookbehind",
-        shortDescription: "Require left-side context with positive lookbehind while matching only the value.",
-        category: LessonCategory.RegexLookarounds,
-        difficulty: 4,
-        prerequisites: [41002],
-        tags: ["regex", "lookaround"],
-        estimatedMinutes: 4,
+        Id: 41003,
+        Title: "Positive lookbehind",
+        Description: "Require left-side context with positive lookbehind while matching only the value.",
+        Category: LessonCategory.RegexLookarounds,
+        Difficulty: 4,
+        Prerequisites: [41002],
+        Tags: ["regex", "lookaround"],
+        EstimatedMinutes: 4,
         null,
         LessonKind.Challenge,
         LessonGradingRuntime.RegexBrowser,
@@ -41,11 +41,11 @@ public sealed class Lesson41003_PositiveLookbehind : RegexLessonStrategyBase
         {
             Hint(
                 "Positive lookbehind is useful when the left context is required but should stay outside the captured result.",
-                extraFlags: ["g"]),
+                flags: ["g"]),
             Hint(
                 "Lookbehinds use `(?<=...)`. The `$` here is a literal dollar sign, so write `\\$`.",
                 [new HintHighlightSpan(8, 3), new HintHighlightSpan(27, 4)],
-                extraFlags: ["g"])
+                flags: ["g"])
         };
     }
 
@@ -53,13 +53,13 @@ public sealed class Lesson41003_PositiveLookbehind : RegexLessonStrategyBase
     {
         // The "25" in "25 cents" has a space before it, not a dollar sign, so it must not match.
         return new RegexLessonPlan(
-            targetString: "Cost is $25 or 25 cents or $100",
-            expectedMatches:
+            TestText: "Cost is $25 or 25 cents or $100",
+            ExpectedMatches:
             [
                 new ExpectedRegexMatch("25", 9),
                 new ExpectedRegexMatch("100", 28)
             ],
-            flags: "g",
+            RequiredFlags: "g",
             null,
             [
                 "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range",

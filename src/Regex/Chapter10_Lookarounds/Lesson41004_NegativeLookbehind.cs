@@ -10,14 +10,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter10_Lookarounds;
 public sealed class Lesson41004_NegativeLookbehind : RegexLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        lessonId: 41004,
-        title: "Negative lookbehind",
-        shortDescription: "Use negative lookbehind to skip values tied to a forbidden prefix.",
-        category: LessonCategory.RegexLookarounds,
-        difficulty: 4,
-        prerequisites: [41003],
-        tags: ["regex", "lookaround"],
-        estimatedMinutes: 4,
+        Id: 41004,
+        Title: "Negative lookbehind",
+        Description: "Use negative lookbehind to skip values tied to a forbidden prefix.",
+        Category: LessonCategory.RegexLookarounds,
+        Difficulty: 4,
+        Prerequisites: [41003],
+        Tags: ["regex", "lookaround"],
+        EstimatedMinutes: 4,
         null,
         LessonKind.Challenge,
         LessonGradingRuntime.RegexBrowser,
@@ -40,11 +40,11 @@ public sealed class Lesson41004_NegativeLookbehind : RegexLessonStrategyBase
         {
             Hint(
                 "Negative lookbehind works like a prefix gate: a number is valid only when a forbidden prefix is absent directly before it.",
-                extraFlags: ["g"]),
+                flags: ["g"]),
             Hint(
                 "`(?<!X)` is a negative lookbehind — match here only when X is NOT just before.",
                 [new HintHighlightSpan(11, 1), new HintHighlightSpan(27, 1)],
-                extraFlags: ["g"])
+                flags: ["g"])
         };
     }
 
@@ -53,13 +53,13 @@ public sealed class Lesson41004_NegativeLookbehind : RegexLessonStrategyBase
         // Each digit is a single character, so `\d+` cannot go back to a position inside a run;
         // the numbers after a dollar sign at 6 and 22 are therefore rejected fully.
         return new RegexLessonPlan(
-            targetString: "Cost $5 or 9 free or $7 or 8 ok",
-            expectedMatches:
+            TestText: "Cost $5 or 9 free or $7 or 8 ok",
+            ExpectedMatches:
             [
                 new ExpectedRegexMatch("9", 11),
                 new ExpectedRegexMatch("8", 27)
             ],
-            flags: "g",
+            RequiredFlags: "g",
             null,
             [
                 "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range",

@@ -10,14 +10,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter10_Lookarounds;
 public sealed class Lesson41005_AndWithLookarounds : RegexLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        lessonId: 41005,
-        title: "AND with lookarounds",
-        shortDescription: "Combine lookaheads to express multi-condition AND logic cleanly.",
-        category: LessonCategory.RegexLookarounds,
-        difficulty: 4,
-        prerequisites: [41004],
-        tags: ["regex", "lookaround", "and-condition"],
-        estimatedMinutes: 5,
+        Id: 41005,
+        Title: "AND with lookarounds",
+        Description: "Combine lookaheads to express multi-condition AND logic cleanly.",
+        Category: LessonCategory.RegexLookarounds,
+        Difficulty: 4,
+        Prerequisites: [41004],
+        Tags: ["regex", "lookaround", "and-condition"],
+        EstimatedMinutes: 5,
         null,
         LessonKind.Challenge,
         LessonGradingRuntime.RegexBrowser,
@@ -42,7 +42,7 @@ public sealed class Lesson41005_AndWithLookarounds : RegexLessonStrategyBase
             Hint(
                 "Each `(?=\\w*X)` says \"somewhere ahead in this word there must be an X\". Multiple of them stacked = AND.",
                 [new HintHighlightSpan(0, 6), new HintHighlightSpan(11, 3), new HintHighlightSpan(20, 4)],
-                extraFlags: ["g"]),
+                flags: ["g"]),
             Hint(
                 "`but` (no e), `bath` (no e), and `tea` (no b) are deliberately excluded — they fail one of the three lookaheads.")
         };
@@ -53,14 +53,14 @@ public sealed class Lesson41005_AndWithLookarounds : RegexLessonStrategyBase
         // The rejected words are "but" (no e), "nope" (no b or t), "bath" (no e) and "tea" (no b);
         // the hint text must keep listing the words that really fail.
         return new RegexLessonPlan(
-            targetString: "subtle but bet nope best bath tea",
-            expectedMatches:
+            TestText: "subtle but bet nope best bath tea",
+            ExpectedMatches:
             [
                 new ExpectedRegexMatch("subtle", 0),
                 new ExpectedRegexMatch("bet", 11),
                 new ExpectedRegexMatch("best", 20)
             ],
-            flags: "g",
+            RequiredFlags: "g",
             null,
             [
                 "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range",

@@ -40,21 +40,21 @@ public sealed class Lesson41006_NegateAPattern : RegexLessonStrategyBase
             new ExpectedRegexMatch(Value: "at,dog,par", Index: 1, Groups: new[] { "," }),
             new ExpectedRegexMatch(Value: "at-par", Index: 23, Groups: new[] { "-" }),
         },
-        FlagsAll: "g",
+        RequiredFlags: "g",
         null,
         new[] { "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier", "lazy", "anchor", "boundary", "alternation", "group-open", "group-close", "group-modifier", "backreference" });
 
     public override LessonMetadata Metadata { get; } = new(
         Id: 41006,
         Title: "Negate a pattern across a span",
-        Summary: "Negate a substring across a span by combining repetition with lookahead checks.",
-        CategoryRef: LessonCategory.RegexLookarounds,
+        Description: "Negate a substring across a span by combining repetition with lookahead checks.",
+        Category: LessonCategory.RegexLookarounds,
         Difficulty: 5,
         Prerequisites: new[] { 41005 },
         Tags: new[] { "regex", "lookaround", "negation" },
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.RegexBrowser,
-        ParBykeystrokes: 50,
+        LessonNumber: 50,
         Shape: LessonShape.ClassMembers);
 }

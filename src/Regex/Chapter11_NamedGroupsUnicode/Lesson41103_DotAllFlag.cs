@@ -10,14 +10,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter11_NamedGroupsU
 public sealed class Lesson41103_DotAllFlag : RegexLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        lessonId: 41103,
-        title: "DotAll with /s",
-        shortDescription: "Use dotall mode to match across newline boundaries safely.",
-        category: LessonCategory.RegexAdvancedFlags,
-        difficulty: 3,
-        prerequisites: [41102],
-        tags: ["regex", "flags", "dotall"],
-        estimatedMinutes: 3,
+        Id: 41103,
+        Title: "DotAll with /s",
+        Description: "Use dotall mode to match across newline boundaries safely.",
+        Category: LessonCategory.RegexAdvancedFlags,
+        Difficulty: 3,
+        Prerequisites: [41102],
+        Tags: ["regex", "flags", "dotall"],
+        EstimatedMinutes: 3,
         null,
         LessonKind.Challenge,
         LessonGradingRuntime.RegexBrowser,
@@ -40,11 +40,11 @@ public sealed class Lesson41103_DotAllFlag : RegexLessonStrategyBase
         {
             Hint(
                 "When a match should cross line breaks, first check whether your wildcard needs dotall mode.",
-                extraFlags: ["s"]),
+                flags: ["s"]),
             Hint(
                 "Without /s, `.` skips newlines — your match stops at the line break.",
                 Spans(7, 32),
-                extraFlags: ["s"])
+                flags: ["s"])
         };
     }
 
@@ -53,12 +53,12 @@ public sealed class Lesson41103_DotAllFlag : RegexLessonStrategyBase
         // With the "s" flag the one match runs from offset 7 across the line break up to "END";
         // the trailing " after" is never part of it.
         return new RegexLessonPlan(
-            targetString: "before START first line\nsecond line END after",
-            expectedMatches:
+            TestText: "before START first line\nsecond line END after",
+            ExpectedMatches:
             [
                 new ExpectedRegexMatch("START first line\nsecond line END", 7)
             ],
-            flags: "s",
+            RequiredFlags: "s",
             null,
             [
                 "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range",

@@ -10,14 +10,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter11_NamedGroupsU
 public sealed class Lesson41104_UnicodeEscape : RegexLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        lessonId: 41104,
-        title: "Unicode escape",
-        shortDescription: "Use Unicode escapes to match symbols by code point explicitly.",
-        category: LessonCategory.RegexAdvancedFlags,
-        difficulty: 3,
-        prerequisites: [41103],
-        tags: ["regex", "unicode"],
-        estimatedMinutes: 4,
+        Id: 41104,
+        Title: "Unicode escape",
+        Description: "Use Unicode escapes to match symbols by code point explicitly.",
+        Category: LessonCategory.RegexAdvancedFlags,
+        Difficulty: 3,
+        Prerequisites: [41103],
+        Tags: ["regex", "unicode"],
+        EstimatedMinutes: 4,
         null,
         LessonKind.Challenge,
         LessonGradingRuntime.RegexBrowser,
@@ -40,26 +40,26 @@ public sealed class Lesson41104_UnicodeEscape : RegexLessonStrategyBase
         {
             Hint(
                 "Unicode escapes are ideal when you need to match a specific symbol regardless of keyboard or locale.",
-                extraFlags: ["g"]),
+                flags: ["g"]),
             Hint(
                 "`\\u00A9` is the four-hex-digit form of code point 0xA9.",
-                [new HintHighlightSpan(0, 1), new HintHighlightSpan(19, 1)],
-                extraFlags: ["g"])
+                [new HintHighlightSpan(0, 1), new HintHighlightSpan(15, 1)],
+                flags: ["g"])
         };
     }
 
     protected override RegexLessonPlan BuildRegexPlan(Random rng)
     {
         // Offsets count UTF-16 code units; the symbol is a single unit, so "©2026 SyleZa - " is
-        // 17 characters plus a space, placing the second symbol at 19.
+        // 15 characters, placing the second symbol at 15.
         return new RegexLessonPlan(
-            targetString: "©2026 SyleZa - © all rights reserved",
-            expectedMatches:
+            TestText: "©2026 SyleZa - © all rights reserved",
+            ExpectedMatches:
             [
                 new ExpectedRegexMatch("©", 0),
-                new ExpectedRegexMatch("©", 19)
+                new ExpectedRegexMatch("©", 15)
             ],
-            flags: "g",
+            RequiredFlags: "g",
             null,
             [
                 "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range",

@@ -10,14 +10,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter11_NamedGroupsU
 public sealed class Lesson41105_UnicodePropertyLetter : RegexLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        lessonId: 41105,
-        title: "Unicode property escape \\p{L}",
-        shortDescription: "Match letters across writing systems with Unicode property classes.",
-        category: LessonCategory.RegexAdvancedFlags,
-        difficulty: 4,
-        prerequisites: [41104],
-        tags: ["regex", "unicode", "property-escape"],
-        estimatedMinutes: 4,
+        Id: 41105,
+        Title: "Unicode property escape \\p{L}",
+        Description: "Match letters across writing systems with Unicode property classes.",
+        Category: LessonCategory.RegexAdvancedFlags,
+        Difficulty: 4,
+        Prerequisites: [41104],
+        Tags: ["regex", "unicode", "property-escape"],
+        EstimatedMinutes: 4,
         null,
         LessonKind.Challenge,
         LessonGradingRuntime.RegexBrowser,
@@ -41,7 +41,7 @@ public sealed class Lesson41105_UnicodePropertyLetter : RegexLessonStrategyBase
             Hint(
                 "`\\w+` would only match ASCII letters here — `αλεπού` and `αετός` would be skipped. `\\p{L}+` with /u is Unicode-aware.",
                 [new HintHighlightSpan(0, 3), new HintHighlightSpan(4, 6), new HintHighlightSpan(11, 5), new HintHighlightSpan(17, 5)],
-                extraFlags: ["g", "u"]),
+                flags: ["g", "u"]),
             Hint(
                 "Without the /u flag, `\\p{L}` is a syntax error in modern engines. The /u flag opts the pattern in to Unicode-mode parsing.")
         };
@@ -52,15 +52,15 @@ public sealed class Lesson41105_UnicodePropertyLetter : RegexLessonStrategyBase
         // Each Greek letter is one UTF-16 unit, so αλεπού takes 6 units: it runs from 4 to 10, the
         // comma sits at 10 and eagle starts at 11.
         return new RegexLessonPlan(
-            targetString: "fox:αλεπού,eagle:αετός",
-            expectedMatches:
+            TestText: "fox:αλεπού,eagle:αετός",
+            ExpectedMatches:
             [
                 new ExpectedRegexMatch("fox", 0),
                 new ExpectedRegexMatch("αλεπού", 4),
                 new ExpectedRegexMatch("eagle", 11),
                 new ExpectedRegexMatch("αετός", 17)
             ],
-            flags: "gu",
+            RequiredFlags: "gu",
             null,
             [
                 "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range",

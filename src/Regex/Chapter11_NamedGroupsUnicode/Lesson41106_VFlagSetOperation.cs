@@ -10,14 +10,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter11_NamedGroupsU
 public sealed class Lesson41106_VFlagSetOperation : RegexLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        lessonId: 41106,
-        title: "Set operations with /v",
-        shortDescription: "Use /v set operations to express precise character-set logic compactly.",
-        category: LessonCategory.RegexAdvancedFlags,
-        difficulty: 5,
-        prerequisites: [41105],
-        tags: ["regex", "flags", "v-flag", "set-operation"],
-        estimatedMinutes: 5,
+        Id: 41106,
+        Title: "Set operations with /v",
+        Description: "Use /v set operations to express precise character-set logic compactly.",
+        Category: LessonCategory.RegexAdvancedFlags,
+        Difficulty: 5,
+        Prerequisites: [41105],
+        Tags: ["regex", "flags", "v-flag", "set-operation"],
+        EstimatedMinutes: 5,
         null,
         LessonKind.Challenge,
         LessonGradingRuntime.RegexBrowser,
@@ -42,7 +42,7 @@ public sealed class Lesson41106_VFlagSetOperation : RegexLessonStrategyBase
             Hint(
                 "`[A--B]` reads as: match a character in A but NOT in B. Here A = `[a-z]`, B = `[aeiou]`.",
                 [new HintHighlightSpan(0, 5), new HintHighlightSpan(6, 5), new HintHighlightSpan(12, 3)],
-                extraFlags: ["g", "v"]),
+                flags: ["g", "v"]),
             Hint(
                 "`&&` is the sibling operator — `[[a-z]&&[^aeiou]]` produces the same result by intersection. Both require the /v flag.")
         };
@@ -53,14 +53,14 @@ public sealed class Lesson41106_VFlagSetOperation : RegexLessonStrategyBase
         // The only characters outside the class are the spaces, so the three runs are split by
         // spaces: tryst at 0, glyph at 6 and why at 12.
         return new RegexLessonPlan(
-            targetString: "tryst glyph why",
-            expectedMatches:
+            TestText: "tryst glyph why",
+            ExpectedMatches:
             [
                 new ExpectedRegexMatch("tryst", 0),
                 new ExpectedRegexMatch("glyph", 6),
                 new ExpectedRegexMatch("why", 12)
             ],
-            flags: "gv",
+            RequiredFlags: "gv",
             null,
             [
                 "literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range",
