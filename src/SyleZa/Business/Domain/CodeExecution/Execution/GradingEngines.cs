@@ -8,6 +8,7 @@ public static class GradingEngines
     public static ILessonGradingEngine? For(LessonGradingRuntime runtime) => runtime switch
     {
         LessonGradingRuntime.CPython => new CPythonEngine(),
+        LessonGradingRuntime.RegexBrowser => new RegexBrowserEngine(),
         _ => null,
     };
 }
