@@ -96,7 +96,16 @@ public sealed record ClangLessonIntroduced(
 /// Base type for every entry in the per-lesson assertion plan. Concrete records AND the recursive
 /// <see cref="AllOfClangAssertion"/> combinator all derive from this so the strategy can compose
 /// them via the <see cref="ClangLessonStrategyBase.All"/> helper.
+/// The "$type" value picks which assertion record is built when a plan is read, so these strings
+/// are the stored format: renaming one stops saved plans with the old name from loading. Since this
+/// record is abstract, JSON without a listed "$type" cannot be turned into an assertion.
 /// </summary>
+[JsonPolymorphic(TypeDiscriminatorPropertyName = "$type")]
+[JsonDerivedType(typeof(StdoutEqualsClangAssertion),     "stdoutEquals")]
+[JsonDerivedType(typeof(ExitCodeEqualsClangAssertion),   "exitCodeEquals")]
+[JsonDerivedType(typeof(CompileSucceedsAssertion),       "compileSucceeds")]
+[JsonDerivedType(typeof(CompileErrorContainsAssertion),  "compileErrorContains")]
+[JsonDerivedType(typeof(AllOfClangAssertion),            "allOf")]
 public abstract record ClangLessonAssertion;
 
 /// <summary>Conjunction — every child must pass.</summary>

@@ -40,10 +40,10 @@ public abstract class ClangLessonStrategyBase : LessonStrategyBase
             return new BuiltAttempt(
                 Instructions: Array.Empty<string>(),
                 Hints: Array.Empty<string>(),
-                SolutionCode: string.Empty,
+                CodeTemplate: string.Empty,
                 TestCode: string.Empty,
                 Seed: new Dictionary<string, object>(),
-                TutorialPanels: panels);
+                TutorialContent: panels);
         }
 
         var hints = BuildHints(rng);
@@ -58,7 +58,7 @@ public abstract class ClangLessonStrategyBase : LessonStrategyBase
         return new BuiltAttempt(
             Instructions: BuildInstructions(rng),
             Hints: hints,
-            SolutionCode: string.Empty,
+            CodeTemplate: string.Empty,
             TestCode: serialised,
             Seed: new Dictionary<string, object>());
     }

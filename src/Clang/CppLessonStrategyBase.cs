@@ -22,7 +22,7 @@ public abstract class CppLessonStrategyBase : ClangLessonStrategyBase
         string starter,
         ClangLessonIntroduced introduced,
         IReadOnlyList<string>? allowedStandards = null,
-        IReadOnlyList<ClangLessonReference>? references = null) =>
+        params IReadOnlyList<ClangLessonReference>? references) =>
         new(
             Assertion: assertion,
             Starter: starter,

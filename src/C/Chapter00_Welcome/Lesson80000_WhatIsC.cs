@@ -19,45 +19,45 @@ public sealed class Lesson80000_WhatIsC : CLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } =
         new(
-            guid: 80000,
-            title: "What is C?",
-            introduction: "Meet C, the language behind many apps and devices, and why learning it gives you super-clear coding foundations.",
-            category: LessonCategory.CWelcome,
-            orderIndex: 1,
-            prerequisiteLessonIds: Array.Empty<int>(),
-            tags: new[] { "c", "tutorial", "welcome" },
-            maxSubmissionsPerDay: 4,
-            runtime: LessonGradingRuntime.ClangC,
-            kind: LessonKind.Tutorial,
-            mainMethodExpectedStartRow: 1);
+            Id: 80000,
+            Title: "What is C?",
+            Description: "Meet C, the language behind many apps and devices, and why learning it gives you super-clear coding foundations.",
+            Category: LessonCategory.CWelcome,
+            Difficulty: 1,
+            Prerequisites: Array.Empty<int>(),
+            Tags: new[] { "c", "tutorial", "welcome" },
+            EstimatedMinutes: 4,
+            Runtime: LessonGradingRuntime.ClangC,
+            Kind: LessonKind.Tutorial,
+            LessonNumber: 1);
 
     /// <summary>Tutorial content — instead of tasks, test data, etc.</summary>
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) =>
         new[]
         {
             new TutorialPanel(
-                heading: "The language under many systems",
-                body:
+                Heading: "The language under many systems",
+                Body:
                     "**C** is the language most operating systems, language runtimes, and embedded firmware are written in. "
                     + "Linux, the Python interpreter, the JavaScript engine in your browser, the firmware on your router — all C. "
                     + "It is small, fast, and gives you exact control over what the hardware does. That control is powerful, "
                     + "but it also means the programmer has to be careful."),
             new TutorialPanel(
-                heading: "Why we teach it here",
-                body:
+                Heading: "Why we teach it here",
+                Body:
                     "Learning C teaches you what every higher-level language is hiding from you: where bytes live, who owns "
                     + "them, what 'undefined behavior' actually means. Even if you spend most of your time in Python, C#, or "
                     + "JavaScript, the mental model you build in C helps when performance, memory, or strange bugs need a "
                     + "closer look."),
             new TutorialPanel(
-                heading: "Standards: language versions",
-                body:
+                Heading: "Standards: language versions",
+                Body:
                     "C has gone through five major standards since it was first standardised in 1989. A **standard** is a "
                     + "published version of the language, like C89, C99, C11, C17, or C23. Most lessons use **C17**. The "
                     + "historical-evolution chapter switches standards on purpose so you can see which features arrived when."),
             new TutorialPanel(
-                heading: "Next",
-                body:
+                Heading: "Next",
+                Body:
                     "Click **Continue** for a one-minute tour of the playground."),
         };
 }

@@ -19,49 +19,49 @@ public sealed class Lesson80001_PlaygroundTour : CLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } =
         new(
-            guid: 80001,
-            title: "Tour of the playground",
-            introduction: "Take a quick tour so you can write, run, and test C code with confidence.",
-            category: LessonCategory.CWelcome,
-            orderIndex: 1,
-            prerequisiteLessonIds: new[] { 80000 },
-            tags: new[] { "c", "tutorial", "welcome" },
-            maxSubmissionsPerDay: 4,
-            runtime: LessonGradingRuntime.ClangC,
-            kind: LessonKind.Tutorial,
-            mainMethodExpectedStartRow: 2);
+            Id: 80001,
+            Title: "Tour of the playground",
+            Description: "Take a quick tour so you can write, run, and test C code with confidence.",
+            Category: LessonCategory.CWelcome,
+            Difficulty: 1,
+            Prerequisites: new[] { 80000 },
+            Tags: new[] { "c", "tutorial", "welcome" },
+            EstimatedMinutes: 4,
+            Runtime: LessonGradingRuntime.ClangC,
+            Kind: LessonKind.Tutorial,
+            LessonNumber: 2);
 
     /// <summary>Tutorial content — instead of tasks, test data, etc.</summary>
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) =>
         new[]
         {
             new TutorialPanel(
-                heading: "The editor",
-                body:
+                Heading: "The editor",
+                Body:
                     "You write your code in the **Monaco editor** on the left. It has the same syntax highlighting and "
                     + "autocomplete as VS Code because it uses the same editor engine. Keyboard shortcuts: `Ctrl+S` "
                     + "to save, `Ctrl+Enter` to run, `Ctrl+/` to toggle a comment."),
             new TutorialPanel(
-                heading: "The run button",
-                body:
+                Heading: "The run button",
+                Body:
                     "Press **Run** in the toolbar to compile and execute your program. `stdout` is normal printed output, "
                     + "`stderr` is where errors usually appear, and the exit code shows whether the program finished "
                     + "successfully."),
             new TutorialPanel(
-                heading: "The standard picker",
-                body:
+                Heading: "The standard picker",
+                Body:
                     "The dropdown labelled **C standard** lets you choose which version of C the compiler should accept. "
                     + "Most lessons leave you on **C17**, but lessons in the historical-evolution chapter lock the picker "
                     + "to a specific older or newer standard so you can feel what changed."),
             new TutorialPanel(
-                heading: "In-browser vs server",
-                body:
+                Heading: "In-browser vs server",
+                Body:
                     "The toggle marked **In-browser compile** runs Clang directly in your browser via WebAssembly — same "
                     + "compiler, same output, no round-trip to a server. This is useful on a slow connection or when you "
                     + "want fast local feedback. Leave it off and submissions go through hosted Clang."),
             new TutorialPanel(
-                heading: "Next",
-                body:
+                Heading: "Next",
+                Body:
                     "Click **Continue** for the scaffold tour — what every lesson starts with."),
         };
 }

@@ -15,39 +15,39 @@ public sealed class Lesson80002_StarterScaffold : CLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } =
         new(
-            guid: 80002,
-            title: "The starter scaffold",
-            introduction: "Understand the starter program shape so early challenges feel familiar, not scary.",
-            category: LessonCategory.CWelcome,
-            orderIndex: 1,
-            prerequisiteLessonIds: new[] { 80001 },
-            tags: new[] { "c", "tutorial", "welcome", "scaffold" },
-            maxSubmissionsPerDay: 4,
-            runtime: LessonGradingRuntime.ClangC,
-            kind: LessonKind.Tutorial,
-            mainMethodExpectedStartRow: 3);
+            Id: 80002,
+            Title: "The starter scaffold",
+            Description: "Understand the starter program shape so early challenges feel familiar, not scary.",
+            Category: LessonCategory.CWelcome,
+            Difficulty: 1,
+            Prerequisites: new[] { 80001 },
+            Tags: new[] { "c", "tutorial", "welcome", "scaffold" },
+            EstimatedMinutes: 4,
+            Runtime: LessonGradingRuntime.ClangC,
+            Kind: LessonKind.Tutorial,
+            LessonNumber: 3);
 
     /// <summary>Tutorial content — instead of tasks, test data, etc.</summary>
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) =>
         new[]
         {
             new TutorialPanel(
-                heading: "What you start with",
-                body:
+                Heading: "What you start with",
+                Body:
                     "Every C Challenge opens with a small scaffold so you don't have to retype the boilerplate. We give "
                     + "you the include, the `main` function, and a marker comment where your code goes. You fill in the "
                     + "marker. The scaffold around it is yours to edit later, but for the first chapter you can leave it alone.",
-                source: MinimalCScaffold),
+                Code: MinimalCScaffold),
             new TutorialPanel(
-                heading: "Reading the scaffold",
-                body:
+                Heading: "Reading the scaffold",
+                Body:
                     "`#include <stdio.h>` pulls in the standard I/O header — that's where `printf` lives. "
                     + "`int main(void) { ... }` is the entry point — every C program has exactly one. The `return 0;` at the "
                     + "bottom says 'the program finished successfully'; you'll see why that matters when we talk about exit "
                     + "codes in Chapter 3."),
             new TutorialPanel(
-                heading: "Next",
-                body:
+                Heading: "Next",
+                Body:
                     "Click **Continue** for one last tutorial — how grading works."),
         };
 
@@ -58,5 +58,5 @@ public sealed class Lesson80002_StarterScaffold : CLessonStrategyBase
     protected override ClangLessonIntroduced TutorialIntroduced =>
         ClangLessonIntroduced.Of(
             keywords: new[] { "int", "return", "void" },
-            includes: new[] { "stdio.h" });
+            headers: new[] { "stdio.h" });
 }

@@ -19,43 +19,43 @@ public sealed class Lesson80004_WhatIsOutput : CLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } =
         new(
-            guid: 80004,
-            title: "What is output?",
-            introduction: "Learn where your program's text appears so output feels concrete from day one.",
-            category: LessonCategory.CFoundations,
-            orderIndex: 1,
-            prerequisiteLessonIds: new[] { 80003 },
-            tags: new[] { "c", "tutorial", "foundations", "output" },
-            maxSubmissionsPerDay: 3,
-            runtime: LessonGradingRuntime.ClangC,
-            kind: LessonKind.Tutorial,
-            mainMethodExpectedStartRow: 5);
+            Id: 80004,
+            Title: "What is output?",
+            Description: "Learn where your program's text appears so output feels concrete from day one.",
+            Category: LessonCategory.CFoundations,
+            Difficulty: 1,
+            Prerequisites: new[] { 80003 },
+            Tags: new[] { "c", "tutorial", "foundations", "output" },
+            EstimatedMinutes: 3,
+            Runtime: LessonGradingRuntime.ClangC,
+            Kind: LessonKind.Tutorial,
+            LessonNumber: 5);
 
     /// <summary>Tutorial content — instead of tasks, test data, etc.</summary>
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) =>
         new[]
         {
             new TutorialPanel(
-                heading: "What programs do",
-                body:
+                Heading: "What programs do",
+                Body:
                     "A program is a sequence of instructions the computer follows. On its own, that work is invisible — "
                     + "values move around inside memory, but the screen stays blank. If a program is going to be useful to "
                     + "a human, it has to **show** something somewhere. The most basic way to do that is to **print** text: "
                     + "write characters out where you can see them."),
             new TutorialPanel(
-                heading: "Where the text appears: standard output",
-                body:
+                Heading: "Where the text appears: standard output",
+                Body:
                     "When a C program prints text, the text goes to a place called **standard output** — `stdout` for short. "
                     + "On your laptop, `stdout` is usually a terminal window. In this playground, `stdout` is the output panel "
                     + "below the editor: every line your program prints appears there. If your program never prints anything, "
                     + "the output panel stays empty even though the program ran."),
             new TutorialPanel(
-                heading: "A taste of what's coming",
-                body:
+                Heading: "A taste of what's coming",
+                Body:
                     "The code below is the kind of one-liner that produces output. Don't worry about what every piece "
                     + "means yet — the next few tutorials will explain `\"...\"`, `\\n`, and `printf` one at a time. "
                     + "For now: when this program runs, the words **Hello!** show up in the output panel.",
-                source:
+                Code:
                     "#include <stdio.h>\n"
                     + "\n"
                     + "int main(void) {\n"
@@ -63,8 +63,8 @@ public sealed class Lesson80004_WhatIsOutput : CLessonStrategyBase
                     + "    return 0;\n"
                     + "}\n"),
             new TutorialPanel(
-                heading: "Next",
-                body:
+                Heading: "Next",
+                Body:
                     "Click **Continue** to learn what `\"Hello!\"` actually is — a **string**."),
         };
 }

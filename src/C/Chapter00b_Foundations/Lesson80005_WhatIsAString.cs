@@ -20,38 +20,38 @@ public sealed class Lesson80005_WhatIsAString : CLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } =
         new(
-            guid: 80005,
-            title: "What is a string?",
-            introduction: "Understand strings as the way programs hold and share text.",
-            category: LessonCategory.CFoundations,
-            orderIndex: 1,
-            prerequisiteLessonIds: new[] { 80004 },
-            tags: new[] { "c", "tutorial", "foundations", "strings" },
-            maxSubmissionsPerDay: 3,
-            runtime: LessonGradingRuntime.ClangC,
-            kind: LessonKind.Tutorial,
-            mainMethodExpectedStartRow: 6);
+            Id: 80005,
+            Title: "What is a string?",
+            Description: "Understand strings as the way programs hold and share text.",
+            Category: LessonCategory.CFoundations,
+            Difficulty: 1,
+            Prerequisites: new[] { 80004 },
+            Tags: new[] { "c", "tutorial", "foundations", "strings" },
+            EstimatedMinutes: 3,
+            Runtime: LessonGradingRuntime.ClangC,
+            Kind: LessonKind.Tutorial,
+            LessonNumber: 6);
 
     /// <summary>Tutorial content — instead of tasks, test data, etc.</summary>
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) =>
         new[]
         {
             new TutorialPanel(
-                heading: "Text the program holds",
-                body:
+                Heading: "Text the program holds",
+                Body:
                     "A **string** is a sequence of characters — letters like `H`, digits like `7`, punctuation like `!`, "
                     + "spaces, anything you can type. In C source code, a string is written between two **double quotes**: "
                     + "`\"Hello!\"`. Everything between the opening `\"` and the closing `\"` is part of the string, exactly "
                     + "as you wrote it. The double quotes themselves are NOT part of the string — they just tell the compiler "
                     + "*'a string starts here'* and *'this is the end'*."),
             new TutorialPanel(
-                heading: "Characters vs strings",
-                body:
+                Heading: "Characters vs strings",
+                Body:
                     "A single character is enclosed in **single quotes**: `'a'`, `'7'`, `'!'`. A string is enclosed in "
                     + "**double quotes**: `\"a\"`, `\"hello\"`, `\"7\"`. It matters: `'a'` and `\"a\"` look almost identical "
                     + "but C treats them as different things — a single character vs. a one-character string. For Chapter 1 "
                     + "you only need strings; characters come back when we look at the `%c` format specifier later.",
-                source:
+                Code:
                     "// These are strings (double quotes):\n"
                     + "\"Hello, world!\"\n"
                     + "\"123 Main Street\"\n"
@@ -60,14 +60,14 @@ public sealed class Lesson80005_WhatIsAString : CLessonStrategyBase
                     + "// This is a character (single quotes):\n"
                     + "'A'           // exactly one character\n"),
             new TutorialPanel(
-                heading: "What strings are for",
-                body:
+                Heading: "What strings are for",
+                Body:
                     "A string is the program's way to remember a piece of text. Anywhere a function asks for text — a "
                     + "greeting to print, a filename to open, a message to log — you pass it a string. For the next few "
                     + "lessons everything we print will be one string at a time."),
             new TutorialPanel(
-                heading: "Next",
-                body:
+                Heading: "Next",
+                Body:
                     "Click **Continue** to learn about **escape sequences** — the special syntax for newlines, "
                     + "tabs, and quotes inside strings."),
         };

@@ -22,49 +22,49 @@ public sealed class Lesson80006_EscapeSequences : CLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } =
         new(
-            guid: 80006,
-            title: "Escape sequences",
-            introduction: "Learn escape sequences so you can format text exactly the way you want.",
-            category: LessonCategory.CFoundations,
-            orderIndex: 1,
-            prerequisiteLessonIds: new[] { 80005 },
-            tags: new[] { "c", "tutorial", "foundations", "escape-sequences" },
-            maxSubmissionsPerDay: 3,
-            runtime: LessonGradingRuntime.ClangC,
-            kind: LessonKind.Tutorial,
-            mainMethodExpectedStartRow: 7);
+            Id: 80006,
+            Title: "Escape sequences",
+            Description: "Learn escape sequences so you can format text exactly the way you want.",
+            Category: LessonCategory.CFoundations,
+            Difficulty: 1,
+            Prerequisites: new[] { 80005 },
+            Tags: new[] { "c", "tutorial", "foundations", "escape-sequences" },
+            EstimatedMinutes: 3,
+            Runtime: LessonGradingRuntime.ClangC,
+            Kind: LessonKind.Tutorial,
+            LessonNumber: 7);
 
     /// <summary>Tutorial content — instead of tasks, test data, etc.</summary>
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) =>
         new[]
         {
             new TutorialPanel(
-                heading: "Some characters can't be typed directly",
-                body:
+                Heading: "Some characters can't be typed directly",
+                Body:
                     "A string is text inside double quotes — easy. But what if you want a **newline** (line break) in your "
                     + "string? You can't just press Enter inside the quotes; the compiler would think your string is "
                     + "unfinished. And what if you want a literal `\"` character inside your string? The compiler would "
                     + "think the first one ended the string. C solves both problems the same way: special two-character "
                     + "sequences that start with a **backslash** `\\`. We call them **escape sequences**."),
             new TutorialPanel(
-                heading: "The four you'll use constantly",
-                body:
+                Heading: "The four you'll use constantly",
+                Body:
                     "Each escape sequence is **two characters in your source code** but represents **one character in the "
                     + "output**. `\\n` is two characters in the source (`\\` and `n`) but produces one newline byte in the "
                     + "output. These are the four every Chapter 1 lesson uses:",
-                source:
+                Code:
                     "\\n    // newline — moves the cursor to the start of the next line\n"
                     + "\\t    // tab — jumps the cursor to the next tab stop\n"
                     + "\\\\    // a literal backslash character in your output\n"
                     + "\\\"    // a literal double-quote inside the string (doesn't end it)\n"),
             new TutorialPanel(
-                heading: "Worked example",
-                body:
+                Heading: "Worked example",
+                Body:
                     "The string below contains all four escape sequences. Reading left to right: the word `Hello`, then "
                     + "a newline (line break), then a tab, then the word `world`, then a literal backslash, then a "
                     + "literal double quote, then a period. Two characters in source for each escape; one character in "
                     + "the printed output for each.",
-                source:
+                Code:
                     "// Source code:\n"
                     + "\"Hello\\n\\tworld\\\\\\\".\"\n"
                     + "\n"
@@ -72,8 +72,8 @@ public sealed class Lesson80006_EscapeSequences : CLessonStrategyBase
                     + "// Hello\n"
                     + "// \tworld\\\".\n"),
             new TutorialPanel(
-                heading: "Next",
-                body:
+                Heading: "Next",
+                Body:
                     "Click **Continue** to learn what it means to **call a function** — the step that "
                     + "connects your string to the screen."),
         };

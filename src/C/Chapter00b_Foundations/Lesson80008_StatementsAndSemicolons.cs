@@ -20,43 +20,43 @@ public sealed class Lesson80008_StatementsAndSemicolons : CLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } =
         new(
-            guid: 80008,
-            title: "Statements and the semicolon",
-            introduction: "Build a semicolon habit to avoid the most common beginner compile errors.",
-            category: LessonCategory.CFoundations,
-            orderIndex: 1,
-            prerequisiteLessonIds: new[] { 80007 },
-            tags: new[] { "c", "tutorial", "foundations", "syntax" },
-            maxSubmissionsPerDay: 3,
-            runtime: LessonGradingRuntime.ClangC,
-            kind: LessonKind.Tutorial,
-            mainMethodExpectedStartRow: 9);
+            Id: 80008,
+            Title: "Statements and the semicolon",
+            Description: "Build a semicolon habit to avoid the most common beginner compile errors.",
+            Category: LessonCategory.CFoundations,
+            Difficulty: 1,
+            Prerequisites: new[] { 80007 },
+            Tags: new[] { "c", "tutorial", "foundations", "syntax" },
+            EstimatedMinutes: 3,
+            Runtime: LessonGradingRuntime.ClangC,
+            Kind: LessonKind.Tutorial,
+            LessonNumber: 9);
 
     /// <summary>Tutorial content — instead of tasks, test data, etc.</summary>
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) =>
         new[]
         {
             new TutorialPanel(
-                heading: "One instruction at a time",
-                body:
+                Heading: "One instruction at a time",
+                Body:
                     "C is a language built out of **statements**. A statement is one complete instruction — *'call printf "
                     + "with this string'*, *'return 0'*, *'add one to this counter'*. Every statement ends with a "
                     + "**semicolon** `;`. The semicolon tells the compiler: *'I'm done with that instruction; the next thing "
                     + "is a new one.'* Without it, the compiler runs your two statements together and produces a confusing "
                     + "error message.",
-                source:
+                Code:
                     "// Three statements; three semicolons.\n"
                     + "printf(\"first\\n\");\n"
                     + "printf(\"second\\n\");\n"
                     + "return 0;\n"),
             new TutorialPanel(
-                heading: "The #1 beginner mistake",
-                body:
+                Heading: "The #1 beginner mistake",
+                Body:
                     "If you forget a `;`, Clang almost always points at the line **after** where the semicolon should have "
                     + "been. That's because Clang reads from top to bottom and only realises the previous statement was "
                     + "incomplete when it bumps into the next one. Habit to build: when you see *'expected ;'* or "
                     + "*'expected expression'* on line N, **always check line N-1 first**.",
-                source:
+                Code:
                     "// This won't compile:\n"
                     + "printf(\"first\\n\")          // <-- forgot the ;\n"
                     + "printf(\"second\\n\");\n"
@@ -65,16 +65,16 @@ public sealed class Lesson80008_StatementsAndSemicolons : CLessonStrategyBase
                     + "//   |\n"
                     + "//   v points at the second printf line, but the missing ; is one line up\n"),
             new TutorialPanel(
-                heading: "Curly braces don't need semicolons",
-                body:
+                Heading: "Curly braces don't need semicolons",
+                Body:
                     "One small exception: a block of code inside curly braces `{ ... }` does **not** need a "
                     + "semicolon after the closing `}`. You'll see this when we get to `if` blocks and `while` loops "
                     + "in Chapter 3 — the curly braces group several statements into one block, and the block itself "
                     + "isn't a statement that needs its own `;`. *(There's one place curly braces DO get a trailing `;` "
                     + "— `struct` and `enum` definitions in Chapter 7. We'll flag that when we get there.)*"),
             new TutorialPanel(
-                heading: "Next",
-                body:
+                Heading: "Next",
+                Body:
                     "Click **Continue** for the last foundation tutorial — comments and what *'compile'* "
                     + "actually means."),
         };

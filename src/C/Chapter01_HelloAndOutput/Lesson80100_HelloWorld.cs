@@ -17,14 +17,14 @@ public sealed class Lesson80100_HelloWorld : CLessonStrategyBase
         Title: "Hello, world",
         Description: "Write your first real C output line and see how code turns into visible results.",
         Category: LessonCategory.COutput,
-        ChapterSufficiencyId: 1,
-        PrerequisiteLessonIds: [80003],
+        Difficulty: 1,
+        Prerequisites: [80003],
         Tags: ["c", "printf", "hello"],
         EstimatedMinutes: 3,
-        CoveredSkillIds: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        InternalClassNumber: 11,
+        LessonNumber: 11,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -57,14 +57,14 @@ public sealed class Lesson80100_HelloWorld : CLessonStrategyBase
     /// later lesson.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c17",
-        grader: ClangLessonStrategyBase.StdoutEquals("Hello, world!\n"),
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("Hello, world!\n"),
         starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +
             "    // call printf once to show the greeting line\n" +
             "    return 0;\n" +
             "}\n",
-        introduced: ClangLessonIntroduced.Of(libraryFunctions: ["printf"]),
+        introduced: ClangLessonIntroduced.Of(librarySymbols: ["printf"]),
         references: [new ClangLessonReference(80002, "The scaffold")]);
 }

@@ -19,17 +19,17 @@ public sealed class Lesson80101_PrintInteger : CLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } =
         new(
-            guid: 80101,
-            title: "Print an integer",
-            introduction: "Learn how `%d` inserts a number so your output can mix words and values.",
-            category: LessonCategory.COutput,
-            orderIndex: 1,
-            prerequisiteLessonIds: new[] { 80100 },
-            tags: new[] { "c", "printf", "format-specifier" },
-            maxSubmissionsPerDay: 4,
-            runtime: LessonGradingRuntime.ClangC,
-            kind: LessonKind.Challenge,
-            mainMethodExpectedStartRow: 12);
+            Id: 80101,
+            Title: "Print an integer",
+            Description: "Learn how `%d` inserts a number so your output can mix words and values.",
+            Category: LessonCategory.COutput,
+            Difficulty: 1,
+            Prerequisites: new[] { 80100 },
+            Tags: new[] { "c", "printf", "format-specifier" },
+            EstimatedMinutes: 4,
+            Runtime: LessonGradingRuntime.ClangC,
+            Kind: LessonKind.Challenge,
+            LessonNumber: 12);
 
     /// <summary>Instructions — the task, in describe size.</summary>
     protected override IReadOnlyList<string> BuildInstructions(Random rng) =>
@@ -54,9 +54,9 @@ public sealed class Lesson80101_PrintInteger : CLessonStrategyBase
     /// <param name="rng">Unused; the parameter is part of the strategy contract. See <see cref="CLessonStrategyBase.BuildClangPlan"/>.</param>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            standard: "c17",
-            expectations: StdoutEquals("The answer is 42\n"),
-            solutionCode:
+            std: "c17",
+            assertion: StdoutEquals("The answer is 42\n"),
+            starter:
                 """
                 #include <stdio.h>
 

@@ -18,17 +18,17 @@ public sealed class Lesson80102_AddTwoNumbers : CLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } =
         new(
-            guid: 80102,
-            title: "Add two numbers",
-            introduction: "Use math inside `printf` so the program calculates a result instead of hard-coding it.",
-            category: LessonCategory.COutput,
-            orderIndex: 2,
-            prerequisiteLessonIds: new[] { 80101 },
-            tags: new[] { "c", "printf", "arithmetic" },
-            maxSubmissionsPerDay: 4,
-            runtime: LessonGradingRuntime.ClangC,
-            kind: LessonKind.Challenge,
-            mainMethodExpectedStartRow: 13);
+            Id: 80102,
+            Title: "Add two numbers",
+            Description: "Use math inside `printf` so the program calculates a result instead of hard-coding it.",
+            Category: LessonCategory.COutput,
+            Difficulty: 2,
+            Prerequisites: new[] { 80101 },
+            Tags: new[] { "c", "printf", "arithmetic" },
+            EstimatedMinutes: 4,
+            Runtime: LessonGradingRuntime.ClangC,
+            Kind: LessonKind.Challenge,
+            LessonNumber: 13);
 
     /// <summary>Instructions — the task, in describe size.</summary>
     protected override IReadOnlyList<string> BuildInstructions(Random rng) =>
@@ -53,9 +53,9 @@ public sealed class Lesson80102_AddTwoNumbers : CLessonStrategyBase
     /// <param name="rng">Unused; the parameter is part of the strategy contract. See <see cref="CLessonStrategyBase.BuildClangPlan"/>.</param>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            standard: "c17",
-            expectations: StdoutEquals("3 + 4 = 7\n"),
-            solutionCode:
+            std: "c17",
+            assertion: StdoutEquals("3 + 4 = 7\n"),
+            starter:
                 """
                 #include <stdio.h>
 

@@ -18,14 +18,14 @@ public sealed class Lesson80200_FirstLocal : CLessonStrategyBase
         Title: "Your first local variable",
         Description: "Give a value a name so your code is easier to read and reuse.",
         Category: LessonCategory.COperators,
-        ChapterSufficiencyId: 1,
-        PrerequisiteLessonIds: [80102],
+        Difficulty: 1,
+        Prerequisites: [80102],
         Tags: ["c", "variables", "int"],
         EstimatedMinutes: 4,
-        CoveredSkillIds: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        InternalClassNumber: 14,
+        LessonNumber: 14,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -55,8 +55,8 @@ public sealed class Lesson80200_FirstLocal : CLessonStrategyBase
     /// Only `=` is introduced here, because this lesson first uses assignment in a declaration.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c17",
-        grader: ClangLessonStrategyBase.StdoutEquals("answer = 42\n"),
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("answer = 42\n"),
         starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +

@@ -17,14 +17,14 @@ public sealed class Lesson80201_Subtract : CLessonStrategyBase
         Title: "Subtract two locals",
         Description: "Practice subtraction with named values to model a real mini story.",
         Category: LessonCategory.COperators,
-        ChapterSufficiencyId: 2,
-        PrerequisiteLessonIds: [80200],
+        Difficulty: 2,
+        Prerequisites: [80200],
         Tags: ["c", "variables", "arithmetic"],
         EstimatedMinutes: 4,
-        CoveredSkillIds: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        InternalClassNumber: 15,
+        LessonNumber: 15,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -55,8 +55,8 @@ public sealed class Lesson80201_Subtract : CLessonStrategyBase
     /// counterpart.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c17",
-        grader: ClangLessonStrategyBase.StdoutEquals("apples left: 7\n"),
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("apples left: 7\n"),
         starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +

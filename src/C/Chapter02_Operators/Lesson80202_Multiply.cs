@@ -17,14 +17,14 @@ public sealed class Lesson80202_Multiply : CLessonStrategyBase
         Title: "Area of a rectangle",
         Description: "Use multiplication to turn two dimensions into one useful result.",
         Category: LessonCategory.COperators,
-        ChapterSufficiencyId: 2,
-        PrerequisiteLessonIds: [80201],
+        Difficulty: 2,
+        Prerequisites: [80201],
         Tags: ["c", "variables", "arithmetic", "multiplication"],
         EstimatedMinutes: 4,
-        CoveredSkillIds: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        InternalClassNumber: 16,
+        LessonNumber: 16,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -53,8 +53,8 @@ public sealed class Lesson80202_Multiply : CLessonStrategyBase
     /// This is the only lesson shown here with no link to the sibling track.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c17",
-        grader: ClangLessonStrategyBase.StdoutEquals("area = 24\n"),
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("area = 24\n"),
         starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +

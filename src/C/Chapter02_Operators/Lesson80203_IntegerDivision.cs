@@ -18,14 +18,14 @@ public sealed class Lesson80203_IntegerDivision : CLessonStrategyBase
         Title: "Integer division truncates",
         Description: "See how integer division drops the decimal part, a key C rule for later bugs.",
         Category: LessonCategory.COperators,
-        ChapterSufficiencyId: 2,
-        PrerequisiteLessonIds: [80202],
+        Difficulty: 2,
+        Prerequisites: [80202],
         Tags: ["c", "variables", "arithmetic", "division", "truncation"],
         EstimatedMinutes: 5,
-        CoveredSkillIds: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        InternalClassNumber: 17,
+        LessonNumber: 17,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -56,8 +56,8 @@ public sealed class Lesson80203_IntegerDivision : CLessonStrategyBase
     /// The expected output holds the truncated 3, not 3.4, since `%d` prints an int.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c17",
-        grader: ClangLessonStrategyBase.StdoutEquals("each group gets 3\n"),
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("each group gets 3\n"),
         starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +

@@ -20,14 +20,14 @@ public sealed class Lesson80300_FirstConditional : CLessonStrategyBase
         Title: "Your first conditional",
         Description: "Make your program choose whether to print by checking a condition.",
         Category: LessonCategory.CControlFlow,
-        ChapterSufficiencyId: 2,
-        PrerequisiteLessonIds: [80203],
+        Difficulty: 2,
+        Prerequisites: [80203],
         Tags: ["c", "control-flow", "if", "equality"],
         EstimatedMinutes: 5,
-        CoveredSkillIds: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        InternalClassNumber: 18,
+        LessonNumber: 18,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -60,8 +60,8 @@ public sealed class Lesson80300_FirstConditional : CLessonStrategyBase
     /// submission that prints it twice or drops the newline fails.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c17",
-        grader: ClangLessonStrategyBase.StdoutEquals("zero\n"),
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("zero\n"),
         starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +

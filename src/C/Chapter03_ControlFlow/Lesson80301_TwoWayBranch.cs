@@ -17,14 +17,14 @@ public sealed class Lesson80301_TwoWayBranch : CLessonStrategyBase
         Title: "If / else: two-way branch",
         Description: "Branch into two outcomes so your program can react to different values.",
         Category: LessonCategory.CControlFlow,
-        ChapterSufficiencyId: 2,
-        PrerequisiteLessonIds: [80300],
+        Difficulty: 2,
+        Prerequisites: [80300],
         Tags: ["c", "control-flow", "if-else", "less-than"],
         EstimatedMinutes: 5,
-        CoveredSkillIds: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        InternalClassNumber: 19,
+        LessonNumber: 19,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -56,8 +56,8 @@ public sealed class Lesson80301_TwoWayBranch : CLessonStrategyBase
     /// exact comparison.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c17",
-        grader: ClangLessonStrategyBase.StdoutEquals("b wins\n"),
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("b wins\n"),
         starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +

@@ -18,14 +18,14 @@ public sealed class Lesson80302_WhileCountToN : CLessonStrategyBase
         Title: "While: count to N",
         Description: "Use a loop to repeat a task and build counting logic step by step.",
         Category: LessonCategory.CControlFlow,
-        ChapterSufficiencyId: 2,
-        PrerequisiteLessonIds: [80301],
+        Difficulty: 2,
+        Prerequisites: [80301],
         Tags: ["c", "control-flow", "while", "loops"],
         EstimatedMinutes: 6,
-        CoveredSkillIds: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        InternalClassNumber: 20,
+        LessonNumber: 20,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -56,8 +56,8 @@ public sealed class Lesson80302_WhileCountToN : CLessonStrategyBase
     /// and no separators.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c17",
-        grader: ClangLessonStrategyBase.StdoutEquals("0\n1\n2\n3\n4\n"),
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("0\n1\n2\n3\n4\n"),
         starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +

@@ -19,14 +19,14 @@ public sealed class Lesson80303_ForLoop : CLessonStrategyBase
         Title: "For: the same loop, restated",
         Description: "Pack loop setup, condition, and update into a clean `for` pattern.",
         Category: LessonCategory.CControlFlow,
-        ChapterSufficiencyId: 2,
-        PrerequisiteLessonIds: [80302],
+        Difficulty: 2,
+        Prerequisites: [80302],
         Tags: ["c", "control-flow", "for", "loops"],
         EstimatedMinutes: 5,
-        CoveredSkillIds: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        InternalClassNumber: 21,
+        LessonNumber: 21,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -58,8 +58,8 @@ public sealed class Lesson80303_ForLoop : CLessonStrategyBase
     /// lesson's 0..4.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c17",
-        grader: ClangLessonStrategyBase.StdoutEquals("1\n2\n3\n4\n5\n"),
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("1\n2\n3\n4\n5\n"),
         starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +

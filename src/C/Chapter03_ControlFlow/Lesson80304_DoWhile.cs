@@ -17,14 +17,14 @@ public sealed class Lesson80304_DoWhile : CLessonStrategyBase
         Title: "Do / while: always run once",
         Description: "Learn the loop type that always runs once before checking.",
         Category: LessonCategory.CControlFlow,
-        ChapterSufficiencyId: 2,
-        PrerequisiteLessonIds: [80303],
+        Difficulty: 2,
+        Prerequisites: [80303],
         Tags: ["c", "control-flow", "do-while", "loops"],
         EstimatedMinutes: 5,
-        CoveredSkillIds: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        InternalClassNumber: 22,
+        LessonNumber: 22,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -56,8 +56,8 @@ public sealed class Lesson80304_DoWhile : CLessonStrategyBase
     /// the one loop.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c17",
-        grader: ClangLessonStrategyBase.StdoutEquals("3\n2\n1\n"),
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("3\n2\n1\n"),
         starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +

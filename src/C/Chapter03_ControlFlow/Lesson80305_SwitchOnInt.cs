@@ -19,14 +19,14 @@ public sealed class Lesson80305_SwitchOnInt : CLessonStrategyBase
         Title: "Switch on an integer",
         Description: "Route one value to the right message using a tidy multi-way branch.",
         Category: LessonCategory.CControlFlow,
-        ChapterSufficiencyId: 3,
-        PrerequisiteLessonIds: [80304],
+        Difficulty: 3,
+        Prerequisites: [80304],
         Tags: ["c", "control-flow", "switch", "case", "break", "default"],
         EstimatedMinutes: 8,
-        CoveredSkillIds: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        InternalClassNumber: 23,
+        LessonNumber: 23,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -61,8 +61,8 @@ public sealed class Lesson80305_SwitchOnInt : CLessonStrategyBase
     /// line "Tuesday".
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c17",
-        grader: ClangLessonStrategyBase.StdoutEquals("Tuesday\n"),
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("Tuesday\n"),
         starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +

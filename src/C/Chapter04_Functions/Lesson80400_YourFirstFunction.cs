@@ -9,18 +9,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.C.Chapter04_Functions;
 public sealed class Lesson80400_YourFirstFunction : CLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 80400,
+        Id: 80400,
         Title: "Your first function",
         Description: "Break code into named jobs so your programs become easier to grow and debug.",
         Category: LessonCategory.CFunctions,
         Difficulty: 2,
-        DependsOn: [80305],
+        Prerequisites: [80305],
         Tags: ["c", "functions", "void"],
         EstimatedMinutes: 6,
-        Prerequisites: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        ExpectedLines: 24,
+        LessonNumber: 24,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -50,13 +50,13 @@ public sealed class Lesson80400_YourFirstFunction : CLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            dialect: "c17",
-            verification: StdoutEquals("Hello, function!\n"),
+            std: "c17",
+            assertion: StdoutEquals("Hello, function!\n"),
             starter: "#include <stdio.h>\n\n// define a no-parameter helper function above main\n\nint main(void) {\n    // call your helper function once\n    return 0;\n}\n",
             // Empty: this lesson introduces a helper function by shape only.
             ClangLessonIntroduced.Empty,
-            LegalDialects: null,
-            References: new[]
+            allowedStandards: null,
+            references: new[]
             {
                 new ClangLessonReference(80305, "Switch and the rest of structured control flow"),
                 new ClangLessonReference(70400, "The C++ sibling: your first function")

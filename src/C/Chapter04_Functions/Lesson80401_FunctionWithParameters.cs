@@ -8,18 +8,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.C.Chapter04_Functions;
 public sealed class Lesson80401_FunctionWithParameters : CLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 80401,
+        Id: 80401,
         Title: "A function with parameters",
         Description: "Send data into a function so one function can handle many inputs.",
         Category: LessonCategory.CFunctions,
         Difficulty: 2,
-        DependsOn: [80400],
+        Prerequisites: [80400],
         Tags: ["c", "functions", "parameters"],
         EstimatedMinutes: 6,
-        Prerequisites: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        ExpectedLines: 25,
+        LessonNumber: 25,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -45,13 +45,13 @@ public sealed class Lesson80401_FunctionWithParameters : CLessonStrategyBase
 
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            dialect: "c17",
-            verification: StdoutEquals("Hello\nHello\nHello\n"),
+            std: "c17",
+            assertion: StdoutEquals("Hello\nHello\nHello\n"),
             starter: "#include <stdio.h>\n\n// define a function that uses an int parameter in a loop\n\nint main(void) {\n    // call your function with one argument\n    return 0;\n}\n",
             // Empty: parameter syntax teaches shape, parameter names are user-chosen.
             ClangLessonIntroduced.Empty,
-            LegalDialects: null,
-            References: new[]
+            allowedStandards: null,
+            references: new[]
             {
                 new ClangLessonReference(80400, "The shape of a function definition"),
                 new ClangLessonReference(70401, "The C++ sibling: function with parameters (with a bonus C++-only default-argument example)")

@@ -8,18 +8,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.C.Chapter04_Functions;
 public sealed class Lesson80402_FunctionReturnsValue : CLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 80402,
+        Id: 80402,
         Title: "A function that returns a value",
         Description: "Return computed results from a function so other code can reuse them.",
         Category: LessonCategory.CFunctions,
         Difficulty: 2,
-        DependsOn: [80401],
+        Prerequisites: [80401],
         Tags: ["c", "functions", "return"],
         EstimatedMinutes: 6,
-        Prerequisites: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        ExpectedLines: 26,
+        LessonNumber: 26,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -42,13 +42,13 @@ public sealed class Lesson80402_FunctionReturnsValue : CLessonStrategyBase
 
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            dialect: "c17",
-            verification: StdoutEquals("double_it(5) = 10\n"),
+            std: "c17",
+            assertion: StdoutEquals("double_it(5) = 10\n"),
             starter: "#include <stdio.h>\n\n// define a function that returns an int value\n\nint main(void) {\n    // call the function and print its returned value\n    return 0;\n}\n",
             // Empty: the return value is introduced conceptually first.
             ClangLessonIntroduced.Empty,
-            LegalDialects: null,
-            References: new[]
+            allowedStandards: null,
+            references: new[]
             {
                 new ClangLessonReference(80401, "Functions that take parameters but don't return a value"),
                 new ClangLessonReference(70402, "The C++ sibling: returning a value (plus the C++-only overloading example)")

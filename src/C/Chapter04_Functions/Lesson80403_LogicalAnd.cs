@@ -8,18 +8,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.C.Chapter04_Functions;
 public sealed class Lesson80403_LogicalAnd : CLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 80403,
+        Id: 80403,
         Title: "Guard clauses with &&",
         Description: "Build a yes/no helper function by combining conditions with logical AND.",
         Category: LessonCategory.CFunctions,
         Difficulty: 2,
-        DependsOn: [80402],
+        Prerequisites: [80402],
         Tags: ["c", "functions", "logical-and", "predicate"],
         EstimatedMinutes: 6,
-        Prerequisites: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        ExpectedLines: 27,
+        LessonNumber: 27,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -44,13 +44,13 @@ public sealed class Lesson80403_LogicalAnd : CLessonStrategyBase
 
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            dialect: "c17",
-            verification: StdoutEquals("in range\n"),
+            std: "c17",
+            assertion: StdoutEquals("in range\n"),
             starter: "#include <stdio.h>\n\n// define a predicate function that combines two checks with &&\n\nint main(void) {\n    // call your predicate and print when true\n    return 0;\n}\n",
             // The one new operator: `&&`.
             ClangLessonIntroduced.Of(null, null, null, new[] { "&&" }),
-            LegalDialects: null,
-            References: new[]
+            allowedStandards: null,
+            references: new[]
             {
                 new ClangLessonReference(80402, "Functions that return a value"),
                 new ClangLessonReference(80301, "The if/else two-way branch"),

@@ -8,18 +8,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.C.Chapter04_Functions;
 public sealed class Lesson80404_LogicalOrNot : CLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 80404,
+        Id: 80404,
         Title: "|| and !: extending guard clauses",
         Description: "Expand your predicate toolbox with OR and NOT for richer decisions.",
         Category: LessonCategory.CFunctions,
         Difficulty: 3,
-        DependsOn: [80403],
+        Prerequisites: [80403],
         Tags: ["c", "functions", "logical-or", "logical-not", "predicate"],
         EstimatedMinutes: 7,
-        Prerequisites: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        ExpectedLines: 28,
+        LessonNumber: 28,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -42,13 +42,13 @@ public sealed class Lesson80404_LogicalOrNot : CLessonStrategyBase
 
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            dialect: "c17",
-            verification: StdoutEquals("ordinary\n"),
+            std: "c17",
+            assertion: StdoutEquals("ordinary\n"),
             starter: "#include <stdio.h>\n\n// define a predicate that uses ||\n\nint main(void) {\n    // negate the predicate result with ! for the branch\n    return 0;\n}\n",
             // New operators: `||` and `!`.
             ClangLessonIntroduced.Of(null, null, null, new[] { "||", "!" }),
-            LegalDialects: null,
-            References: new[]
+            allowedStandards: null,
+            references: new[]
             {
                 new ClangLessonReference(80403, "The companion: &&"),
                 new ClangLessonReference(70404, "The C++ sibling: || and ! with a bonus overloading example")

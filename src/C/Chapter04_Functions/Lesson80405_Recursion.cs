@@ -8,18 +8,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.C.Chapter04_Functions;
 public sealed class Lesson80405_Recursion : CLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 80405,
+        Id: 80405,
         Title: "Recursion and the ternary operator",
         Description: "Write your first self-calling function and control its stop case clearly.",
         Category: LessonCategory.CFunctions,
         Difficulty: 3,
-        DependsOn: [80404],
+        Prerequisites: [80404],
         Tags: ["c", "functions", "recursion", "ternary", "factorial"],
         EstimatedMinutes: 8,
-        Prerequisites: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        ExpectedLines: 29,
+        LessonNumber: 29,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -44,13 +44,13 @@ public sealed class Lesson80405_Recursion : CLessonStrategyBase
 
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            dialect: "c17",
-            verification: StdoutEquals("5! = 120\n"),
+            std: "c17",
+            assertion: StdoutEquals("5! = 120\n"),
             starter: "#include <stdio.h>\n\n// define a recursive factorial using one ternary return\n\nint main(void) {\n    // call factorial and print the returned value\n    return 0;\n}\n",
             // The one new operator: the ternary `?:`.
             ClangLessonIntroduced.Of(null, null, null, new[] { "?:" }),
-            LegalDialects: null,
-            References: new[]
+            allowedStandards: null,
+            references: new[]
             {
                 new ClangLessonReference(80404, "Logical || / ! — predicates that return values"),
                 new ClangLessonReference(80402, "Returning a value (the recursive case is just another return)"),

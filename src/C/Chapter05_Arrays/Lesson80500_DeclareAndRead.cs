@@ -22,15 +22,15 @@ public sealed class Lesson80500_DeclareAndRead : CLessonStrategyBase
         "Declaring a fixed-size array",
         "Store several values together and access each one by its position.",
         LessonCategory.CArrays,
-        tier: 2,
-        prerequisites: new[] { 80405 },
-        topics: new[] { "c", "arrays", "subscript" },
-        estimatedMinutes: 6,
-        recommendedReading: Array.Empty<string>(),
+        Difficulty: 2,
+        Prerequisites: new[] { 80405 },
+        Tags: new[] { "c", "arrays", "subscript" },
+        EstimatedMinutes: 6,
+        Antipatterns: Array.Empty<string>(),
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.ClangC,
-        visibleTestIndex: 30,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.ClangC,
+        LessonNumber: 30,
+        Shape: LessonShape.ClassMembers);
 
     /// <summary>
     /// Exactly three initialisers fill the three slots. Indexes run from 0 to 2, and xs[3] would
@@ -59,16 +59,16 @@ public sealed class Lesson80500_DeclareAndRead : CLessonStrategyBase
     /// must match the value printed on that line.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        requiredStandard: "c17",
-        validation: ClangLessonStrategyBase.StdoutEquals("xs[0] = 10\nxs[1] = 20\nxs[2] = 30\n"),
-        starterCode:
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("xs[0] = 10\nxs[1] = 20\nxs[2] = 30\n"),
+        starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +
             "    // create a 3-item array, then print each index on its own line\n" +
             "    return 0;\n" +
             "}\n",
         introduced: ClangLessonIntroduced.Of(operators: new[] { "[]" }),
-        assessment: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(80405, "Recursion and the ternary operator — closes Chapter 4"),

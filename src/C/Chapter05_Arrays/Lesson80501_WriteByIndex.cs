@@ -22,15 +22,15 @@ public sealed class Lesson80501_WriteByIndex : CLessonStrategyBase
         "Writing to array elements",
         "Write values into array slots yourself so you control each position.",
         LessonCategory.CArrays,
-        tier: 2,
-        prerequisites: new[] { 80500 },
-        topics: new[] { "c", "arrays", "subscript", "lvalue" },
-        estimatedMinutes: 6,
-        recommendedReading: Array.Empty<string>(),
+        Difficulty: 2,
+        Prerequisites: new[] { 80500 },
+        Tags: new[] { "c", "arrays", "subscript", "lvalue" },
+        EstimatedMinutes: 6,
+        Antipatterns: Array.Empty<string>(),
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.ClangC,
-        visibleTestIndex: 31,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.ClangC,
+        LessonNumber: 31,
+        Shape: LessonShape.ClassMembers);
 
     /// <summary>
     /// The shorthand {0} zero-fills every slot because C sets all elements without an initialiser
@@ -60,16 +60,16 @@ public sealed class Lesson80501_WriteByIndex : CLessonStrategyBase
     /// trailing newline. Extra spaces or separate lines fail the exact match.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        requiredStandard: "c17",
-        validation: ClangLessonStrategyBase.StdoutEquals("xs = 10 20 30\n"),
-        starterCode:
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("xs = 10 20 30\n"),
+        starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +
             "    // initialize array storage, assign by index, then print one summary line\n" +
             "    return 0;\n" +
             "}\n",
         introduced: ClangLessonIntroduced.Empty,
-        assessment: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(80500, "Reading elements via subscript"),

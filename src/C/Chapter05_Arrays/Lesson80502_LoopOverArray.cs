@@ -9,18 +9,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.C.Chapter05_Arrays;
 public sealed class Lesson80502_LoopOverArray : CLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 80502,
+        Id: 80502,
         Title: "Looping over an array",
         Description: "Combine loops and arrays so your program can handle lists efficiently.",
         Category: LessonCategory.CArrays,
         Difficulty: 2,
-        DependsOn: [80501],
+        Prerequisites: [80501],
         Tags: ["c", "arrays", "for-loop", "iteration"],
         EstimatedMinutes: 6,
-        Prerequisites: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        ExpectedLines: 32,
+        LessonNumber: 32,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -44,14 +44,14 @@ public sealed class Lesson80502_LoopOverArray : CLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            dialect: "c17",
-            verification: StdoutEquals("10\n20\n30\n40\n50\n"),
+            std: "c17",
+            assertion: StdoutEquals("10\n20\n30\n40\n50\n"),
             starter: "#include <stdio.h>\n\nint main(void) {\n    // loop from index 0 up to length-1 and print each element\n    return 0;\n}\n",
             // Empty: this lesson introduces no API *identifier* — it
             // combines the `for` loop with an array.
             ClangLessonIntroduced.Empty,
-            LegalDialects: null,
-            References: new[]
+            allowedStandards: null,
+            references: new[]
             {
                 new ClangLessonReference(80303, "The classic three-part `for` loop"),
                 new ClangLessonReference(80501, "Writing to elements via subscript"),

@@ -9,18 +9,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.C.Chapter05_Arrays;
 public sealed class Lesson80503_SizeofLength : CLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 80503,
+        Id: 80503,
         Title: "Array length with sizeof",
         Description: "Learn the standard C trick for finding fixed-array length safely.",
         Category: LessonCategory.CArrays,
         Difficulty: 2,
-        DependsOn: [80502],
+        Prerequisites: [80502],
         Tags: ["c", "arrays", "sizeof", "length"],
         EstimatedMinutes: 7,
-        Prerequisites: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        ExpectedLines: 33,
+        LessonNumber: 33,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -47,12 +47,12 @@ public sealed class Lesson80503_SizeofLength : CLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            dialect: "c17",
-            verification: StdoutEquals("length = 5\n"),
+            std: "c17",
+            assertion: StdoutEquals("length = 5\n"),
             starter: "#include <stdio.h>\n\nint main(void) {\n    // compute array length with sizeof/sizeof, then print it\n    return 0;\n}\n",
             ClangLessonIntroduced.Of(new[] { "sizeof" }, null, null, null),
-            LegalDialects: null,
-            References: new[]
+            allowedStandards: null,
+            references: new[]
             {
                 new ClangLessonReference(80502, "Looping over an array (you no longer need to hard-code 5)"),
                 new ClangLessonReference(70502, "The C++ alternative: std::vector::size() — a method, not a divide")

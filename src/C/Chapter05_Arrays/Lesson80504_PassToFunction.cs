@@ -9,18 +9,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.C.Chapter05_Arrays;
 public sealed class Lesson80504_PassToFunction : CLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 80504,
+        Id: 80504,
         Title: "Passing an array to a function (array-to-pointer decay)",
         Description: "Pass arrays into functions the real C way: pointer plus explicit length.",
         Category: LessonCategory.CArrays,
         Difficulty: 3,
-        DependsOn: [80503],
+        Prerequisites: [80503],
         Tags: ["c", "arrays", "functions", "decay", "pointers"],
         EstimatedMinutes: 8,
-        Prerequisites: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        ExpectedLines: 34,
+        LessonNumber: 34,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -54,13 +54,13 @@ public sealed class Lesson80504_PassToFunction : CLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            dialect: "c17",
-            verification: StdoutEquals("7\n8\n9\n10\n"),
+            std: "c17",
+            assertion: StdoutEquals("7\n8\n9\n10\n"),
             starter: "#include <stdio.h>\n\n// define a function that prints n elements from an array parameter\n\nint main(void) {\n    // declare an array and call print_all with its length\n    return 0;\n}\n",
             // Empty: the lesson reuses `for` and function concepts already learned.
             ClangLessonIntroduced.Empty,
-            LegalDialects: null,
-            References: new[]
+            allowedStandards: null,
+            references: new[]
             {
                 new ClangLessonReference(80503, "Why sizeof()/sizeof() breaks at function boundaries"),
                 new ClangLessonReference(80401, "Functions that take parameters (a recap)"),

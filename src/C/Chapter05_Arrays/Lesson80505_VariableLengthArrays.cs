@@ -8,18 +8,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.C.Chapter05_Arrays;
 public sealed class Lesson80505_VariableLengthArrays : CLessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 80505,
+        Id: 80505,
         Title: "Variable-length arrays (C99)",
         Description: "Try a runtime-sized array and understand when this C feature is useful or risky.",
         Category: LessonCategory.CArrays,
         Difficulty: 3,
-        DependsOn: [80504],
+        Prerequisites: [80504],
         Tags: ["c", "arrays", "vla", "c99", "historical"],
         EstimatedMinutes: 8,
-        Prerequisites: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        ExpectedLines: 35,
+        LessonNumber: 35,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -49,13 +49,13 @@ public sealed class Lesson80505_VariableLengthArrays : CLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            dialect: "c17",
-            verification: StdoutEquals("10\n20\n30\n40\n"),
+            std: "c17",
+            assertion: StdoutEquals("10\n20\n30\n40\n"),
             starter: "#include <stdio.h>\n\nint main(void) {\n    // create a VLA with n, fill it in a loop, then print each element\n    return 0;\n}\n",
             // Empty: VLAs use existing declaration + loop + printf wiring.
             ClangLessonIntroduced.Empty,
-            LegalDialects: new[] { "c99", "c11", "c17", "c23" },
-            References: new[]
+            allowedStandards: new[] { "c99", "c11", "c17", "c23" },
+            references: new[]
             {
                 new ClangLessonReference(80504, "Passing arrays + lengths to functions"),
                 new ClangLessonReference(80500, "Compile-time fixed-size arrays — the C89 way"),

@@ -22,15 +22,15 @@ public sealed class Lesson80600_AddressAndDereference : CLessonStrategyBase
         "Address-of and dereference",
         "Meet pointers by connecting a variable to its memory address and reading through it.",
         LessonCategory.CPointers,
-        tier: 3,
-        prerequisites: new[] { 80505 },
-        topics: new[] { "c", "pointers", "address-of", "dereference" },
-        estimatedMinutes: 8,
-        recommendedReading: Array.Empty<string>(),
+        Difficulty: 3,
+        Prerequisites: new[] { 80505 },
+        Tags: new[] { "c", "pointers", "address-of", "dereference" },
+        EstimatedMinutes: 8,
+        Antipatterns: Array.Empty<string>(),
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.ClangC,
-        visibleTestIndex: 36,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.ClangC,
+        LessonNumber: 36,
+        Shape: LessonShape.ClassMembers);
 
     /// <summary>
     /// The value 42 in this step must stay equal to the number in the expected output.
@@ -59,16 +59,16 @@ public sealed class Lesson80600_AddressAndDereference : CLessonStrategyBase
     /// it.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        requiredStandard: "c17",
-        validation: ClangLessonStrategyBase.StdoutEquals("x = 42\n"),
-        starterCode:
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("x = 42\n"),
+        starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +
             "    // create x and pointer p, then print using *p\n" +
             "    return 0;\n" +
             "}\n",
         introduced: ClangLessonIntroduced.Of(operators: new[] { "&" }),
-        assessment: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(80505, "Variable-length arrays — closes Chapter 5"),

@@ -21,15 +21,15 @@ public sealed class Lesson80601_WriteThroughPointer : CLessonStrategyBase
         "Writing through a pointer",
         "Write through a pointer to update the original variable indirectly.",
         LessonCategory.CPointers,
-        tier: 2,
-        prerequisites: new[] { 80600 },
-        topics: new[] { "c", "pointers", "lvalue", "dereference" },
-        estimatedMinutes: 6,
-        recommendedReading: Array.Empty<string>(),
+        Difficulty: 2,
+        Prerequisites: new[] { 80600 },
+        Tags: new[] { "c", "pointers", "lvalue", "dereference" },
+        EstimatedMinutes: 6,
+        Antipatterns: Array.Empty<string>(),
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.ClangC,
-        visibleTestIndex: 37,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.ClangC,
+        LessonNumber: 37,
+        Shape: LessonShape.ClassMembers);
 
     /// <summary>
     /// The starting value of 0 differs from 100, so the output shows the change only if the write
@@ -60,16 +60,16 @@ public sealed class Lesson80601_WriteThroughPointer : CLessonStrategyBase
     /// instructions.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        requiredStandard: "c17",
-        validation: ClangLessonStrategyBase.StdoutEquals("x = 100\n"),
-        starterCode:
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("x = 100\n"),
+        starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +
             "    // point to x, write through *p, then print x\n" +
             "    return 0;\n" +
             "}\n",
         introduced: ClangLessonIntroduced.Empty,
-        assessment: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(80600, "Reading through a pointer"),

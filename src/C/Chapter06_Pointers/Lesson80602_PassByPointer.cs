@@ -21,15 +21,15 @@ public sealed class Lesson80602_PassByPointer : CLessonStrategyBase
         "Pass-by-pointer: a function modifies your variable",
         "Let a function modify caller data by passing an address instead of a copy.",
         LessonCategory.CPointers,
-        tier: 3,
-        prerequisites: new[] { 80601 },
-        topics: new[] { "c", "pointers", "functions", "pass-by-pointer" },
-        estimatedMinutes: 8,
-        recommendedReading: Array.Empty<string>(),
+        Difficulty: 3,
+        Prerequisites: new[] { 80601 },
+        Tags: new[] { "c", "pointers", "functions", "pass-by-pointer" },
+        EstimatedMinutes: 8,
+        Antipatterns: Array.Empty<string>(),
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.ClangC,
-        visibleTestIndex: 38,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.ClangC,
+        LessonNumber: 38,
+        Shape: LessonShape.ClassMembers);
 
     /// <summary>
     /// The start value 21 and the doubling rule together produce the 42 that the validation checks.
@@ -57,9 +57,9 @@ public sealed class Lesson80602_PassByPointer : CLessonStrategyBase
     /// the call or passes a copy, x stays 21 and the output does not match.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        requiredStandard: "c17",
-        validation: ClangLessonStrategyBase.StdoutEquals("x = 42\n"),
-        starterCode:
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("x = 42\n"),
+        starter:
             "#include <stdio.h>\n\n" +
             "// define a helper that doubles the value at pointer p\n\n" +
             "int main(void) {\n" +
@@ -67,7 +67,7 @@ public sealed class Lesson80602_PassByPointer : CLessonStrategyBase
             "    return 0;\n" +
             "}\n",
         introduced: ClangLessonIntroduced.Empty,
-        assessment: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(80601, "Writing through a pointer (the same mechanism, just inside a function)"),

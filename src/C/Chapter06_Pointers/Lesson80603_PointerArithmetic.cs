@@ -20,15 +20,15 @@ public sealed class Lesson80603_PointerArithmetic : CLessonStrategyBase
         "Pointer arithmetic",
         "See how array indexing is built on top of pointer movement.",
         LessonCategory.CPointers,
-        tier: 3,
-        prerequisites: new[] { 80602 },
-        topics: new[] { "c", "pointers", "arithmetic", "arrays" },
-        estimatedMinutes: 7,
-        recommendedReading: Array.Empty<string>(),
+        Difficulty: 3,
+        Prerequisites: new[] { 80602 },
+        Tags: new[] { "c", "pointers", "arithmetic", "arrays" },
+        EstimatedMinutes: 7,
+        Antipatterns: Array.Empty<string>(),
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.ClangC,
-        visibleTestIndex: 39,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.ClangC,
+        LessonNumber: 39,
+        Shape: LessonShape.ClassMembers);
 
     /// <summary>
     /// Pointer arithmetic moves by whole elements, so p + 2 points at the third int whatever
@@ -56,16 +56,16 @@ public sealed class Lesson80603_PointerArithmetic : CLessonStrategyBase
     /// 50} gives 30. The grader cannot tell *(p + 2) apart from xs[2].
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        requiredStandard: "c17",
-        validation: ClangLessonStrategyBase.StdoutEquals("xs[2] = 30\n"),
-        starterCode:
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("xs[2] = 30\n"),
+        starter:
             "#include <stdio.h>\n\n" +
             "int main(void) {\n" +
             "    // use pointer + offset and dereference for the printed value\n" +
             "    return 0;\n" +
             "}\n",
         introduced: ClangLessonIntroduced.Empty,
-        assessment: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(80602, "Pass-by-pointer (the function-call mechanism)"),

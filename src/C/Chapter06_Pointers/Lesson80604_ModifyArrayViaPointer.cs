@@ -21,15 +21,15 @@ public sealed class Lesson80604_ModifyArrayViaPointer : CLessonStrategyBase
         "Modify an array through a pointer parameter",
         "Mutate a whole array in-place by combining pointers, loops, and parameters.",
         LessonCategory.CPointers,
-        tier: 3,
-        prerequisites: new[] { 80603 },
-        topics: new[] { "c", "pointers", "arrays", "functions" },
-        estimatedMinutes: 8,
-        recommendedReading: Array.Empty<string>(),
+        Difficulty: 3,
+        Prerequisites: new[] { 80603 },
+        Tags: new[] { "c", "pointers", "arrays", "functions" },
+        EstimatedMinutes: 8,
+        Antipatterns: Array.Empty<string>(),
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.ClangC,
-        visibleTestIndex: 40,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.ClangC,
+        LessonNumber: 40,
+        Shape: LessonShape.ClassMembers);
 
     /// <summary>
     /// scale_all receives only a pointer, so n must carry the length. The loop covers indexes 0 to
@@ -60,9 +60,9 @@ public sealed class Lesson80604_ModifyArrayViaPointer : CLessonStrategyBase
     /// output will not match.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        requiredStandard: "c17",
-        validation: ClangLessonStrategyBase.StdoutEquals("10\n20\n30\n40\n"),
-        starterCode:
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("10\n20\n30\n40\n"),
+        starter:
             "#include <stdio.h>\n\n" +
             "// define scale_all to multiply each element by k\n\n" +
             "int main(void) {\n" +
@@ -70,7 +70,7 @@ public sealed class Lesson80604_ModifyArrayViaPointer : CLessonStrategyBase
             "    return 0;\n" +
             "}\n",
         introduced: ClangLessonIntroduced.Empty,
-        assessment: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(80504, "Passing an array to a function (read-only version)"),

@@ -22,15 +22,15 @@ public sealed class Lesson80605_NullAndValidation : CLessonStrategyBase
         "NULL and pointer validation",
         "Write safer pointer code by checking for missing addresses before use.",
         LessonCategory.CPointers,
-        tier: 3,
-        prerequisites: new[] { 80604 },
-        topics: new[] { "c", "pointers", "null", "defensive" },
-        estimatedMinutes: 7,
-        recommendedReading: Array.Empty<string>(),
+        Difficulty: 3,
+        Prerequisites: new[] { 80604 },
+        Tags: new[] { "c", "pointers", "null", "defensive" },
+        EstimatedMinutes: 7,
+        Antipatterns: Array.Empty<string>(),
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.ClangC,
-        visibleTestIndex: 41,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.ClangC,
+        LessonNumber: 41,
+        Shape: LessonShape.ClassMembers);
 
     /// <summary>
     /// The helper must test for NULL before dereferencing. Dereferencing NULL in C is undefined
@@ -61,17 +61,17 @@ public sealed class Lesson80605_NullAndValidation : CLessonStrategyBase
     /// fails the match.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        requiredStandard: "c17",
-        validation: ClangLessonStrategyBase.StdoutEquals("value = 42\nnothing to print\n"),
-        starterCode:
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("value = 42\nnothing to print\n"),
+        starter:
             "#include <stdio.h>\n\n" +
             "// define a null-safe pointer printing helper\n\n" +
             "int main(void) {\n" +
             "    // call helper with a real address, then with NULL\n" +
             "    return 0;\n" +
             "}\n",
-        introduced: ClangLessonIntroduced.Of(null, null, new[] { "NULL" }, null),
-        assessment: null,
+        introduced: ClangLessonIntroduced.Of(null, new[] { "NULL" }, null, null),
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(80604, "Modifying arrays via pointer (where NULL inputs would crash)"),

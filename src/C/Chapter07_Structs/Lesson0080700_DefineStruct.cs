@@ -21,11 +21,11 @@ public sealed class Lesson80700_DefineStruct : CLessonStrategyBase
         Difficulty: 2,
         Prerequisites: [80605],
         Tags: ["c", "structs", "dot"],
-        EstimatedMinutesToComplete: 7,
-        Languages: [],
+        EstimatedMinutes: 7,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        CatalogOrdinal: 42,
+        LessonNumber: 42,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -56,7 +56,7 @@ public sealed class Lesson80700_DefineStruct : CLessonStrategyBase
         PlanFor(
             "c17",
             StdoutEquals("(3, 4)\n"),
-            starterCode:
+            starter:
                 "#include <stdio.h>\n\n" +
                 "// define a Point-like struct with two int fields\n\n" +
                 "int main(void) {\n" +
@@ -68,7 +68,7 @@ public sealed class Lesson80700_DefineStruct : CLessonStrategyBase
                 null,
                 null,
                 new[] { "." }),
-            topics:
+            references:
             [
                 new ClangLessonReference(80605, "NULL — closes Chapter 6"),
                 new ClangLessonReference(70700, "The C++ alternative: same `struct` shape, members default-public"),

@@ -20,11 +20,11 @@ public sealed class Lesson80701_TypedefStruct : CLessonStrategyBase
         Difficulty: 2,
         Prerequisites: [80700],
         Tags: ["c", "structs", "typedef"],
-        EstimatedMinutesToComplete: 6,
-        Languages: [],
+        EstimatedMinutes: 6,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        CatalogOrdinal: 43,
+        LessonNumber: 43,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -54,7 +54,7 @@ public sealed class Lesson80701_TypedefStruct : CLessonStrategyBase
         PlanFor(
             "c17",
             StdoutEquals("(3, 4)\n"),
-            starterCode:
+            starter:
                 "#include <stdio.h>\n\n" +
                 "// typedef a struct so you can use a short type name\n\n" +
                 "int main(void) {\n" +
@@ -62,8 +62,8 @@ public sealed class Lesson80701_TypedefStruct : CLessonStrategyBase
                 "    return 0;\n" +
                 "}\n",
             introduced: ClangLessonIntroduced.Of(
-                types: new[] { "typedef" }),
-            topics:
+                keywords: new[] { "typedef" }),
+            references:
             [
                 new ClangLessonReference(80700, "The un-aliased form (with the `struct` keyword everywhere)"),
                 new ClangLessonReference(70700, "The C++ alternative: no typedef needed — the type's name IS its tag"),

@@ -20,11 +20,11 @@ public sealed class Lesson80702_ArrowOperator : CLessonStrategyBase
         Difficulty: 3,
         Prerequisites: [80701],
         Tags: ["c", "structs", "pointers", "arrow"],
-        EstimatedMinutesToComplete: 7,
-        Languages: [],
+        EstimatedMinutes: 7,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        CatalogOrdinal: 44,
+        LessonNumber: 44,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -60,7 +60,7 @@ public sealed class Lesson80702_ArrowOperator : CLessonStrategyBase
         PlanFor(
             "c17",
             StdoutEquals("(7, 8)\n"),
-            starterCode:
+            starter:
                 "#include <stdio.h>\n\n" +
                 "// define a typedef'd struct used with a pointer\n\n" +
                 "int main(void) {\n" +
@@ -72,7 +72,7 @@ public sealed class Lesson80702_ArrowOperator : CLessonStrategyBase
                 null,
                 null,
                 new[] { "->" }),
-            topics:
+            references:
             [
                 new ClangLessonReference(80701, "Typedef'd struct (the type used here)"),
                 new ClangLessonReference(80600, "Pointers and dereference (the building blocks)"),

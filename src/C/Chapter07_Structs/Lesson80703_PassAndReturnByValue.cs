@@ -26,11 +26,11 @@ public sealed class Lesson80703_PassAndReturnByValue : CLessonStrategyBase
         Difficulty: 2,
         Prerequisites: [80702],
         Tags: ["c", "structs", "functions", "pass-by-value", "return"],
-        EstimatedMinutesToComplete: 7,
-        Languages: [],
+        EstimatedMinutes: 7,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        CatalogOrdinal: 45,
+        LessonNumber: 45,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -67,7 +67,7 @@ public sealed class Lesson80703_PassAndReturnByValue : CLessonStrategyBase
         PlanFor(
             "c17",
             StdoutEquals("p = (1, 2)\nq = (11, 22)\n"),
-            starterCode:
+            starter:
                 "#include <stdio.h>\n\n" +
                 "// define Point plus a translate function that returns an updated copy\n\n" +
                 "int main(void) {\n" +
@@ -75,7 +75,7 @@ public sealed class Lesson80703_PassAndReturnByValue : CLessonStrategyBase
                 "    return 0;\n" +
                 "}\n",
             introduced: ClangLessonIntroduced.Empty,
-            topics:
+            references:
             [
                 new ClangLessonReference(80702, "Pointers to struct (the cheaper alternative to by-value)"),
                 new ClangLessonReference(80402, "Functions returning a value (here the value is a struct)"),

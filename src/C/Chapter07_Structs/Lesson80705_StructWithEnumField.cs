@@ -23,15 +23,15 @@ public sealed class Lesson80705_StructWithEnumField : CLessonStrategyBase
         "Labelled records: struct + enum together",
         "Combine enum and struct to model richer data in one clean record.",
         LessonCategory.CStructs,
-        tier: 3,
-        prerequisites: new[] { 80704 },
-        topics: new[] { "c", "structs", "enum", "composite" },
-        estimatedMinutes: 8,
-        recommendedReading: Array.Empty<string>(),
+        Difficulty: 3,
+        Prerequisites: new[] { 80704 },
+        Tags: new[] { "c", "structs", "enum", "composite" },
+        EstimatedMinutes: 8,
+        Antipatterns: Array.Empty<string>(),
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.ClangC,
-        visibleTestIndex: 47,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.ClangC,
+        LessonNumber: 47,
+        Shape: LessonShape.ClassMembers);
 
     /// <summary>
     /// Color is defined before Pixel because Pixel's color field uses that type, and C needs the
@@ -62,9 +62,9 @@ public sealed class Lesson80705_StructWithEnumField : CLessonStrategyBase
     /// either side changes, the other must change with it.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        requiredStandard: "c17",
-        validation: ClangLessonStrategyBase.StdoutEquals("blue at (100, 200)\n"),
-        starterCode:
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("blue at (100, 200)\n"),
+        starter:
             "#include <stdio.h>\n\n" +
             "// define enum Color and struct Pixel type aliases here\n\n" +
             "int main(void) {\n" +
@@ -72,7 +72,7 @@ public sealed class Lesson80705_StructWithEnumField : CLessonStrategyBase
             "    return 0;\n" +
             "}\n",
         introduced: ClangLessonIntroduced.Empty,
-        assessment: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(80704, "Standalone enum"),

@@ -22,15 +22,15 @@ public sealed class Lesson80704_Enum : CLessonStrategyBase
         "enum: named integer constants",
         "Give important integer states readable names with `enum`.",
         LessonCategory.CStructs,
-        tier: 2,
-        prerequisites: new[] { 80703 },
-        topics: new[] { "c", "enum", "constants" },
-        estimatedMinutes: 6,
-        recommendedReading: Array.Empty<string>(),
+        Difficulty: 2,
+        Prerequisites: new[] { 80703 },
+        Tags: new[] { "c", "enum", "constants" },
+        EstimatedMinutes: 6,
+        Antipatterns: Array.Empty<string>(),
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.ClangC,
-        visibleTestIndex: 46,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.ClangC,
+        LessonNumber: 46,
+        Shape: LessonShape.ClassMembers);
 
     /// <summary>
     /// The instructions state RED == 0, GREEN == 1 and BLUE == 2. This holds because C numbers
@@ -60,17 +60,17 @@ public sealed class Lesson80704_Enum : CLessonStrategyBase
     /// match. Printing nothing at all, as happens when the branch is false, also fails.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        requiredStandard: "c17",
-        validation: ClangLessonStrategyBase.StdoutEquals("green\n"),
-        starterCode:
+        std: "c17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("green\n"),
+        starter:
             "#include <stdio.h>\n\n" +
             "// define an enum with named color constants\n\n" +
             "int main(void) {\n" +
             "    // assign an enum value and branch on it\n" +
             "    return 0;\n" +
             "}\n",
-        introduced: ClangLessonIntroduced.Of(cKeywords: new[] { "enum" }),
-        assessment: null,
+        introduced: ClangLessonIntroduced.Of(keywords: new[] { "enum" }),
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(80305, "switch (enums and switches are a natural pair)"),

@@ -27,11 +27,11 @@ public sealed class Lesson80800_StringLiterals : CLessonStrategyBase
         Difficulty: 1,
         Prerequisites: [80705],
         Tags: ["c", "strings", "printf", "%s"],
-        EstimatedMinutesToComplete: 4,
-        Languages: [],
+        EstimatedMinutes: 4,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        CatalogOrdinal: 48,
+        LessonNumber: 48,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -57,14 +57,14 @@ public sealed class Lesson80800_StringLiterals : CLessonStrategyBase
         PlanFor(
             "c17",
             StdoutEquals("Greetings, traveller!\n"),
-            starterCode:
+            starter:
                 "#include <stdio.h>\n\n" +
                 "int main(void) {\n" +
                 "    // print one string literal through %s\n" +
                 "    return 0;\n" +
                 "}\n",
             introduced: ClangLessonIntroduced.Of(null, null, null, new[] { "%s" }),
-            topics:
+            references:
             [
                 new ClangLessonReference(80100, "printf basics"),
                 new ClangLessonReference(80500, "Arrays — `char` array is just an array of bytes"),

@@ -28,11 +28,11 @@ public sealed class Lesson80801_CharBuffer : CLessonStrategyBase
         Difficulty: 2,
         Prerequisites: [80800],
         Tags: ["c", "strings", "null-terminator", "char-array"],
-        EstimatedMinutesToComplete: 6,
-        Languages: [],
+        EstimatedMinutes: 6,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        CatalogOrdinal: 49,
+        LessonNumber: 49,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -59,7 +59,7 @@ public sealed class Lesson80801_CharBuffer : CLessonStrategyBase
         PlanFor(
             "c17",
             StdoutEquals("S\na\nm\n"),
-            starterCode:
+            starter:
                 "#include <stdio.h>\n\n" +
                 "int main(void) {\n" +
                 "    // loop through char buffer until \\0 and print each character\n" +
@@ -70,7 +70,7 @@ public sealed class Lesson80801_CharBuffer : CLessonStrategyBase
                 null,
                 null,
                 new[] { "%c", "\\0" }),
-            topics:
+            references:
             [
                 new ClangLessonReference(80500, "Array declaration"),
                 new ClangLessonReference(80303, "for loop"),

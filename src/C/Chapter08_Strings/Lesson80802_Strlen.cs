@@ -38,11 +38,11 @@ public sealed class Lesson80802_Strlen : CLessonStrategyBase
         Difficulty: 2,
         Prerequisites: [80801],
         Tags: ["c", "strings", "strlen", "<string.h>"],
-        EstimatedMinutesToComplete: 5,
-        Languages: [],
+        EstimatedMinutes: 5,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        CatalogOrdinal: 50,
+        LessonNumber: 50,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -69,7 +69,7 @@ public sealed class Lesson80802_Strlen : CLessonStrategyBase
         PlanFor(
             "c17",
             StdoutEquals("length: 13\n"),
-            starterCode:
+            starter:
                 "#include <stdio.h>\n\n" +
                 "int main(void) {\n" +
                 "    // compute length with strlen and print using %zu\n" +
@@ -77,10 +77,10 @@ public sealed class Lesson80802_Strlen : CLessonStrategyBase
                 "}\n",
             introduced: ClangLessonIntroduced.Of(
                 null,
-                new[] { "string.h" },
                 new[] { "strlen" },
+                new[] { "string.h" },
                 new[] { "%zu" }),
-            topics:
+            references:
             [
                 new ClangLessonReference(80801, "Walking a char buffer manually"),
             ]);

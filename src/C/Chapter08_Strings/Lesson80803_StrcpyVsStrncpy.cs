@@ -27,11 +27,11 @@ public sealed class Lesson80803_StrcpyVsStrncpy : CLessonStrategyBase
         Difficulty: 2,
         Prerequisites: [80802],
         Tags: ["c", "strings", "strcpy", "strncpy", "safety"],
-        EstimatedMinutesToComplete: 7,
-        Languages: [],
+        EstimatedMinutes: 7,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        CatalogOrdinal: 51,
+        LessonNumber: 51,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -59,15 +59,15 @@ public sealed class Lesson80803_StrcpyVsStrncpy : CLessonStrategyBase
         PlanFor(
             "c17",
             StdoutEquals("Hello\n"),
-            starterCode:
+            starter:
                 "#include <stdio.h>\n#include <string.h>\n\n" +
                 "int main(void) {\n" +
                 "    // copy safely into dest, force terminator, then print dest\n" +
                 "    return 0;\n" +
                 "}\n",
             introduced: ClangLessonIntroduced.Of(
-                functions: new[] { "strncpy" }),
-            topics:
+                librarySymbols: new[] { "strncpy" }),
+            references:
             [
                 new ClangLessonReference(80503, "sizeof and array length"),
                 new ClangLessonReference(80802, "<string.h> + strlen"),

@@ -22,11 +22,11 @@ public sealed class Lesson80804_Strcmp : CLessonStrategyBase
         Difficulty: 2,
         Prerequisites: [80803],
         Tags: ["c", "strings", "strcmp", "comparison"],
-        EstimatedMinutesToComplete: 5,
-        Languages: [],
+        EstimatedMinutes: 5,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        CatalogOrdinal: 52,
+        LessonNumber: 52,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -53,15 +53,15 @@ public sealed class Lesson80804_Strcmp : CLessonStrategyBase
         PlanFor(
             "c17",
             StdoutEquals("same\n"),
-            starterCode:
+            starter:
                 "#include <stdio.h>\n#include <string.h>\n\n" +
                 "int main(void) {\n" +
                 "    // compare strings with strcmp and print based on result\n" +
                 "    return 0;\n" +
                 "}\n",
             introduced: ClangLessonIntroduced.Of(
-                functions: new[] { "strcmp" }),
-            topics:
+                librarySymbols: new[] { "strcmp" }),
+            references:
             [
                 new ClangLessonReference(80300, "Equality test"),
                 new ClangLessonReference(80803, "<string.h> functions"),

@@ -31,11 +31,11 @@ public sealed class Lesson80805_Snprintf : CLessonStrategyBase
         Difficulty: 3,
         Prerequisites: [80804],
         Tags: ["c", "strings", "snprintf", "safety", "formatting"],
-        EstimatedMinutesToComplete: 7,
-        Languages: [],
+        EstimatedMinutes: 7,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangC,
-        CatalogOrdinal: 53,
+        LessonNumber: 53,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -62,15 +62,15 @@ public sealed class Lesson80805_Snprintf : CLessonStrategyBase
         PlanFor(
             "c17",
             StdoutEquals("Hello, Sam -- you are 12 years old!\n"),
-            starterCode:
+            starter:
                 "#include <stdio.h>\n#include <string.h>\n\n" +
                 "int main(void) {\n" +
                 "    // format into message with snprintf, then print message\n" +
                 "    return 0;\n" +
                 "}\n",
             introduced: ClangLessonIntroduced.Of(
-                functions: new[] { "snprintf" }),
-            topics:
+                librarySymbols: new[] { "snprintf" }),
+            references:
             [
                 new ClangLessonReference(80100, "printf basics"),
                 new ClangLessonReference(80803, "strncpy + the 'safe copy' pattern"),

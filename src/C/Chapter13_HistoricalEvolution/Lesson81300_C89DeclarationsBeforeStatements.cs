@@ -38,7 +38,7 @@ public sealed class Lesson81300_C89DeclarationsBeforeStatements
             "Concept first: language standards change what syntax is allowed, even for simple code.",
             "The standard picker is **locked to C89** for this lesson.",
             "Write a `main` that declares an `int x = 1;`, then calls `printf(\"x = %d\\n\", x);`, then declares an `int y = 2;` after the printf.",
-            "Under C89 the second declaration is illegal — declarations must come before any statement in a block. Your goal is to produce a compile error whose message contains `ISO C90 forbids mixed declarations`."
+            "Under C89 the second declaration is illegal — declarations must come before any statement in a block. Your goal is to produce a compile error whose message contains `mixing declarations and code`."
         };
     }
 
@@ -60,8 +60,8 @@ public sealed class Lesson81300_C89DeclarationsBeforeStatements
     {
         return Clang.CLessonStrategyBase.PlanFor(
             std: "c89",
-            assertion: Clang.ClangLessonStrategyBase.CompileErrorContains("ISO C90 forbids mixed declarations"),
-            starter: "#include <stdio.h>\n\nint main(void) {\n    int x = 1;\n    printf(\"x = %d\\n\", x);\n    // add a second declaration here AFTER printf to trigger the C89 error\n    return 0;\n}\n",
+            assertion: Clang.ClangLessonStrategyBase.CompileErrorContains("mixing declarations and code"),
+            starter: "#include <stdio.h>\n\nint main(void) {\n    int x = 1;\n    printf(\"x = %d\\n\", x);\n    /* add a second declaration here AFTER printf to trigger the C89 error */\n    return 0;\n}\n",
             introduced: Clang.ClangLessonIntroduced.Empty,
             references:
             [

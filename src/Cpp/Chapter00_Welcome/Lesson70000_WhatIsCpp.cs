@@ -17,14 +17,14 @@ public sealed class Lesson70000_WhatIsCpp : CppLessonStrategyBase
         Title: "What is C++?",
         Description: "Get the big picture of what C++ is and why people still choose it to build fast, powerful software.",
         Category: LessonCategory.CppWelcome,
-        Order: 1,
+        Difficulty: 1,
         Prerequisites: Array.Empty<int>(),
         Tags: new[] { "cpp", "tutorial", "welcome" },
         EstimatedMinutes: 4,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 1);
+        LessonNumber: 1);
 
     /// <summary>
     /// Panels are shown in list order. The final "Next" panel points to the playground tour, 70001,
@@ -33,20 +33,20 @@ public sealed class Lesson70000_WhatIsCpp : CppLessonStrategyBase
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) =>
     [
         new TutorialPanel(
-            Title: "C, plus tools for bigger programs",
-            Explanation: "**C++** started as a way to keep C's speed and hardware control while adding better tools for organizing big programs. Those tools include classes, templates, lambdas, ranges, concepts, and a large standard library. You will not learn all of that at once. This track starts small, then adds each idea when you have a reason to use it."
+            Heading: "C, plus tools for bigger programs",
+            Body: "**C++** started as a way to keep C's speed and hardware control while adding better tools for organizing big programs. Those tools include classes, templates, lambdas, ranges, concepts, and a large standard library. You will not learn all of that at once. This track starts small, then adds each idea when you have a reason to use it."
         ),
         new TutorialPanel(
-            Title: "Why we teach C alongside it",
-            Explanation: "C++ inherited a lot from C, but modern C++ often chooses safer shapes. The C track shows raw pointers, manual memory, and `printf`; the C++ track shows `std::string`, `std::vector`, references, and RAII. When the lessons cross-link, compare the two routes like maps of the same terrain: what stayed, what changed, and why."
+            Heading: "Why we teach C alongside it",
+            Body: "C++ inherited a lot from C, but modern C++ often chooses safer shapes. The C track shows raw pointers, manual memory, and `printf`; the C++ track shows `std::string`, `std::vector`, references, and RAII. When the lessons cross-link, compare the two routes like maps of the same terrain: what stayed, what changed, and why."
         ),
         new TutorialPanel(
-            Title: "Standards: language versions",
-            Explanation: "A **standard** is a published version of the language, like C++17, C++20, or C++23. Most lessons use **C++17** because it is common in real projects. Later lessons lock to newer standards when the feature you are learning only exists there."
+            Heading: "Standards: language versions",
+            Body: "A **standard** is a published version of the language, like C++17, C++20, or C++23. Most lessons use **C++17** because it is common in real projects. Later lessons lock to newer standards when the feature you are learning only exists there."
         ),
         new TutorialPanel(
-            Title: "Next",
-            Explanation: "Click **Continue** for the playground tour."
+            Heading: "Next",
+            Body: "Click **Continue** for the playground tour."
         )
     ];
 }

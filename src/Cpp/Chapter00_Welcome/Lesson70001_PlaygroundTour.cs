@@ -13,14 +13,14 @@ public sealed class Lesson70001_PlaygroundTour : CppLessonStrategyBase
         Title: "Tour of the playground",
         Description: "Take a quick playground tour so you know where to write code, run it, and read feedback confidently.",
         Category: LessonCategory.CppWelcome,
-        Order: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 70000 },
         Tags: new[] { "cpp", "tutorial", "welcome" },
         EstimatedMinutes: 4,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 2);
+        LessonNumber: 2);
 
     /// <summary>
     /// The panel order matches the tour flow. The closing "Next" text must keep naming the scaffold
@@ -29,24 +29,24 @@ public sealed class Lesson70001_PlaygroundTour : CppLessonStrategyBase
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) =>
     [
         new TutorialPanel(
-            Title: "The editor",
-            Explanation: "You write C++ in the Monaco editor, the same editor engine used by VS Code. Useful shortcuts: `Ctrl+S` saves, `Ctrl+Enter` runs, and `Ctrl+/` toggles a comment on the selected line."
+            Heading: "The editor",
+            Body: "You write C++ in the Monaco editor, the same editor engine used by VS Code. Useful shortcuts: `Ctrl+S` saves, `Ctrl+Enter` runs, and `Ctrl+/` toggles a comment on the selected line."
         ),
         new TutorialPanel(
-            Title: "The run button",
-            Explanation: "Press **Run** to compile and execute your program. `stdout` is normal printed output; `stderr` is where compiler or runtime errors usually appear. Both show in the output panel."
+            Heading: "The run button",
+            Body: "Press **Run** to compile and execute your program. `stdout` is normal printed output; `stderr` is where compiler or runtime errors usually appear. Both show in the output panel."
         ),
         new TutorialPanel(
-            Title: "The standard picker",
-            Explanation: "The dropdown chooses which C++ standard the compiler should accept. Most lessons start on C++17. Historical-evolution lessons lock the picker so you can feel exactly what changed between versions."
+            Heading: "The standard picker",
+            Body: "The dropdown chooses which C++ standard the compiler should accept. Most lessons start on C++17. Historical-evolution lessons lock the picker so you can feel exactly what changed between versions."
         ),
         new TutorialPanel(
-            Title: "In-browser vs server",
-            Explanation: "**In-browser compile** runs Clang through WebAssembly on your machine. That means the same compiler feedback without a server round-trip. Toggle it off when you want the hosted path."
+            Heading: "In-browser vs server",
+            Body: "**In-browser compile** runs Clang through WebAssembly on your machine. That means the same compiler feedback without a server round-trip. Toggle it off when you want the hosted path."
         ),
         new TutorialPanel(
-            Title: "Next",
-            Explanation: "Click **Continue** for the scaffold tour."
+            Heading: "Next",
+            Body: "Click **Continue** for the scaffold tour."
         )
     ];
 }

@@ -13,14 +13,14 @@ public sealed class Lesson70002_StarterScaffold : CppLessonStrategyBase
         Title: "The starter scaffold",
         Description: "Understand the starter file so each new challenge feels familiar instead of overwhelming.",
         Category: LessonCategory.CppWelcome,
-        Order: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 70001 },
         Tags: new[] { "cpp", "tutorial", "welcome", "scaffold" },
         EstimatedMinutes: 4,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 3);
+        LessonNumber: 3);
 
     /// <summary>
     /// The first panel embeds MinimalCppScaffold as its Code, so any change to that constant
@@ -29,17 +29,17 @@ public sealed class Lesson70002_StarterScaffold : CppLessonStrategyBase
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) =>
     [
         new TutorialPanel(
-            Title: "What you start with",
-            Explanation: "Every C++ Challenge opens with a small scaffold so you can focus on the new idea. It includes `<iostream>` for `std::cout`, declares `int main()` as the entry point, and leaves a marker where your code goes.",
+            Heading: "What you start with",
+            Body: "Every C++ Challenge opens with a small scaffold so you can focus on the new idea. It includes `<iostream>` for `std::cout`, declares `int main()` as the entry point, and leaves a marker where your code goes.",
             Code: MinimalCppScaffold
         ),
         new TutorialPanel(
-            Title: "Why std:: stays visible",
-            Explanation: "We do not use `using namespace std;` in the scaffold. Keeping the `std::` prefix visible shows which names come from the standard library and which names you created. Many production codebases follow the same rule."
+            Heading: "Why std:: stays visible",
+            Body: "We do not use `using namespace std;` in the scaffold. Keeping the `std::` prefix visible shows which names come from the standard library and which names you created. Many production codebases follow the same rule."
         ),
         new TutorialPanel(
-            Title: "Next",
-            Explanation: "Click **Continue** for grading semantics."
+            Heading: "Next",
+            Body: "Click **Continue** for grading semantics."
         )
     ];
 
@@ -48,7 +48,7 @@ public sealed class Lesson70002_StarterScaffold : CppLessonStrategyBase
     /// not list them again.
     /// </summary>
     protected override ClangLessonIntroduced TutorialIntroduced => ClangLessonIntroduced.Of(
-        preprocessorDirectives: new[] { "iostream" },
+        headers: new[] { "iostream" },
         keywords: new[] { "int", "return" }
     );
 }

@@ -12,14 +12,14 @@ public sealed class Lesson70003_HowGradingWorks : CppLessonStrategyBase
         Title: "How grading works",
         Description: "Learn what Submit does and how to use PASS/FAIL/ERROR messages to improve your code faster.",
         Category: LessonCategory.CppWelcome,
-        Order: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 70002 },
         Tags: new[] { "cpp", "tutorial", "welcome", "grading" },
         EstimatedMinutes: 4,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 4);
+        LessonNumber: 4);
 
     /// <summary>
     /// The described flow is compile with the chosen standard, run, then assert. The StdoutEquals
@@ -28,16 +28,16 @@ public sealed class Lesson70003_HowGradingWorks : CppLessonStrategyBase
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) =>
     [
         new TutorialPanel(
-            Title: "Submit, compile, run, assert",
-            Explanation: "When you press **Submit**, the runner sends your source to Clang using the lesson's selected standard, links it with libc++, and runs the program while capturing its output. Then an assertion engine compares what your program did with what the lesson asked for."
+            Heading: "Submit, compile, run, assert",
+            Body: "When you press **Submit**, the runner sends your source to Clang using the lesson's selected standard, links it with libc++, and runs the program while capturing its output. Then an assertion engine compares what your program did with what the lesson asked for."
         ),
         new TutorialPanel(
-            Title: "PASS, FAIL, ERROR",
-            Explanation: "**PASS** means one check matched. **FAIL** means the program ran, but the result was not what the lesson expected. **ERROR** means the compiler or program stopped before the check could finish. Read the row first; if it points to source, click it to jump there."
+            Heading: "PASS, FAIL, ERROR",
+            Body: "**PASS** means one check matched. **FAIL** means the program ran, but the result was not what the lesson expected. **ERROR** means the compiler or program stopped before the check could finish. Read the row first; if it points to source, click it to jump there."
         ),
         new TutorialPanel(
-            Title: "Ready",
-            Explanation: "Click **Continue** for Chapter 1."
+            Heading: "Ready",
+            Body: "Click **Continue** for Chapter 1."
         )
     ];
 }

@@ -28,7 +28,7 @@ public sealed class Lesson70004_WhatIsOutput : CppLessonStrategyBase
             Body: "The code below is the kind of one-liner that produces output. Don't worry about what every piece means yet — " +
                   "the next few tutorials will explain `\"...\"`, `\\n`, and the `std::cout << ...` pattern one at a time. For now: " +
                   "when this program runs, the word **Hello!** appears in the output panel.",
-            CodeSample:
+            Code:
 """
 #include <iostream>
 
@@ -47,16 +47,16 @@ int main() {
     public override LessonMetadata Metadata { get; } = new(
         Id: 70004,
         Title: "What is output?",
-        Summary: "Learn where printed text appears so you can connect your code to what users actually see.",
+        Description: "Learn where printed text appears so you can connect your code to what users actually see.",
         Category: LessonCategory.CppFoundations,
         Difficulty: 1,
         Prerequisites: [70003],
         Tags: ["cpp", "tutorial", "foundations", "output"],
         EstimatedMinutes: 3,
-        External: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.ClangCpp,
-        ScaffoldLineCount: 5,
+        LessonNumber: 5,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -8,7 +8,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Cpp.Chapter00b_Foundations;
 /// learner exactly as typed. The Body text uses ordinary C# strings, so every quote shown to the
 /// learner is written there as \". The closing panel's Next text names escape sequences as the next
 /// topic. If lessons are reordered, that sentence has to change together with the Prerequisites
-/// chain. Its last panel passes CodeSample, CodeSplit and Sentences explicitly as null, while the
+/// chain. Its last panel passes Code, CodeLanguage and RunnableTemplate explicitly as null, while the
 /// other panels leave those arguments out.
 /// </summary>
 public sealed class Lesson70005_WhatIsAString : CppLessonStrategyBase
@@ -29,7 +29,7 @@ public sealed class Lesson70005_WhatIsAString : CppLessonStrategyBase
                   "quotes**: `\"a\"`, `\"hello\"`, `\"7\"`. `'a'` and `\"a\"` look almost identical but C++ treats them as different " +
                   "things — one character vs. a one-character string. Most lessons in Chapter 1 use strings; characters come back in " +
                   "Chapter 2 when we look at types more carefully.",
-            CodeSample:
+            Code:
 """
 // These are strings (double quotes):
 "Hello, world!"
@@ -49,23 +49,23 @@ public sealed class Lesson70005_WhatIsAString : CppLessonStrategyBase
         new TutorialPanel(
             Heading: "Next",
             Body: "Click **Continue** to learn about **escape sequences** — the special syntax for newlines, tabs, and quotes inside strings.",
-            CodeSample: null, CodeSplit: null, Sentences: null)
+            Code: null, CodeLanguage: null, RunnableTemplate: null)
     };
 
     /// <inheritdoc />
     public override LessonMetadata Metadata { get; } = new(
         Id: 70005,
         Title: "What is a string?",
-        Summary: "Understand strings as program text data, so you can print messages exactly how you mean to.",
+        Description: "Understand strings as program text data, so you can print messages exactly how you mean to.",
         Category: LessonCategory.CppFoundations,
         Difficulty: 1,
         Prerequisites: [70004],
         Tags: ["cpp", "tutorial", "foundations", "strings"],
         EstimatedMinutes: 3,
-        External: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.ClangCpp,
-        ScaffoldLineCount: 6,
+        LessonNumber: 6,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -28,7 +28,7 @@ public sealed class Lesson70006_EscapeSequences : CppLessonStrategyBase
             Body: "Each escape sequence is **two characters in your source code** but represents **one character in the output**. " +
                   "`\\n` is two characters in the source (`\\` and `n`) but produces one newline byte in the output. " +
                   "These are the four every Chapter 1 lesson uses:",
-            CodeSample:
+            Code:
 """
 \n    // newline — moves the cursor to the start of the next line
 \t    // tab — jumps the cursor to the next tab stop
@@ -39,7 +39,7 @@ public sealed class Lesson70006_EscapeSequences : CppLessonStrategyBase
         new TutorialPanel(
             Heading: "Worked example",
             Body: "The string below contains all four escape sequences. Reading left to right: the word `Hello`, then a newline (line break), then a tab, then the word `world`, then a literal backslash, then a literal double quote, then a period. Two characters in source for each escape; one character in the printed output for each.",
-            CodeSample:
+            Code:
 """
 // Source code:
 "Hello\n\tworld\\\"."
@@ -58,16 +58,16 @@ public sealed class Lesson70006_EscapeSequences : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70006,
         Title: "Escape sequences",
-        Summary: "Use escape sequences to include special characters like new lines and quotes inside strings.",
+        Description: "Use escape sequences to include special characters like new lines and quotes inside strings.",
         Category: LessonCategory.CppFoundations,
         Difficulty: 1,
         Prerequisites: [70005],
         Tags: ["cpp", "tutorial", "foundations", "escape-sequences"],
         EstimatedMinutes: 3,
-        External: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.ClangCpp,
-        ScaffoldLineCount: 7,
+        LessonNumber: 7,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -25,7 +25,7 @@ public sealed class Lesson70007_StreamsAndInsertion : CppLessonStrategyBase
         new TutorialPanel(
             Heading: "Anatomy",
             Body: "A complete print statement has three pieces: the **stream** on the left, the **operator** in the middle, and the **value** on the right. The whole thing is a statement, so it ends with a `;` like everything else in C++. You'll see the same pattern over and over again throughout Chapter 1.",
-            CodeSample:
+            Code:
 """
 std::cout << "Hello, world!\n";
 // Reading left to right:
@@ -40,7 +40,7 @@ std::cout << "Hello, world!\n";
             Body: "`<<` chains left-to-right. Every `<<` sends its right operand into the stream on its left, and the result is " +
                   "*the same stream* — so you can immediately send another value into it. That's how you mix multiple pieces of output " +
                   "in a single statement without needing a format string.",
-            CodeSample:
+            Code:
 """
 std::cout << "The answer is " << 42 << "\n";
 // Sends three pieces, in order:
@@ -58,16 +58,16 @@ std::cout << "The answer is " << 42 << "\n";
     public override LessonMetadata Metadata { get; } = new(
         Id: 70007,
         Title: "Streams and <<",
-        Summary: "See how C++ output works with `std::cout` and `<<`, the core pattern you will use constantly.",
+        Description: "See how C++ output works with `std::cout` and `<<`, the core pattern you will use constantly.",
         Category: LessonCategory.CppFoundations,
         Difficulty: 1,
         Prerequisites: [70006],
         Tags: ["cpp", "tutorial", "foundations", "streams"],
         EstimatedMinutes: 3,
-        External: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.ClangCpp,
-        ScaffoldLineCount: 8,
+        LessonNumber: 8,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -22,7 +22,7 @@ public sealed class Lesson70008_StatementsAndSemicolons : CppLessonStrategyBase
                   "*'return 0'*, *'add one to this counter'*. Every statement ends with a **semicolon** `;`. The semicolon tells the " +
                   "compiler: *'I'm done with that instruction; the next thing is a new one.'* Without it, the compiler runs your two " +
                   "statements together and produces a confusing error message.",
-            CodeSample:
+            Code:
 """
 // Three statements; three semicolons.
 std::cout << "first\n";
@@ -36,7 +36,7 @@ return 0;
                   "because Clang reads from top to bottom and only realises the previous statement was incomplete when it bumps into the " +
                   "next one. Habit to build: when you see *'expected ;'* or *'expected expression'* on line N, **always check line N-1 " +
                   "first**.",
-            CodeSample:
+            Code:
 """
 // This won't compile:
 std::cout << "first\n"        // <-- forgot the ;
@@ -62,16 +62,16 @@ std::cout << "second\n";
     public override LessonMetadata Metadata { get; } = new(
         Id: 70008,
         Title: "Statements and the semicolon",
-        Summary: "Build clean syntax habits with statements and semicolons to avoid common beginner compile errors.",
+        Description: "Build clean syntax habits with statements and semicolons to avoid common beginner compile errors.",
         Category: LessonCategory.CppFoundations,
         Difficulty: 1,
         Prerequisites: [70007],
         Tags: ["cpp", "tutorial", "foundations", "syntax"],
         EstimatedMinutes: 3,
-        External: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.ClangCpp,
-        ScaffoldLineCount: 9,
+        LessonNumber: 9,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

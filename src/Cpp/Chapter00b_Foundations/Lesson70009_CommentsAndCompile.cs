@@ -13,7 +13,7 @@ public sealed class Lesson70009_CommentsAndCompile : CppLessonStrategyBase
                   "code next month) — explanations of why the code is doing what it's doing. C++ has two flavours: the `//` line " +
                   "comment runs from where it appears to the end of the line; the `/* ... */` block comment can span multiple lines " +
                   "and ends only at the closing `*/`.",
-            CodeSample:
+            Code:
 """
 // A line comment — everything after the // is ignored until end of line.
 std::cout << "hi\n";  // you can put one at the end of a real statement too
@@ -52,16 +52,16 @@ std::cout << "hi\n";  // you can put one at the end of a real statement too
     public override LessonMetadata Metadata { get; } = new(
         Id: 70009,
         Title: "Comments and what \"compile\" means",
-        Summary: "Learn how comments help humans and how compilation turns your C++ text into runnable machine instructions.",
+        Description: "Learn how comments help humans and how compilation turns your C++ text into runnable machine instructions.",
         Category: LessonCategory.CppFoundations,
         Difficulty: 1,
         Prerequisites: [70008],
         Tags: ["cpp", "tutorial", "foundations", "compilation"],
         EstimatedMinutes: 3,
-        External: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.ClangCpp,
-        ScaffoldLineCount: 10,
+        LessonNumber: 10,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -16,14 +16,14 @@ public sealed class Lesson70100_HelloWorld : CppLessonStrategyBase
         Title: "Hello, world",
         Description: "Make your first C++ program talk back so you can see exactly how `std::cout` sends text to the screen.",
         Category: LessonCategory.CppOutput,
-        Order: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 70003 },
         Tags: new[] { "cpp", "cout", "hello" },
         EstimatedMinutes: 3,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 11);
+        LessonNumber: 11);
 
     /// <summary>
     /// The hover instruction expects std::cout, &lt;&lt; and &lt;iostream&gt; to appear as
@@ -54,16 +54,16 @@ public sealed class Lesson70100_HelloWorld : CppLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            pickedStandard: "c++17",
+            std: "c++17",
             assertion: ClangLessonStrategyBase.StdoutEquals("Hello, world!\n"),
-            scaffold: @"#include <iostream>
+            starter: @"#include <iostream>
 
 int main() {
     // Send one greeting line to stdout using std::cout
     return 0;
 }
 ",
-            introduced: ClangLessonIntroduced.Of(headersIncluded: new[] { "std::cout" }, operators: new[] { "<<" }),
+            introduced: ClangLessonIntroduced.Of(librarySymbols: new[] { "std::cout" }, operators: new[] { "<<" }),
             references: new[]
             {
                 new ClangLessonReference(70002, "The scaffold"),

@@ -16,14 +16,14 @@ public sealed class Lesson70101_PrintInteger : CppLessonStrategyBase
         Title: "Print an integer",
         Description: "Practice mixing words and numbers in one output line so your programs can explain values clearly.",
         Category: LessonCategory.CppOutput,
-        Order: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 70100 },
         Tags: new[] { "cpp", "cout", "integers" },
         EstimatedMinutes: 4,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 12);
+        LessonNumber: 12);
 
     /// <summary>
     /// The output checker cannot distinguish a streamed 42 from digits written inside the string.
@@ -47,9 +47,9 @@ public sealed class Lesson70101_PrintInteger : CppLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            pickedStandard: "c++17",
+            std: "c++17",
             assertion: ClangLessonStrategyBase.StdoutEquals("The answer is 42\n"),
-            scaffold: @"#include <iostream>
+            starter: @"#include <iostream>
 
 int main() {
     // Print text, then stream the number value in the same line

@@ -15,14 +15,14 @@ public sealed class Lesson70102_AddTwoNumbers : CppLessonStrategyBase
         Title: "Add two numbers",
         Description: "Show that C++ can evaluate math right inside an output statement, not just print fixed text.",
         Category: LessonCategory.CppOutput,
-        Order: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 70101 },
         Tags: new[] { "cpp", "cout", "arithmetic" },
         EstimatedMinutes: 4,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 13);
+        LessonNumber: 13);
 
     /// <summary>
     /// The expected line "3 + 4 = 7\n" is derived from evaluating 3 + 4.
@@ -46,9 +46,9 @@ public sealed class Lesson70102_AddTwoNumbers : CppLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            pickedStandard: "c++17",
+            std: "c++17",
             assertion: ClangLessonStrategyBase.StdoutEquals("3 + 4 = 7\n"),
-            scaffold: @"#include <iostream>
+            starter: @"#include <iostream>
 
 int main() {
     // Compute the sum in code, then stream the result

@@ -16,14 +16,14 @@ public sealed class Lesson70200_FirstLocal : CppLessonStrategyBase
         Title: "Your first local variable",
         Description: "Start using named variables so your code can remember values and reuse them clearly.",
         Category: LessonCategory.CppOperators,
-        Order: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 70102 },
         Tags: new[] { "cpp", "variables", "int" },
         EstimatedMinutes: 4,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 14);
+        LessonNumber: 14);
 
     /// <summary>
     /// The instructions ask for the 42 to come from the variable. The shown assertion only compares
@@ -49,9 +49,9 @@ public sealed class Lesson70200_FirstLocal : CppLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            pickedStandard: "c++17",
+            std: "c++17",
             assertion: ClangLessonStrategyBase.StdoutEquals("answer = 42\n"),
-            scaffold: @"#include <iostream>
+            starter: @"#include <iostream>
 
 int main() {
     // Create a named int variable, then print it

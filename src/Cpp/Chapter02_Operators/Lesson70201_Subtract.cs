@@ -16,14 +16,14 @@ public sealed class Lesson70201_Subtract : CppLessonStrategyBase
         Title: "Subtract two locals",
         Description: "Use subtraction with variables to model a real mini story (starting amount minus used amount).",
         Category: LessonCategory.CppOperators,
-        Order: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 70200 },
         Tags: new[] { "cpp", "variables", "arithmetic" },
         EstimatedMinutes: 4,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 15);
+        LessonNumber: 15);
 
     /// <summary>
     /// If apples or eaten change here, the literal 7 in the StdoutEquals string must change with
@@ -47,9 +47,9 @@ public sealed class Lesson70201_Subtract : CppLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            pickedStandard: "c++17",
+            std: "c++17",
             assertion: ClangLessonStrategyBase.StdoutEquals("apples left: 7\n"),
-            scaffold: @"#include <iostream>
+            starter: @"#include <iostream>
 
 int main() {
     // Subtract one variable from another, then print the result

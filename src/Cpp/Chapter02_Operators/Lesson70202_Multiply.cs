@@ -12,14 +12,14 @@ public sealed class Lesson70202_Multiply : CppLessonStrategyBase
         Title: "Area of a rectangle",
         Description: "Use multiplication to combine two values into one result your program can report.",
         Category: LessonCategory.CppOperators,
-        Order: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 70201 },
         Tags: new[] { "cpp", "variables", "arithmetic", "multiplication" },
         EstimatedMinutes: 4,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 16);
+        LessonNumber: 16);
 
     /// <summary>
     /// If the values 4 and 6 change, the literal 24 in the assertion below must be recomputed.
@@ -42,9 +42,9 @@ public sealed class Lesson70202_Multiply : CppLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            pickedStandard: "c++17",
+            std: "c++17",
             assertion: ClangLessonStrategyBase.StdoutEquals("area = 24\n"),
-            scaffold: @"#include <iostream>
+            starter: @"#include <iostream>
 
 int main() {
     // Multiply width and height, then print the area

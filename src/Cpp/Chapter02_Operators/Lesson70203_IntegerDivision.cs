@@ -17,14 +17,14 @@ public sealed class Lesson70203_IntegerDivision : CppLessonStrategyBase
         Title: "Integer division truncates",
         Description: "Discover an important rule: dividing integers in C++ drops the fractional part.",
         Category: LessonCategory.CppOperators,
-        Order: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 70202 },
         Tags: new[] { "cpp", "variables", "arithmetic", "division", "truncation" },
         EstimatedMinutes: 5,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 17);
+        LessonNumber: 17);
 
     /// <summary>
     /// The 3 in the assertion depends on both operands being int. Making either one a double would
@@ -49,9 +49,9 @@ public sealed class Lesson70203_IntegerDivision : CppLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            pickedStandard: "c++17",
+            std: "c++17",
             assertion: ClangLessonStrategyBase.StdoutEquals("each group gets 3\n"),
-            scaffold: @"#include <iostream>
+            starter: @"#include <iostream>
 
 int main() {
     // Divide two ints, then print the truncated result

@@ -15,16 +15,16 @@ public sealed class Lesson70300_FirstConditional : CppLessonStrategyBase
         Title: "Your first conditional",
         Description: "Use your first decision check so code runs only when a condition is true.",
         Category: LessonCategory.CppControlFlow,
-        Ordinal: 2,
-        PrerequisiteIds: [70203],
+        Difficulty: 2,
+        Prerequisites: [70203],
         Tags: ["cpp", "control-flow", "if", "equality"],
         EstimatedMinutes: 5,
-        ExpectedOutput: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        StarterScaffoldSeed: 18,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 18,
         Shape: LessonShape.ClassMembers,
-        OpeningPreprocessor: LessonPreprocessor.None);
+        Preprocessor: LessonPreprocessor.None);
 
     /// <summary>
     /// n is fixed at 0, so the condition is always true and the expected output is always "zero\n".
@@ -61,7 +61,7 @@ public sealed class Lesson70300_FirstConditional : CppLessonStrategyBase
             }
             """,
         introduced: ClangLessonIntroduced.Of(keywords: ["if"], operators: ["=="]),
-        priorCppReferences:
+        references:
         [
             new ClangLessonReference(70200, "Storing values in named locals"),
             new ClangLessonReference(80300, "The C sibling: first conditional"),

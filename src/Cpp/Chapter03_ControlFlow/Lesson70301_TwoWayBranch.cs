@@ -15,16 +15,16 @@ public sealed class Lesson70301_TwoWayBranch : CppLessonStrategyBase
         Title: "If / else: two-way branch",
         Description: "Choose between two branches so exactly one message is printed.",
         Category: LessonCategory.CppControlFlow,
-        Ordinal: 2,
-        PrerequisiteIds: [70300],
+        Difficulty: 2,
+        Prerequisites: [70300],
         Tags: ["cpp", "control-flow", "if-else", "less-than"],
         EstimatedMinutes: 5,
-        ExpectedOutput: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        StarterScaffoldSeed: 19,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 19,
         Shape: LessonShape.ClassMembers,
-        OpeningPreprocessor: LessonPreprocessor.None);
+        Preprocessor: LessonPreprocessor.None);
 
     /// <summary>
     /// With a = 3 and b = 5, a &lt; b is true, so "b wins" is the line that passes.
@@ -61,7 +61,7 @@ public sealed class Lesson70301_TwoWayBranch : CppLessonStrategyBase
             }
             """,
         introduced: ClangLessonIntroduced.Of(keywords: ["else"], operators: ["<"]),
-        priorCppReferences:
+        references:
         [
             new ClangLessonReference(70300, "The `if` keyword"),
             new ClangLessonReference(80301, "The C sibling: if/else two-way branch"),

@@ -15,16 +15,16 @@ public sealed class Lesson70302_WhileCountToN : CppLessonStrategyBase
         Title: "While: count to N",
         Description: "Repeat a task with `while` so your code can count step by step.",
         Category: LessonCategory.CppControlFlow,
-        Ordinal: 2,
-        PrerequisiteIds: [70301],
+        Difficulty: 2,
+        Prerequisites: [70301],
         Tags: ["cpp", "control-flow", "while", "loops"],
         EstimatedMinutes: 6,
-        ExpectedOutput: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        StarterScaffoldSeed: 20,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 20,
         Shape: LessonShape.ClassMembers,
-        OpeningPreprocessor: LessonPreprocessor.None);
+        Preprocessor: LessonPreprocessor.None);
 
     /// <summary>
     /// "Until i reaches 5" means the loop stops at 5, so 5 itself is never printed. That gives
@@ -61,7 +61,7 @@ public sealed class Lesson70302_WhileCountToN : CppLessonStrategyBase
             }
             """,
         introduced: ClangLessonIntroduced.Of(keywords: ["while"], operators: ["++"]),
-        priorCppReferences:
+        references:
         [
             new ClangLessonReference(70301, "The `<` comparison operator"),
             new ClangLessonReference(80302, "The C sibling: while-loop count to N"),

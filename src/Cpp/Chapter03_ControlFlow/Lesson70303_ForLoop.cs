@@ -15,16 +15,16 @@ public sealed class Lesson70303_ForLoop : CppLessonStrategyBase
         Title: "For: the same loop, restated",
         Description: "Use a classic `for` loop to count with setup, condition, and update in one place.",
         Category: LessonCategory.CppControlFlow,
-        Ordinal: 2,
-        PrerequisiteIds: [70302],
+        Difficulty: 2,
+        Prerequisites: [70302],
         Tags: ["cpp", "control-flow", "for", "loops"],
         EstimatedMinutes: 5,
-        ExpectedOutput: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        StarterScaffoldSeed: 21,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 21,
         Shape: LessonShape.ClassMembers,
-        OpeningPreprocessor: LessonPreprocessor.None);
+        Preprocessor: LessonPreprocessor.None);
 
     /// <summary>
     /// Because the condition uses &lt;=, i = 5 is included, giving five lines from 1 to 5. With
@@ -62,7 +62,7 @@ public sealed class Lesson70303_ForLoop : CppLessonStrategyBase
             }
             """,
         introduced: ClangLessonIntroduced.Of(keywords: ["for"], operators: ["<="]),
-        priorCppReferences:
+        references:
         [
             new ClangLessonReference(70302, "The same loop spelled as `while`"),
             new ClangLessonReference(80303, "The C sibling: for-loop equivalent"),

@@ -15,16 +15,16 @@ public sealed class Lesson70304_DoWhile : CppLessonStrategyBase
         Title: "Do / while: always run once",
         Description: "Learn the loop type that always runs at least once before checking the condition.",
         Category: LessonCategory.CppControlFlow,
-        Ordinal: 2,
-        PrerequisiteIds: [70303],
+        Difficulty: 2,
+        Prerequisites: [70303],
         Tags: ["cpp", "control-flow", "do-while", "loops"],
         EstimatedMinutes: 5,
-        ExpectedOutput: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        StarterScaffoldSeed: 22,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 22,
         Shape: LessonShape.ClassMembers,
-        OpeningPreprocessor: LessonPreprocessor.None);
+        Preprocessor: LessonPreprocessor.None);
 
     /// <summary>
     /// Starting at n = 3, the loop prints and then decrements, and stops once n &gt; 0 is false.
@@ -61,7 +61,7 @@ public sealed class Lesson70304_DoWhile : CppLessonStrategyBase
             }
             """,
         introduced: ClangLessonIntroduced.Of(keywords: ["do"], operators: ["--", ">"]),
-        priorCppReferences:
+        references:
         [
             new ClangLessonReference(70302, "The `while` keyword and `++`"),
             new ClangLessonReference(80304, "The C sibling: do/while loop"),

@@ -17,14 +17,14 @@ public sealed class Lesson70305_SwitchOnInt : CppLessonStrategyBase
         Title: "Switch on an integer",
         Description: "Route one value through multiple labeled options with a safe fallback branch.",
         Category: LessonCategory.CppControlFlow,
-        Order: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 70304 },
         Tags: new[] { "cpp", "control-flow", "switch", "case", "break", "default" },
         EstimatedMinutes: 8,
-        Stability: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        SessionCounter: 23);
+        LessonNumber: 23);
 
     /// <summary>
     /// The weekday value 2 and the four arm texts here must match the StdoutEquals string in
@@ -57,9 +57,9 @@ public sealed class Lesson70305_SwitchOnInt : CppLessonStrategyBase
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) =>
         PlanFor(
-            pickedStandard: "c++17",
+            std: "c++17",
             assertion: ClangLessonStrategyBase.StdoutEquals("Tuesday\n"),
-            scaffold: @"#include <iostream>
+            starter: @"#include <iostream>
 
 int main() {
     // Select one message with switch/case/default

@@ -11,16 +11,16 @@ public sealed class Lesson70400_YourFirstFunction : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70400,
         Title: "Your first function",
-        Summary: "Break your code into reusable pieces by creating your first named function.",
+        Description: "Break your code into reusable pieces by creating your first named function.",
         Category: LessonCategory.CppFunctions,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 70305 },
         Tags: new[] { "cpp", "functions", "void" },
         EstimatedMinutes: 6,
-        RequiredHeaders: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        FileNumber: 24,
+        LessonNumber: 24,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -47,9 +47,9 @@ public sealed class Lesson70400_YourFirstFunction : CppLessonStrategyBase
     /// out the newline fails.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c++17",
-        graderSpec: StdoutEquals("Hello, function!\n"),
-        template: @"#include <iostream>
+        std: "c++17",
+        assertion: StdoutEquals("Hello, function!\n"),
+        starter: @"#include <iostream>
 
 // Define a function that prints one greeting
 
@@ -59,7 +59,7 @@ int main() {
 }
 ",
         introduced: ClangLessonIntroduced.Empty,
-        apiPassOver: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70305, "Switch and the rest of structured control flow"),

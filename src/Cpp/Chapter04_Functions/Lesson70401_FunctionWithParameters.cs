@@ -17,16 +17,16 @@ public sealed class Lesson70401_FunctionWithParameters : CppLessonStrategyBase
         Title: "Parameters and default arguments",
         Description: "Send data into a function, then use a default value when a caller leaves an argument out.",
         Category: LessonCategory.CppFunctions,
-        Ordinal: 2,
-        PrerequisiteIds: [70400],
+        Difficulty: 2,
+        Prerequisites: [70400],
         Tags: ["cpp", "functions", "parameters", "default-arguments"],
         EstimatedMinutes: 7,
-        ExpectedOutput: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        StarterScaffoldSeed: 25,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 25,
         Shape: LessonShape.ClassMembers,
-        OpeningPreprocessor: LessonPreprocessor.None);
+        Preprocessor: LessonPreprocessor.None);
 
     /// <summary>
     /// The rng is not used, so the instructions are the same every time. The text must stay in step
@@ -69,7 +69,7 @@ public sealed class Lesson70401_FunctionWithParameters : CppLessonStrategyBase
             }
             """,
             ClangLessonIntroduced.Empty,
-        priorCppReferences:
+        references:
         [
             new ClangLessonReference(70400, "The shape of a function definition"),
             new ClangLessonReference(80401, "The C sibling: parameters (C does not support default arguments)"),

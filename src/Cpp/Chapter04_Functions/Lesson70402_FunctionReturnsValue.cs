@@ -17,16 +17,16 @@ public sealed class Lesson70402_FunctionReturnsValue : CppLessonStrategyBase
         Title: "Returning a value, and overloading",
         Description: "Learn overloading: two functions can share one name when their parameter lists differ.",
         Category: LessonCategory.CppFunctions,
-        Ordinal: 3,
-        PrerequisiteIds: [70401],
+        Difficulty: 3,
+        Prerequisites: [70401],
         Tags: ["cpp", "functions", "return", "overloading"],
         EstimatedMinutes: 8,
-        ExpectedOutput: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        StarterScaffoldSeed: 26,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 26,
         Shape: LessonShape.ClassMembers,
-        OpeningPreprocessor: LessonPreprocessor.None);
+        Preprocessor: LessonPreprocessor.None);
 
     /// <summary>
     /// The two lines the learner is asked to print, "sum(5) = 5" and "sum(3, 4) = 7", must match
@@ -69,7 +69,7 @@ public sealed class Lesson70402_FunctionReturnsValue : CppLessonStrategyBase
             }
             """,
             ClangLessonIntroduced.Empty,
-        priorCppReferences:
+        references:
         [
             new ClangLessonReference(70401, "Parameters and default arguments"),
             new ClangLessonReference(80402, "The C sibling: returning a value (C does not support overloading)"),

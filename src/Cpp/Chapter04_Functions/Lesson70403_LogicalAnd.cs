@@ -17,16 +17,16 @@ public sealed class Lesson70403_LogicalAnd : CppLessonStrategyBase
         Title: "Guard clauses with &&",
         Description: "Combine two checks into one true/false decision using logical AND.",
         Category: LessonCategory.CppFunctions,
-        Ordinal: 2,
-        PrerequisiteIds: [70402],
+        Difficulty: 2,
+        Prerequisites: [70402],
         Tags: ["cpp", "functions", "logical-and", "predicate"],
         EstimatedMinutes: 6,
-        ExpectedOutput: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        StarterScaffoldSeed: 27,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 27,
         Shape: LessonShape.ClassMembers,
-        OpeningPreprocessor: LessonPreprocessor.None);
+        Preprocessor: LessonPreprocessor.None);
 
     /// <summary>
     /// The instructions give only one outcome line. in_range(7, 1, 10) holds because 1 ≤ 7 ≤ 10, so
@@ -66,7 +66,7 @@ public sealed class Lesson70403_LogicalAnd : CppLessonStrategyBase
             }
             """,
         introduced: ClangLessonIntroduced.Of(operators: ["&&"]),
-        priorCppReferences:
+        references:
         [
             new ClangLessonReference(70402, "Returning a value and overloading"),
             new ClangLessonReference(70301, "The if/else two-way branch"),

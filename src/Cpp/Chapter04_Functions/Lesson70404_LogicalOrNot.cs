@@ -15,16 +15,16 @@ public sealed class Lesson70404_LogicalOrNot : CppLessonStrategyBase
         Title: "|| and !: extending guard clauses",
         Description: "Expand predicate logic with OR and NOT to describe more real-world conditions.",
         Category: LessonCategory.CppFunctions,
-        Ordinal: 3,
-        PrerequisiteIds: [70403],
+        Difficulty: 3,
+        Prerequisites: [70403],
         Tags: ["cpp", "functions", "logical-or", "logical-not", "predicate"],
         EstimatedMinutes: 7,
-        ExpectedOutput: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        StarterScaffoldSeed: 28,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 28,
         Shape: LessonShape.ClassMembers,
-        OpeningPreprocessor: LessonPreprocessor.None);
+        Preprocessor: LessonPreprocessor.None);
 
     /// <summary>
     /// is_extreme(50) returns 0 because 50 is neither 0 nor 100. The ! makes that result true, so
@@ -64,7 +64,7 @@ public sealed class Lesson70404_LogicalOrNot : CppLessonStrategyBase
             }
             """,
         introduced: ClangLessonIntroduced.Of(operators: ["||", "!"]),
-        priorCppReferences:
+        references:
         [
             new ClangLessonReference(70403, "The companion: &&"),
             new ClangLessonReference(80404, "The C sibling: || and !"),

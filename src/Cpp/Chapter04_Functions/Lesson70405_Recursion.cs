@@ -15,16 +15,16 @@ public sealed class Lesson70405_Recursion : CppLessonStrategyBase
         Title: "Recursion and the ternary operator",
         Description: "Build a recursive function that solves a big problem by reducing it to smaller ones.",
         Category: LessonCategory.CppFunctions,
-        Ordinal: 3,
-        PrerequisiteIds: [70404],
+        Difficulty: 3,
+        Prerequisites: [70404],
         Tags: ["cpp", "functions", "recursion", "ternary", "factorial"],
         EstimatedMinutes: 8,
-        ExpectedOutput: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        StarterScaffoldSeed: 29,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 29,
         Shape: LessonShape.ClassMembers,
-        OpeningPreprocessor: LessonPreprocessor.None);
+        Preprocessor: LessonPreprocessor.None);
 
     /// <summary>
     /// The base case n &lt;= 1 stops the recursion, so factorial(5) = 5·4·3·2·1 = 120. The "5! =
@@ -63,7 +63,7 @@ public sealed class Lesson70405_Recursion : CppLessonStrategyBase
             }
             """,
         introduced: ClangLessonIntroduced.Of(operators: ["?:"]),
-        priorCppReferences:
+        references:
         [
             new ClangLessonReference(70404, "Logical || / ! — predicates that return values"),
             new ClangLessonReference(70402, "Returning a value (the recursive case is just another return)"),

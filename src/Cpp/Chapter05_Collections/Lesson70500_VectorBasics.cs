@@ -10,16 +10,16 @@ public sealed class Lesson70500_VectorBasics : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70500,
         Title: "std::vector: a growable collection",
-        Summary: "Meet C++'s go-to collection type and practice adding and reading values safely.",
+        Description: "Meet C++'s go-to collection type and practice adding and reading values safely.",
         Category: LessonCategory.CppCollections,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 70405 },
         Tags: new[] { "cpp", "vector", "collection", "push_back" },
         EstimatedMinutes: 7,
-        RequiredHeaders: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        FileNumber: 30,
+        LessonNumber: 30,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -50,9 +50,9 @@ public sealed class Lesson70500_VectorBasics : CppLessonStrategyBase
     /// push_back steps changes it.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c++17",
-        graderSpec: StdoutEquals("xs[0] = 10\nxs[1] = 20\nxs[2] = 30\n"),
-        template: @"#include <iostream>
+        std: "c++17",
+        assertion: StdoutEquals("xs[0] = 10\nxs[1] = 20\nxs[2] = 30\n"),
+        starter: @"#include <iostream>
 // Include <vector> for std::vector
 
 int main() {
@@ -61,11 +61,11 @@ int main() {
 }
 ",
         introduced: ClangLessonIntroduced.Of(
-            namedConstants: null,
-            includedHeaders: new[] { "vector" },
-            stdlibApis: new[] { "std::vector", "vector::push_back" },
-            builtInOperators: new[] { "[]" }),
-        apiPassOver: null,
+            keywords: null,
+            headers: new[] { "vector" },
+            librarySymbols: new[] { "std::vector", "vector::push_back" },
+            operators: new[] { "[]" }),
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70405, "Recursion and the ternary operator — closes Chapter 4"),

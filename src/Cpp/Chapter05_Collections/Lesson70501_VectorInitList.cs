@@ -11,16 +11,16 @@ public sealed class Lesson70501_VectorInitList : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70501,
         Title: "Initialising a vector with a brace list",
-        Summary: "Use brace initialization to create a vector with starting values in one clean line.",
+        Description: "Use brace initialization to create a vector with starting values in one clean line.",
         Category: LessonCategory.CppCollections,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 70500 },
         Tags: new[] { "cpp", "vector", "initializer-list", "brace-init" },
         EstimatedMinutes: 5,
-        RequiredHeaders: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        FileNumber: 31,
+        LessonNumber: 31,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -48,9 +48,9 @@ public sealed class Lesson70501_VectorInitList : CppLessonStrategyBase
     /// in step or update the cross-reference.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c++17",
-        graderSpec: StdoutEquals("xs[0] = 10\nxs[1] = 20\nxs[2] = 30\n"),
-        template: @"#include <iostream>
+        std: "c++17",
+        assertion: StdoutEquals("xs[0] = 10\nxs[1] = 20\nxs[2] = 30\n"),
+        starter: @"#include <iostream>
 #include <vector>
 
 int main() {
@@ -59,7 +59,7 @@ int main() {
 }
 ",
         introduced: ClangLessonIntroduced.Empty,
-        apiPassOver: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70500, "Building a vector with push_back"),

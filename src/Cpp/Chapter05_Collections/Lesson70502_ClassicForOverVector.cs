@@ -11,16 +11,16 @@ public sealed class Lesson70502_ClassicForOverVector : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70502,
         Title: "Looping over a vector with .size()",
-        Summary: "Loop through every vector element using its length so your code scales to any size.",
+        Description: "Loop through every vector element using its length so your code scales to any size.",
         Category: LessonCategory.CppCollections,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 70501 },
         Tags: new[] { "cpp", "vector", "for-loop", "size", "size_t" },
         EstimatedMinutes: 7,
-        RequiredHeaders: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        FileNumber: 32,
+        LessonNumber: 32,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -48,9 +48,9 @@ public sealed class Lesson70502_ClassicForOverVector : CppLessonStrategyBase
     /// changing it here means changing it there too.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c++17",
-        graderSpec: StdoutEquals("10\n20\n30\n40\n50\n"),
-        template: @"#include <iostream>
+        std: "c++17",
+        assertion: StdoutEquals("10\n20\n30\n40\n50\n"),
+        starter: @"#include <iostream>
 #include <vector>
 
 int main() {
@@ -59,11 +59,11 @@ int main() {
 }
 ",
         introduced: ClangLessonIntroduced.Of(
-            namedConstants: new[] { "size_t" },
-            includedHeaders: null,
-            stdlibApis: new[] { "vector::size" },
-            builtInOperators: null),
-        apiPassOver: null,
+            keywords: new[] { "size_t" },
+            headers: null,
+            librarySymbols: new[] { "vector::size" },
+            operators: null),
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70501, "Brace-init a vector"),

@@ -11,16 +11,16 @@ public sealed class Lesson70503_RangeFor : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70503,
         Title: "Range-based for: the modern shape",
-        Summary: "Try C++'s modern loop style that focuses on elements instead of indexes.",
+        Description: "Try C++'s modern loop style that focuses on elements instead of indexes.",
         Category: LessonCategory.CppCollections,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 70502 },
         Tags: new[] { "cpp", "vector", "range-for", "auto", "iteration" },
         EstimatedMinutes: 6,
-        RequiredHeaders: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        FileNumber: 33,
+        LessonNumber: 33,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -49,9 +49,9 @@ public sealed class Lesson70503_RangeFor : CppLessonStrategyBase
     /// already know.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c++17",
-        graderSpec: StdoutEquals("10\n20\n30\n40\n50\n"),
-        template: @"#include <iostream>
+        std: "c++17",
+        assertion: StdoutEquals("10\n20\n30\n40\n50\n"),
+        starter: @"#include <iostream>
 #include <vector>
 
 int main() {
@@ -60,11 +60,11 @@ int main() {
 }
 ",
         introduced: ClangLessonIntroduced.Of(
-            namedConstants: new[] { "auto" },
-            includedHeaders: null,
-            stdlibApis: null,
-            builtInOperators: new[] { ":" }),
-        apiPassOver: null,
+            keywords: new[] { "auto" },
+            headers: null,
+            librarySymbols: null,
+            operators: new[] { ":" }),
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70502, "The classic for-loop shape this replaces"),

@@ -11,16 +11,16 @@ public sealed class Lesson70504_PassToFunction : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70504,
         Title: "Passing a vector to a function",
-        Summary: "Pass a collection into a function to separate data setup from printing logic.",
+        Description: "Pass a collection into a function to separate data setup from printing logic.",
         Category: LessonCategory.CppCollections,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 70503 },
         Tags: new[] { "cpp", "vector", "functions", "pass-by-value" },
         EstimatedMinutes: 7,
-        RequiredHeaders: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        FileNumber: 34,
+        LessonNumber: 34,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -53,9 +53,9 @@ public sealed class Lesson70504_PassToFunction : CppLessonStrategyBase
     /// cannot tell by-value from by-reference passing.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c++17",
-        graderSpec: StdoutEquals("7\n8\n9\n10\n"),
-        template: @"#include <iostream>
+        std: "c++17",
+        assertion: StdoutEquals("7\n8\n9\n10\n"),
+        starter: @"#include <iostream>
 #include <vector>
 
 // Define a function that prints all vector elements
@@ -66,7 +66,7 @@ int main() {
 }
 ",
         introduced: ClangLessonIntroduced.Empty,
-        apiPassOver: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70503, "Range-based for (handy inside the function)"),

@@ -11,16 +11,16 @@ public sealed class Lesson70505_StdArray : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70505,
         Title: "std::array: fixed-size, still C++-shaped",
-        Summary: "Use a fixed-size C++ collection when you know exactly how many items you need.",
+        Description: "Use a fixed-size C++ collection when you know exactly how many items you need.",
         Category: LessonCategory.CppCollections,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 70504 },
         Tags: new[] { "cpp", "std-array", "fixed-size", "collection" },
         EstimatedMinutes: 6,
-        RequiredHeaders: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        FileNumber: 35,
+        LessonNumber: 35,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -49,9 +49,9 @@ public sealed class Lesson70505_StdArray : CppLessonStrategyBase
     /// Any loop shape is accepted, since only the three printed lines are compared.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c++17",
-        graderSpec: StdoutEquals("10\n20\n30\n"),
-        template: @"#include <iostream>
+        std: "c++17",
+        assertion: StdoutEquals("10\n20\n30\n"),
+        starter: @"#include <iostream>
 // Include <array> for std::array
 
 int main() {
@@ -60,11 +60,11 @@ int main() {
 }
 ",
         introduced: ClangLessonIntroduced.Of(
-            namedConstants: null,
-            includedHeaders: new[] { "array" },
-            stdlibApis: new[] { "std::array" },
-            builtInOperators: null),
-        apiPassOver: null,
+            keywords: null,
+            headers: new[] { "array" },
+            librarySymbols: new[] { "std::array" },
+            operators: null),
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70500, "std::vector — the growable sibling"),

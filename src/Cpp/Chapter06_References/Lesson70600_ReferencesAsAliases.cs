@@ -31,16 +31,16 @@ public sealed class Lesson70600_ReferencesAsAliases : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: LessonId.CppReferences,
         Title: "A reference is an alias",
-        ShortDescription: "Learn that a reference is a second name for the same value, not a separate copy.",
+        Description: "Learn that a reference is a second name for the same value, not a separate copy.",
         Category: LessonCategory.CppReferences,
-        SubcategoryId: 2,
+        Difficulty: 2,
         Prerequisites: new[] { LessonId.CppStdArrayUse },
         Tags: new[] { "cpp", "references", "alias" },
-        OrderWithinTier: 7,
-        Aliases: Array.Empty<string>(),
+        EstimatedMinutes: 7,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        MigrationSourceLessonId: 36,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 36,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -74,14 +74,14 @@ public sealed class Lesson70600_ReferencesAsAliases : CppLessonStrategyBase
     /// The &amp; introduced here is reused without being introduced again in 70601.
     /// </summary>
     protected override ClangLessonPlan? BuildClangPlan(Random rng) => PlanFor(
-        language: "c++17",
-        checker: ClangLessonStrategyBase.StdoutEquals("x = 100\n"),
-        starterCode:
+        std: "c++17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("x = 100\n"),
+        starter:
             "#include <iostream>\n\n" +
             "int main() {\n" +
             "    // Bind a reference alias and prove both names share one value\n    return 0;\n}\n",
-        introduced: ClangLessonIntroduced.Of(leadingPunct: new[] { "&" }),
-        crossLessonReferences: new[]
+        introduced: ClangLessonIntroduced.Of(operators: new[] { "&" }),
+        references: new[]
         {
             new ClangLessonReference(LessonId.CppStdArrayUse, "std::array — closes Chapter 5"),
             new ClangLessonReference(LessonId.CReadNestedArrayField, "The C alternative: pointers (more ceremony — `int* p = &x; *p = 100;`)"),

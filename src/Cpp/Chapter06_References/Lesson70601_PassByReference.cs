@@ -38,16 +38,16 @@ public sealed class Lesson70601_PassByReference : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: LessonId.CppPassByReference,
         Title: "Pass-by-reference: a function modifies your variable",
-        ShortDescription: "Pass by reference so a function can update the caller's original variable directly.",
+        Description: "Pass by reference so a function can update the caller's original variable directly.",
         Category: LessonCategory.CppReferences,
-        SubcategoryId: 2,
+        Difficulty: 2,
         Prerequisites: new[] { LessonId.CppReferences },
         Tags: new[] { "cpp", "references", "functions", "pass-by-reference" },
-        OrderWithinTier: 7,
-        Aliases: Array.Empty<string>(),
+        EstimatedMinutes: 7,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        MigrationSourceLessonId: 37,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 37,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -77,15 +77,15 @@ public sealed class Lesson70601_PassByReference : CppLessonStrategyBase
     /// Change the two together.
     /// </summary>
     protected override ClangLessonPlan? BuildClangPlan(Random rng) => PlanFor(
-        language: "c++17",
-        checker: ClangLessonStrategyBase.StdoutEquals("x = 42\n"),
-        starterCode:
+        std: "c++17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("x = 42\n"),
+        starter:
             "#include <iostream>\n\n" +
             "// Define a function that mutates an int by reference\n\n" +
             "int main() {\n" +
             "    // Create a value, pass it in, then print the changed result\n    return 0;\n}\n",
         introduced: ClangLessonIntroduced.Empty, // pure reuse of `&` from 70600 — no new lexemes, just a new position
-        crossLessonReferences: new[]
+        references: new[]
         {
             new ClangLessonReference(LessonId.CppReferences, "References as aliases (the building block)"),
             new ClangLessonReference(LessonId.CppFunctions, "Function parameters — pass-by-VALUE recap"),

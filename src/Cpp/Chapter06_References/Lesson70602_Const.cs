@@ -34,16 +34,16 @@ public sealed class Lesson70602_Const : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: LessonId.CppConst,
         Title: "const: immutable locals and references-to-const",
-        ShortDescription: "Use `const` to protect values from accidental changes and share them safely.",
+        Description: "Use `const` to protect values from accidental changes and share them safely.",
         Category: LessonCategory.CppReferences,
-        SubcategoryId: 2,
+        Difficulty: 2,
         Prerequisites: new[] { LessonId.CppPassByReference },
         Tags: new[] { "cpp", "const", "references", "immutability" },
-        OrderWithinTier: 6,
-        Aliases: Array.Empty<string>(),
+        EstimatedMinutes: 6,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        MigrationSourceLessonId: 38,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 38,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -75,14 +75,14 @@ public sealed class Lesson70602_Const : CppLessonStrategyBase
     /// expected output is the single line "answer = 42" with its newline.
     /// </summary>
     protected override ClangLessonPlan? BuildClangPlan(Random rng) => PlanFor(
-        language: "c++17",
-        checker: ClangLessonStrategyBase.StdoutEquals("answer = 42\n"),
-        starterCode:
+        std: "c++17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("answer = 42\n"),
+        starter:
             "#include <iostream>\n\n" +
             "int main() {\n" +
             "    // Declare const data and read it through a const reference\n    return 0;\n}\n",
         introduced: ClangLessonIntroduced.Of(new[] { "const" }),
-        crossLessonReferences: new[]
+        references: new[]
         {
             new ClangLessonReference(LessonId.CppPassByReference, "References that DO modify (this lesson is the const-everything counterpart)"),
         });

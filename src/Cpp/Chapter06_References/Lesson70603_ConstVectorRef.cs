@@ -38,16 +38,16 @@ public sealed class Lesson70603_ConstVectorRef : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: LessonId.CppConstVectorRef,
         Title: "Passing a vector by const-reference",
-        ShortDescription: "Use the common C++ pattern for reading large vectors efficiently and safely.",
+        Description: "Use the common C++ pattern for reading large vectors efficiently and safely.",
         Category: LessonCategory.CppReferences,
-        SubcategoryId: 2,
+        Difficulty: 2,
         Prerequisites: new[] { LessonId.CppConst },
         Tags: new[] { "cpp", "const", "references", "vector", "idiomatic" },
-        OrderWithinTier: 6,
-        Aliases: Array.Empty<string>(),
+        EstimatedMinutes: 6,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        MigrationSourceLessonId: 39,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 39,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -80,15 +80,15 @@ public sealed class Lesson70603_ConstVectorRef : CppLessonStrategyBase
     /// cannot tell copy from reference.
     /// </summary>
     protected override ClangLessonPlan? BuildClangPlan(Random rng) => PlanFor(
-        language: "c++17",
-        checker: ClangLessonStrategyBase.StdoutEquals("7\n8\n9\n10\n"),
-        starterCode:
+        std: "c++17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("7\n8\n9\n10\n"),
+        starter:
             "#include <iostream>\n#include <vector>\n\n" +
             "// Define print_all using a const-reference parameter\n\n" +
             "int main() {\n" +
             "    // Build a vector and pass it to print_all\n    return 0;\n}\n",
         introduced: ClangLessonIntroduced.Empty, // pure combination of prior lexemes
-        crossLessonReferences: new[]
+        references: new[]
         {
             new ClangLessonReference(LessonId.CppVectorAsAnythingDeclarative, "The forward-referenced Tier 5 lesson — pass-by-value version (this lesson completes that pedagogical promise)"),
             new ClangLessonReference(LessonId.CppConst, "`const` and references-to-const — the building blocks"),

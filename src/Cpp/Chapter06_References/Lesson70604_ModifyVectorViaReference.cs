@@ -15,16 +15,16 @@ public sealed class Lesson70604_ModifyVectorViaReference : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70604,
         Title: "Modifying a vector through a reference",
-        Summary: "Switch from read-only access to intentional in-place updates through a reference.",
+        Description: "Switch from read-only access to intentional in-place updates through a reference.",
         Category: LessonCategory.CppReferences,
-        Tier: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 70603 },
         Tags: new[] { "cpp", "references", "vector", "mutation" },
         EstimatedMinutes: 7,
-        RequiredHeaders: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        FileNumber: 40,
+        LessonNumber: 40,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -52,9 +52,9 @@ public sealed class Lesson70604_ModifyVectorViaReference : CppLessonStrategyBase
     /// or the factor in the instructions means changing this string as well.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c++17",
-        graderSpec: StdoutEquals("10\n20\n30\n40\n"),
-        template: @"#include <iostream>
+        std: "c++17",
+        assertion: StdoutEquals("10\n20\n30\n40\n"),
+        starter: @"#include <iostream>
 #include <vector>
 
 // Define scale_all to mutate vector elements in place
@@ -65,7 +65,7 @@ int main() {
 }
 ",
         introduced: ClangLessonIntroduced.Empty,
-        apiPassOver: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70603, "The const-ref version (read-only)"),

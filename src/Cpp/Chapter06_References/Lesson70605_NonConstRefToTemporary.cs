@@ -11,16 +11,16 @@ public sealed class Lesson70605_NonConstRefToTemporary : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70605,
         Title: "When a reference won't compile",
-        Summary: "Trigger a useful compile error on purpose so you understand a common reference pitfall.",
+        Description: "Trigger a useful compile error on purpose so you understand a common reference pitfall.",
         Category: LessonCategory.CppReferences,
-        Tier: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 70604 },
         Tags: new[] { "cpp", "references", "rvalue", "compile-error" },
         EstimatedMinutes: 8,
-        RequiredHeaders: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        FileNumber: 41,
+        LessonNumber: 41,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -55,9 +55,9 @@ public sealed class Lesson70605_NonConstRefToTemporary : CppLessonStrategyBase
     /// submission that compiles can never pass.
     /// </summary>
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
-        standard: "c++17",
-        graderSpec: CompileErrorContains("cannot bind"),
-        template: @"#include <iostream>
+        std: "c++17",
+        assertion: CompileErrorContains("cannot bind"),
+        starter: @"#include <iostream>
 
 // Define compute() that returns an int by value
 
@@ -67,7 +67,7 @@ int main() {
 }
 ",
         introduced: ClangLessonIntroduced.Empty,
-        apiPassOver: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70604, "Non-const references that DO work (because they bind to real variables)"),

@@ -48,16 +48,16 @@ public sealed class Lesson70700_StructInCpp : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70700,
         Title: "C++ structs: like C, but more usable",
-        Objective: "Create your first custom C++ type so related values can travel together.",
+        Description: "Create your first custom C++ type so related values can travel together.",
         Category: LessonCategory.CppClasses,
-        DifficultyLevel: 2,
-        PrerequisiteLessonIds: new[] { 70605 },
+        Difficulty: 2,
+        Prerequisites: new[] { 70605 },
         Tags: new[] { "cpp", "struct", "dot" },
         EstimatedMinutes: 6,
-        PrerequisiteNames: System.Array.Empty<string>(),
+        Antipatterns: System.Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        RefFileId: 42,
+        LessonNumber: 42,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -98,9 +98,9 @@ public sealed class Lesson70700_StructInCpp : CppLessonStrategyBase
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
         std: "c++17",
         assertion: ClangLessonStrategyBase.StdoutEquals("(3, 4)\n"),
-        starterCode: "#include <iostream>\n\n// Define a Point struct with x and y fields\n\nint main() {\n    // Create a Point, set fields, and print coordinates\n    return 0;\n}\n",
-        introduced: ClangLessonIntroduced.Of(keywords: new[] { "struct" }, punctuation: new[] { "." }),
-        forbidden: null,
+        starter: "#include <iostream>\n\n// Define a Point struct with x and y fields\n\nint main() {\n    // Create a Point, set fields, and print coordinates\n    return 0;\n}\n",
+        introduced: ClangLessonIntroduced.Of(keywords: new[] { "struct" }, operators: new[] { "." }),
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70605, "Compile-error grading — closes Chapter 6"),

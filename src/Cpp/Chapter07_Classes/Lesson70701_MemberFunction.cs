@@ -31,16 +31,16 @@ public sealed class Lesson70701_MemberFunction : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: LessonId.CppMemberFunction,
         Title: "Member functions",
-        ShortDescription: "Give your type behavior by adding a method that uses its own fields.",
+        Description: "Give your type behavior by adding a method that uses its own fields.",
         Category: LessonCategory.CppClasses,
-        SubcategoryId: 2,
+        Difficulty: 2,
         Prerequisites: new[] { LessonId.CppStructBasics },
         Tags: new[] { "cpp", "struct", "methods", "member-function" },
-        OrderWithinTier: 7,
-        Aliases: Array.Empty<string>(),
+        EstimatedMinutes: 7,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        MigrationSourceLessonId: 43,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 43,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -72,15 +72,15 @@ public sealed class Lesson70701_MemberFunction : CppLessonStrategyBase
     /// code already compiles and returns 0 but prints nothing, so it fails as handed out.
     /// </summary>
     protected override ClangLessonPlan? BuildClangPlan(Random rng) => PlanFor(
-        language: "c++17",
-        checker: ClangLessonStrategyBase.StdoutEquals("manhattan = 7\n"),
-        starterCode:
+        std: "c++17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("manhattan = 7\n"),
+        starter:
             "#include <iostream>\n\n" +
             "// Define Point with fields and a manhattan() method\n\n" +
             "int main() {\n" +
             "    // Create a Point and call its method\n    return 0;\n}\n",
         introduced: ClangLessonIntroduced.Empty,
-        crossLessonReferences: new[]
+        references: new[]
         {
             new ClangLessonReference(LessonId.CppStructBasics, "The plain struct (this lesson adds methods to it)"),
             new ClangLessonReference(LessonId.CMakeStructFromScratch, "The C equivalent: write a separate free function `int manhattan(Point p)` and call it as `manhattan(p)`"),

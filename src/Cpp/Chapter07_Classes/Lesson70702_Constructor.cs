@@ -31,16 +31,16 @@ public sealed class Lesson70702_Constructor : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: LessonId.CppConstructor,
         Title: "Constructors and member init lists",
-        ShortDescription: "Use a constructor to guarantee objects start in a valid state right away.",
+        Description: "Use a constructor to guarantee objects start in a valid state right away.",
         Category: LessonCategory.CppClasses,
-        SubcategoryId: 3,
+        Difficulty: 3,
         Prerequisites: new[] { LessonId.CppMemberFunction },
         Tags: new[] { "cpp", "struct", "constructor", "init-list" },
-        OrderWithinTier: 8,
-        Aliases: Array.Empty<string>(),
+        EstimatedMinutes: 8,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        MigrationSourceLessonId: 44,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 44,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -75,15 +75,15 @@ public sealed class Lesson70702_Constructor : CppLessonStrategyBase
     /// introduced, which matches the trailing comment on the introduced line.
     /// </summary>
     protected override ClangLessonPlan? BuildClangPlan(Random rng) => PlanFor(
-        language: "c++17",
-        checker: ClangLessonStrategyBase.StdoutEquals("manhattan = 7\n"),
-        starterCode:
+        std: "c++17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("manhattan = 7\n"),
+        starter:
             "#include <iostream>\n\n" +
             "// Define Point with constructor and manhattan() method\n\n" +
             "int main() {\n" +
             "    // Construct Point in one line and print result\n    return 0;\n}\n",
         introduced: ClangLessonIntroduced.Empty, // no new lexemes; uses member access + `:`-init-list already-taught pieces
-        crossLessonReferences: new[]
+        references: new[]
         {
             new ClangLessonReference(LessonId.CppMemberFunction, "Adding member functions (the constructor IS a special member function)"),
             new ClangLessonReference(LessonId.CMakeSchedulerEvent, "The C equivalent: a `make_point(int x, int y)` free function that returns the struct"),

@@ -34,16 +34,16 @@ public sealed class Lesson70703_ClassEncapsulation : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: LessonId.CppClassPrivatePublic,
         Title: "Encapsulation: class, private, public",
-        ShortDescription: "Protect internal data with encapsulation so callers use safe public methods.",
+        Description: "Protect internal data with encapsulation so callers use safe public methods.",
         Category: LessonCategory.CppClasses,
-        SubcategoryId: 3,
+        Difficulty: 3,
         Prerequisites: new[] { LessonId.CppConstructor },
         Tags: new[] { "cpp", "class", "private", "public", "encapsulation" },
-        OrderWithinTier: 8,
-        Aliases: Array.Empty<string>(),
+        EstimatedMinutes: 8,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        MigrationSourceLessonId: 45,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 45,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -77,15 +77,15 @@ public sealed class Lesson70703_ClassEncapsulation : CppLessonStrategyBase
     /// private and public, which 70704 and 70705 then use without introducing them again.
     /// </summary>
     protected override ClangLessonPlan? BuildClangPlan(Random rng) => PlanFor(
-        language: "c++17",
-        checker: ClangLessonStrategyBase.StdoutEquals("manhattan = 7\n"),
-        starterCode:
+        std: "c++17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("manhattan = 7\n"),
+        starter:
             "#include <iostream>\n\n" +
             "// Define Point as a class with private data and public API\n\n" +
             "int main() {\n" +
             "    // Construct Point and print its manhattan value\n    return 0;\n}\n",
         introduced: ClangLessonIntroduced.Of(new[] { "class", "private", "public" }),
-        crossLessonReferences: new[]
+        references: new[]
         {
             new ClangLessonReference(LessonId.CppConstructor, "Constructors (the building block — now ENFORCED by `private`)"),
             new ClangLessonReference(LessonId.CppStructBasics, "struct vs class — the only difference is the default access level"),

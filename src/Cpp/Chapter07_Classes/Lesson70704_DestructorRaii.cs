@@ -36,16 +36,16 @@ public sealed class Lesson70704_DestructorRaii : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: LessonId.CppDestructor,
         Title: "Destructors and RAII",
-        ShortDescription: "See object lifetime in action by pairing setup and cleanup with constructor/destructor.",
+        Description: "See object lifetime in action by pairing setup and cleanup with constructor/destructor.",
         Category: LessonCategory.CppClasses,
-        SubcategoryId: 3,
+        Difficulty: 3,
         Prerequisites: new[] { LessonId.CppClassPrivatePublic },
         Tags: new[] { "cpp", "class", "destructor", "raii", "lifetime" },
-        OrderWithinTier: 8,
-        Aliases: Array.Empty<string>(),
+        EstimatedMinutes: 8,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        MigrationSourceLessonId: 46,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 46,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -82,15 +82,15 @@ public sealed class Lesson70704_DestructorRaii : CppLessonStrategyBase
     /// Only the tilde is marked as newly introduced.
     /// </summary>
     protected override ClangLessonPlan? BuildClangPlan(Random rng) => PlanFor(
-        language: "c++17",
-        checker: ClangLessonStrategyBase.StdoutEquals("hello\ndoing work\ngoodbye\n"),
-        starterCode:
+        std: "c++17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("hello\ndoing work\ngoodbye\n"),
+        starter:
             "#include <iostream>\n\n" +
             "// Define Greeter with constructor and destructor messages\n\n" +
             "int main() {\n" +
             "    // Instantiate Greeter, do work, then let scope end\n    return 0;\n}\n",
-        introduced: ClangLessonIntroduced.Of(leadingPunct: new[] { "~" }),
-        crossLessonReferences: new[]
+        introduced: ClangLessonIntroduced.Of(operators: new[] { "~" }),
+        references: new[]
         {
             new ClangLessonReference(LessonId.CppClassPrivatePublic, "Class + public/private (the building blocks)"),
             new ClangLessonReference(LessonId.CppConstructor, "Constructors (destructors are their lifetime-ending counterpart)"),

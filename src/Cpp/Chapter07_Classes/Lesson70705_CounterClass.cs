@@ -29,16 +29,16 @@ public sealed class Lesson70705_CounterClass : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: LessonId.CppCounterClass,
         Title: "Putting it together: a Counter class",
-        ShortDescription: "Put all class basics together in one realistic mini design.",
+        Description: "Put all class basics together in one realistic mini design.",
         Category: LessonCategory.CppClasses,
-        SubcategoryId: 3,
+        Difficulty: 3,
         Prerequisites: new[] { LessonId.CppDestructor },
         Tags: new[] { "cpp", "class", "synthesis", "counter" },
-        OrderWithinTier: 10,
-        Aliases: Array.Empty<string>(),
+        EstimatedMinutes: 10,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.ClangCpp,
-        MigrationSourceLessonId: 47,
+        Runtime: LessonGradingRuntime.ClangCpp,
+        LessonNumber: 47,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -76,15 +76,15 @@ public sealed class Lesson70705_CounterClass : CppLessonStrategyBase
     /// value some other way would also pass if it compiled.
     /// </summary>
     protected override ClangLessonPlan? BuildClangPlan(Random rng) => PlanFor(
-        language: "c++17",
-        checker: ClangLessonStrategyBase.StdoutEquals("Counter created\ncurrent = 3\nCounter destroyed, final = 3\n"),
-        starterCode:
+        std: "c++17",
+        assertion: ClangLessonStrategyBase.StdoutEquals("Counter created\ncurrent = 3\nCounter destroyed, final = 3\n"),
+        starter:
             "#include <iostream>\n\n" +
             "// Define Counter with private state and public methods\n\n" +
             "int main() {\n" +
             "    // Create Counter, increment it, and print current value\n    return 0;\n}\n",
         introduced: ClangLessonIntroduced.Empty, // synthesis — all primitives already taught
-        crossLessonReferences: new[]
+        references: new[]
         {
             new ClangLessonReference(LessonId.CppDestructor, "Destructors and RAII"),
             new ClangLessonReference(LessonId.CppClassPrivatePublic, "class + private + public"),

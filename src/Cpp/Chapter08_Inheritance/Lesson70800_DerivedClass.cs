@@ -45,16 +45,16 @@ public sealed class Lesson70800_DerivedClass : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70800,
         Title: "A derived class",
-        Objective: "Build a class that reuses behavior from another class instead of starting from scratch.",
+        Description: "Build a class that reuses behavior from another class instead of starting from scratch.",
         Category: LessonCategory.CppInheritance,
-        DifficultyLevel: 2,
-        PrerequisiteLessonIds: new[] { 70705 },
+        Difficulty: 2,
+        Prerequisites: new[] { 70705 },
         Tags: new[] { "cpp", "inheritance", "class" },
         EstimatedMinutes: 6,
-        PrerequisiteNames: System.Array.Empty<string>(),
+        Antipatterns: System.Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        RefFileId: 48,
+        LessonNumber: 48,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -93,9 +93,9 @@ public sealed class Lesson70800_DerivedClass : CppLessonStrategyBase
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
         std: "c++17",
         assertion: ClangLessonStrategyBase.StdoutEquals("hello\n"),
-        starterCode: "#include <iostream>\n\nint main() {\n    // Define Animal/Dog and call inherited greet()\n    return 0;\n}\n",
-        introduced: ClangLessonIntroduced.Of(keywords: new[] { "class", "public" }, punctuation: new[] { ":" }),
-        forbidden: null,
+        starter: "#include <iostream>\n\nint main() {\n    // Define Animal/Dog and call inherited greet()\n    return 0;\n}\n",
+        introduced: ClangLessonIntroduced.Of(keywords: new[] { "class", "public" }, operators: new[] { ":" }),
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70700, "Defining a class"),

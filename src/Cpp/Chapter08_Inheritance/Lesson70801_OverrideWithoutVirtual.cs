@@ -58,16 +58,16 @@ public sealed class Lesson70801_OverrideWithoutVirtual : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70801,
         Title: "Hiding a base method (no virtual yet)",
-        Objective: "Compare static dispatch behavior before `virtual` is introduced.",
+        Description: "Compare static dispatch behavior before `virtual` is introduced.",
         Category: LessonCategory.CppInheritance,
-        DifficultyLevel: 3,
-        PrerequisiteLessonIds: new[] { 70800 },
+        Difficulty: 3,
+        Prerequisites: new[] { 70800 },
         Tags: new[] { "cpp", "inheritance", "static-dispatch" },
         EstimatedMinutes: 8,
-        PrerequisiteNames: System.Array.Empty<string>(),
+        Antipatterns: System.Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        RefFileId: 49,
+        LessonNumber: 49,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -109,9 +109,9 @@ public sealed class Lesson70801_OverrideWithoutVirtual : CppLessonStrategyBase
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
         std: "c++17",
         assertion: ClangLessonStrategyBase.StdoutEquals("woof\nhello\n"),
-        starterCode: "#include <iostream>\n\nint main() {\n    // Show non-virtual dispatch through Dog and Animal references\n    return 0;\n}\n",
+        starter: "#include <iostream>\n\nint main() {\n    // Show non-virtual dispatch through Dog and Animal references\n    return 0;\n}\n",
         introduced: ClangLessonIntroduced.Of(),
-        forbidden: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70800, "Defining a derived class"),

@@ -55,16 +55,16 @@ public sealed class Lesson70802_Virtual : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70802,
         Title: "virtual: dynamic dispatch",
-        Objective: "Turn on runtime polymorphism with one keyword: `virtual`.",
+        Description: "Turn on runtime polymorphism with one keyword: `virtual`.",
         Category: LessonCategory.CppInheritance,
-        DifficultyLevel: 3,
-        PrerequisiteLessonIds: new[] { 70801 },
+        Difficulty: 3,
+        Prerequisites: new[] { 70801 },
         Tags: new[] { "cpp", "inheritance", "virtual", "polymorphism" },
         EstimatedMinutes: 6,
-        PrerequisiteNames: System.Array.Empty<string>(),
+        Antipatterns: System.Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        RefFileId: 50,
+        LessonNumber: 50,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -102,9 +102,9 @@ public sealed class Lesson70802_Virtual : CppLessonStrategyBase
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
         std: "c++17",
         assertion: ClangLessonStrategyBase.StdoutEquals("woof\nwoof\n"),
-        starterCode: "#include <iostream>\n\nint main() {\n    // Add virtual to base method and compare dispatch\n    return 0;\n}\n",
+        starter: "#include <iostream>\n\nint main() {\n    // Add virtual to base method and compare dispatch\n    return 0;\n}\n",
         introduced: ClangLessonIntroduced.Of(keywords: new[] { "virtual" }),
-        forbidden: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70801, "The non-virtual contrast")

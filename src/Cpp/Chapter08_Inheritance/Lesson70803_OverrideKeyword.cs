@@ -55,16 +55,16 @@ public sealed class Lesson70803_OverrideKeyword : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70803,
         Title: "override and final",
-        Objective: "Make polymorphic code safer with compile-time checks using `override` and `final`.",
+        Description: "Make polymorphic code safer with compile-time checks using `override` and `final`.",
         Category: LessonCategory.CppInheritance,
-        DifficultyLevel: 2,
-        PrerequisiteLessonIds: new[] { 70802 },
+        Difficulty: 2,
+        Prerequisites: new[] { 70802 },
         Tags: new[] { "cpp", "inheritance", "override", "final" },
         EstimatedMinutes: 5,
-        PrerequisiteNames: System.Array.Empty<string>(),
+        Antipatterns: System.Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        RefFileId: 51,
+        LessonNumber: 51,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -105,9 +105,9 @@ public sealed class Lesson70803_OverrideKeyword : CppLessonStrategyBase
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
         std: "c++17",
         assertion: ClangLessonStrategyBase.StdoutEquals("woof\nwoof\n"),
-        starterCode: "#include <iostream>\n\nint main() {\n    // Add override/final while keeping behavior unchanged\n    return 0;\n}\n",
+        starter: "#include <iostream>\n\nint main() {\n    // Add override/final while keeping behavior unchanged\n    return 0;\n}\n",
         introduced: ClangLessonIntroduced.Of(keywords: new[] { "override", "final" }),
-        forbidden: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70802, "virtual dispatch")

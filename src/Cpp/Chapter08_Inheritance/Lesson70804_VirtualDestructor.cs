@@ -58,16 +58,16 @@ public sealed class Lesson70804_VirtualDestructor : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70804,
         Title: "Virtual destructor",
-        Objective: "Understand why base classes meant for inheritance need a virtual destructor.",
+        Description: "Understand why base classes meant for inheritance need a virtual destructor.",
         Category: LessonCategory.CppInheritance,
-        DifficultyLevel: 3,
-        PrerequisiteLessonIds: new[] { 70803 },
+        Difficulty: 3,
+        Prerequisites: new[] { 70803 },
         Tags: new[] { "cpp", "inheritance", "destructor", "virtual" },
         EstimatedMinutes: 7,
-        PrerequisiteNames: System.Array.Empty<string>(),
+        Antipatterns: System.Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        RefFileId: 52,
+        LessonNumber: 52,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -109,9 +109,9 @@ public sealed class Lesson70804_VirtualDestructor : CppLessonStrategyBase
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
         std: "c++17",
         assertion: ClangLessonStrategyBase.StdoutEquals("acquired\nfile open\nfile closed\nreleased\n"),
-        starterCode: "#include <iostream>\n\nint main() {\n    // Define Resource hierarchy and observe ctor/dtor order\n    return 0;\n}\n",
+        starter: "#include <iostream>\n\nint main() {\n    // Define Resource hierarchy and observe ctor/dtor order\n    return 0;\n}\n",
         introduced: ClangLessonIntroduced.Of(),
-        forbidden: null,
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70704, "Destructor + RAII"),

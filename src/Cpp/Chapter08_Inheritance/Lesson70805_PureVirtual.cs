@@ -60,16 +60,16 @@ public sealed class Lesson70805_PureVirtual : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 70805,
         Title: "Pure virtual: an abstract base class",
-        Objective: "Create an interface-like base class that requires derived classes to provide behavior.",
+        Description: "Create an interface-like base class that requires derived classes to provide behavior.",
         Category: LessonCategory.CppInheritance,
-        DifficultyLevel: 3,
-        PrerequisiteLessonIds: new[] { 70804 },
+        Difficulty: 3,
+        Prerequisites: new[] { 70804 },
         Tags: new[] { "cpp", "inheritance", "abstract", "pure-virtual" },
         EstimatedMinutes: 7,
-        PrerequisiteNames: System.Array.Empty<string>(),
+        Antipatterns: System.Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        RefFileId: 53,
+        LessonNumber: 53,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -109,9 +109,9 @@ public sealed class Lesson70805_PureVirtual : CppLessonStrategyBase
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
         std: "c++17",
         assertion: ClangLessonStrategyBase.StdoutEquals("25\n"),
-        starterCode: "#include <iostream>\n\nint main() {\n    // Define abstract Shape, implement Square, then call through base ref\n    return 0;\n}\n",
-        introduced: ClangLessonIntroduced.Of(keywords: new[] { "const", "default" }, punctuation: new[] { "= 0" }),
-        forbidden: null,
+        starter: "#include <iostream>\n\nint main() {\n    // Define abstract Shape, implement Square, then call through base ref\n    return 0;\n}\n",
+        introduced: ClangLessonIntroduced.Of(keywords: new[] { "const", "default" }, operators: new[] { "= 0" }),
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(70802, "virtual"),

@@ -39,7 +39,7 @@ public sealed class Lesson71102_Cpp17Optional : CppLessonStrategyBase
             "c++17",
             All(CompileSucceeds(), StdoutEquals("maybe holds 7\nnothing is empty\n")),
             "#include <iostream>\n#include <optional>\n\nint main() {\n    // Create filled/empty optionals and print state-aware lines\n    return 0;\n}\n",
-            ClangLessonIntroduced.Of(null, new[] { "optional" }, new[] { "std::optional" }, null),
+            ClangLessonIntroduced.Of(null, new[] { "std::optional" }, new[] { "optional" }, null),
             null,
             new ClangLessonReference(71101, "C++11 auto"));
 

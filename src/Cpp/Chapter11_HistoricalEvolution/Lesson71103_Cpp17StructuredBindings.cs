@@ -38,16 +38,16 @@ public sealed class Lesson71103_Cpp17StructuredBindings : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 71103,
         Title: "C++17: structured bindings",
-        Objective: "Unpack grouped data into separate names in one line with structured bindings.",
+        Description: "Unpack grouped data into separate names in one line with structured bindings.",
         Category: LessonCategory.CppHistorical,
-        DifficultyLevel: 3,
-        PrerequisiteLessonIds: new[] { 71102 },
+        Difficulty: 3,
+        Prerequisites: new[] { 71102 },
         Tags: new[] { "cpp", "cpp17", "history", "structured-bindings" },
         EstimatedMinutes: 5,
-        PrerequisiteNames: System.Array.Empty<string>(),
+        Antipatterns: System.Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        RefFileId: 103,
+        LessonNumber: 103,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -83,9 +83,9 @@ public sealed class Lesson71103_Cpp17StructuredBindings : CppLessonStrategyBase
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
         std: "c++17",
         assertion: ClangLessonStrategyBase.All(ClangLessonStrategyBase.CompileSucceeds(), ClangLessonStrategyBase.StdoutEquals("x = 3, y = 4\n")),
-        starterCode: "#include <iostream>\n#include <utility>\n\nint main() {\n    // Build a pair, destructure it, and print each part\n    return 0;\n}\n",
-        introduced: ClangLessonIntroduced.Of(includes: new[] { "utility" }, stdSymbols: new[] { "std::pair" }),
-        forbidden: null,
+        starter: "#include <iostream>\n#include <utility>\n\nint main() {\n    // Build a pair, destructure it, and print each part\n    return 0;\n}\n",
+        introduced: ClangLessonIntroduced.Of(headers: new[] { "utility" }, librarySymbols: new[] { "std::pair" }),
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(71102, "C++17 std::optional")

@@ -36,16 +36,16 @@ public sealed class Lesson71104_Cpp20Format : CppLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 71104,
         Title: "C++20: std::format",
-        Objective: "Use modern C++ formatting to build clean output without manual concatenation chains.",
+        Description: "Use modern C++ formatting to build clean output without manual concatenation chains.",
         Category: LessonCategory.CppHistorical,
-        DifficultyLevel: 3,
-        PrerequisiteLessonIds: new[] { 71103 },
+        Difficulty: 3,
+        Prerequisites: new[] { 71103 },
         Tags: new[] { "cpp", "cpp20", "history", "format" },
         EstimatedMinutes: 5,
-        PrerequisiteNames: System.Array.Empty<string>(),
+        Antipatterns: System.Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.ClangCpp,
-        RefFileId: 104,
+        LessonNumber: 104,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -83,9 +83,9 @@ public sealed class Lesson71104_Cpp20Format : CppLessonStrategyBase
     protected override ClangLessonPlan BuildClangPlan(Random rng) => PlanFor(
         std: "c++20",
         assertion: ClangLessonStrategyBase.All(ClangLessonStrategyBase.CompileSucceeds(), ClangLessonStrategyBase.StdoutEquals("x = 3, y = 4\n")),
-        starterCode: "#include <iostream>\n#include <format>\n\nint main() {\n    // Format the line first, then send it to std::cout\n    return 0;\n}\n",
-        introduced: ClangLessonIntroduced.Of(stdSymbols: new[] { "std::format" }, includes: new[] { "format" }),
-        forbidden: null,
+        starter: "#include <iostream>\n#include <format>\n\nint main() {\n    // Format the line first, then send it to std::cout\n    return 0;\n}\n",
+        introduced: ClangLessonIntroduced.Of(librarySymbols: new[] { "std::format" }, headers: new[] { "format" }),
+        allowedStandards: null,
         references: new[]
         {
             new ClangLessonReference(80101, "The C sibling: %d with printf")

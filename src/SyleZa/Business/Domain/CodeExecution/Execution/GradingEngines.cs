@@ -7,6 +7,8 @@ public static class GradingEngines
 {
     public static ILessonGradingEngine? For(LessonGradingRuntime runtime) => runtime switch
     {
+        LessonGradingRuntime.ClangC => new ClangEngine(cpp: false),
+        LessonGradingRuntime.ClangCpp => new ClangEngine(cpp: true),
         _ => null,
     };
 }

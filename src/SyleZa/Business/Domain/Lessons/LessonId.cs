@@ -1,0 +1,25 @@
+namespace SyleZa.Business.Domain.Lessons;
+
+/// <summary>Ids of lessons that other lessons name by constant instead of by number.</summary>
+public static class LessonId
+{
+    // C and C++ (the C names are the C lessons the C++ lessons compare themselves with).
+    public const int CppFunctions = 70401;
+    public const int CppVectorAsAnythingDeclarative = 70504;
+    public const int CppStdArrayUse = 70505;
+    public const int CppReferences = 70600;
+    public const int CppPassByReference = 70601;
+    public const int CppConst = 70602;
+    public const int CppConstVectorRef = 70603;
+    public const int CppStructBasics = 70700;
+    public const int CppMemberFunction = 70701;
+    public const int CppConstructor = 70702;
+    public const int CppClassPrivatePublic = 70703;
+    public const int CppDestructor = 70704;
+    public const int CppCounterClass = 70705;
+    public const int CReadNestedArrayField = 80601;
+    public const int CReadArrayAddress = 80602;
+    public const int CMakeStructFromScratch = 80700;
+    public const int CReadStructField = 80700;
+    public const int CMakeSchedulerEvent = 80703;
+}
