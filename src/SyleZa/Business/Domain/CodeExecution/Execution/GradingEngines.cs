@@ -9,6 +9,8 @@ public static class GradingEngines
     {
         LessonGradingRuntime.CPython => new CPythonEngine(),
         LessonGradingRuntime.RegexBrowser => new RegexBrowserEngine(),
+        LessonGradingRuntime.ClangC => new ClangEngine(cpp: false),
+        LessonGradingRuntime.ClangCpp => new ClangEngine(cpp: true),
         _ => null,
     };
 }
