@@ -14,14 +14,14 @@ public sealed class Lesson30001_WelcomeToJavaScript : LessonStrategyBase
         Title: "Welcome to the JavaScript track",
         Description: "Learn Welcome to the JavaScript track with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Welcome,
-        OrderIndex: 1,
-        PrerequisiteIds: Array.Empty<int>(),
+        Difficulty: 1,
+        Prerequisites: Array.Empty<int>(),
         Tags: new[] { "welcome", "javascript", "tutorial" },
-        ExpectedMinutes: 3,
-        Tutorials: Array.Empty<string>(),
+        EstimatedMinutes: 3,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        NetcatCatalogKey: 1,
+        LessonNumber: 1,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -36,11 +36,11 @@ public sealed class Lesson30001_WelcomeToJavaScript : LessonStrategyBase
         // is never used.
         return new BuiltAttempt(
             Instructions: instructions,
-            InstructionSteps: steps,
-            Scaffold: string.Empty,
+            Hints: steps,
+            CodeTemplate: string.Empty,
             TestCode: string.Empty,
             new Dictionary<string, object?>(),
-            Tutorials: new[]
+            TutorialContent: new[]
             {
                 new TutorialPanel("Why JavaScript", "JavaScript is the language of the web — every browser ships an engine for it. Beyond browsers, the same language drives Node.js servers, build tooling, mobile apps (React Native), desktop apps (Electron), and embedded automation. Learning JS unlocks a lot of places where code can run, from a travel dashboard to a tiny automation script."),
                 new TutorialPanel("Where your code runs", "When you click **Run** or **Submit**, the platform executes your JavaScript in two places: a Node sandbox on the server and a QuickJS WebAssembly runtime in your browser. Both speak the same ECMAScript — that's why this curriculum stays away from Node-only APIs (`require`, `process`, the filesystem). Stick to standard JavaScript and the same code can pass on either side."),

@@ -14,14 +14,14 @@ public sealed class Lesson30002_RunningCode : LessonStrategyBase
         Title: "Running code and reading errors",
         Description: "Learn Running code and reading errors with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Welcome,
-        OrderIndex: 1,
-        PrerequisiteIds: new[] { 30001 },
+        Difficulty: 1,
+        Prerequisites: new[] { 30001 },
         Tags: new[] { "welcome", "javascript", "tutorial" },
-        ExpectedMinutes: 4,
-        Tutorials: Array.Empty<string>(),
+        EstimatedMinutes: 4,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        NetcatCatalogKey: 2,
+        LessonNumber: 2,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -32,11 +32,11 @@ public sealed class Lesson30002_RunningCode : LessonStrategyBase
         // panels must match what the test code in the challenge lessons actually returns.
         return new BuiltAttempt(
             Instructions: Array.Empty<string>(),
-            InstructionSteps: Array.Empty<string>(),
-            Scaffold: string.Empty,
+            Hints: Array.Empty<string>(),
+            CodeTemplate: string.Empty,
             TestCode: string.Empty,
             new Dictionary<string, object?>(),
-            Tutorials: new[]
+            TutorialContent: new[]
             {
                 new TutorialPanel("console.log is your stdout", "In JavaScript you print with `console.log(value)`. In free play, whatever you log appears below the editor. In Challenge lessons the platform also reads PASS/FAIL/ERROR lines from `console.log` — that's how the test harness reports results.", "console.log(\"Hello, JavaScript!\");\nconsole.log(1 + 2);", "javascript"),
                 new TutorialPanel("How a Challenge is graded", "Each Challenge ships with a hidden `runTests()` function. The harness calls it after your code loads, then prints every line `runTests` returns. Lines that start with `PASS:` count as a pass, `FAIL:` as a failure, `ERROR:` as a crash. Pass them all and the lesson is marked complete."),

@@ -14,14 +14,14 @@ public sealed class Lesson30004_HowJavaScriptRuns : LessonStrategyBase
         Title: "How JavaScript runs (engines + the event loop)",
         Description: "Learn How JavaScript runs (engines + the event loop) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Welcome,
-        OrderIndex: 1,
-        PrerequisiteIds: new[] { 30003 },
+        Difficulty: 1,
+        Prerequisites: new[] { 30003 },
         Tags: new[] { "welcome", "javascript", "tutorial", "engines" },
-        ExpectedMinutes: 5,
-        Tutorials: Array.Empty<string>(),
+        EstimatedMinutes: 5,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        NetcatCatalogKey: 4,
+        LessonNumber: 4,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -33,11 +33,11 @@ public sealed class Lesson30004_HowJavaScriptRuns : LessonStrategyBase
         // timeout runs only after the current stack drains.
         return new BuiltAttempt(
             Instructions: Array.Empty<string>(),
-            InstructionSteps: Array.Empty<string>(),
-            Scaffold: string.Empty,
+            Hints: Array.Empty<string>(),
+            CodeTemplate: string.Empty,
             TestCode: string.Empty,
             new Dictionary<string, object?>(),
-            Tutorials: new[]
+            TutorialContent: new[]
             {
                 new TutorialPanel("Engines: V8, SpiderMonkey, JavaScriptCore, QuickJS", "A JavaScript **engine** is the program that actually runs your code. The major ones:\n\n- **V8** — built by Google for Chrome; powers Node.js, Deno, Electron, and Edge.\n- **SpiderMonkey** — Mozilla's engine, powers Firefox.\n- **JavaScriptCore (Nitro)** — Apple's engine, powers Safari and React Native (iOS).\n- **QuickJS** — a small embeddable engine that can run inside another program (or in your browser via WebAssembly — that's exactly how SyleZa grades your code offline).\n\nEngines compile your source to bytecode (and often to native machine code via JIT) on the fly. You don't compile JavaScript ahead of time the way you do with C# — the engine does it as your script loads."),
                 new TutorialPanel("Single-threaded, with a queue", "JavaScript runs on **one thread**. Every function call goes onto a single **call stack**; when the stack is empty the engine looks at a queue of pending tasks (timers, promises, events) and pulls the next one. This is the **event loop**.\n\nPractical consequence: a long synchronous loop blocks everything else (UI freezes, timers wait). That's why I/O in JavaScript is almost always **asynchronous** — `fetch`, file reads, database calls — they hand off the work and let the event loop continue, then resume via a Promise (which we'll cover in Tier 13).", "console.log(\"start\");\nsetTimeout(() => console.log(\"timer fired\"), 0);\nconsole.log(\"end\");\n// Output order: start, end, timer fired\n// Even with 0ms, setTimeout queues for after the current stack drains.", "javascript"),

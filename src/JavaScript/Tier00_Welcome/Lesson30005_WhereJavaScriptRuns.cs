@@ -61,6 +61,6 @@ public sealed class Lesson30005_WhereJavaScriptRuns : LessonStrategyBase
 
         // Both lists, both strings and the dictionary are left empty because a tutorial has no
         // instructions, hints, starter code or parameters. The learner sees only the panels.
-        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), Panels: panels);
+        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), TutorialContent: panels);
     }
 }

@@ -56,6 +56,6 @@ public sealed class Lesson30006_YourFirstSubmit : LessonStrategyBase
 
         // Empty collections and strings mean there is no starter code and nothing to grade. Only
         // the panels are shown.
-        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), Panels: panels);
+        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), TutorialContent: panels);
     }
 }

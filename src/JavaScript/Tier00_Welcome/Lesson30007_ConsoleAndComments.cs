@@ -64,6 +64,6 @@ public sealed class Lesson30007_ConsoleAndComments : LessonStrategyBase
         ];
 
         // Apart from the panels, the attempt is empty, as in the other Welcome tutorials.
-        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), Panels: panels);
+        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), TutorialContent: panels);
     }
 }

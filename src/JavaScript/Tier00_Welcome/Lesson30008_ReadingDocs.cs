@@ -59,6 +59,6 @@ public sealed class Lesson30008_ReadingDocs : LessonStrategyBase
 
         // No instructions, hints, code or parameters are supplied. The panels alone make up the
         // attempt.
-        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), Panels: panels);
+        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), TutorialContent: panels);
     }
 }

@@ -103,6 +103,6 @@ public sealed class Lesson30009_HowTestCodeWorks : LessonStrategyBase
         ];
 
         // The attempt is empty apart from the panels, as in every tutorial in this tier.
-        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), Panels: panels);
+        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), TutorialContent: panels);
     }
 }

@@ -112,6 +112,6 @@ public sealed class Lesson30010_FunctionRecipe : LessonStrategyBase
         ];
 
         // Panels are the only content, and there is no starter code or grading.
-        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), Panels: panels);
+        return new BuiltAttempt([], [], string.Empty, string.Empty, new Dictionary<string, object>(), TutorialContent: panels);
     }
 }

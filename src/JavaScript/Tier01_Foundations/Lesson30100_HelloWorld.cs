@@ -9,17 +9,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier01_Foundation
 public sealed class Lesson30100_HelloWorld : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30100,
+        Id: 30100,
         Title: "Hello, JavaScript",
-        Blurb: "Learn Hello, JavaScript with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn Hello, JavaScript with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Output,
-        Level: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 30010 },
         Tags: new[] { "javascript", "beginner", "console.log" },
         EstimatedMinutes: 4,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        SubjectOffset: 100,
-        RequiredShape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 100,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -57,11 +57,11 @@ function runTests() {
 """;
 
         return new BuiltAttempt(
-            TutorialMarkdown: tutorial,
-            WebGuidance: web,
-            Scaffold: scaffold,
-            TestHarness: runTests,
-            Meta: new Dictionary<string, object> { ["target"] = t });
+            Instructions: tutorial,
+            Hints: web,
+            CodeTemplate: scaffold,
+            TestCode: runTests,
+            Seed: new Dictionary<string, object> { ["target"] = t });
     }
 
     /// <summary>

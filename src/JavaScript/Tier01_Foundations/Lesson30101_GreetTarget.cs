@@ -9,17 +9,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier01_Foundation
 public sealed class Lesson30101_GreetTarget : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30101,
+        Id: 30101,
         Title: "Greet a target",
-        Blurb: "Learn Greet a target with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn Greet a target with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Output,
-        Level: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 30100 },
         Tags: new[] { "javascript", "beginner", "functions", "strings" },
         EstimatedMinutes: 6,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        SubjectOffset: 101,
-        RequiredShape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 101,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -80,11 +80,11 @@ function runTests() {
         // Meta records every generated value so both expected strings can be recovered for this
         // attempt.
         return new BuiltAttempt(
-            TutorialMarkdown: tutorial,
-            WebGuidance: web,
-            Scaffold: scaffold,
-            TestHarness: runTests,
-            Meta: new Dictionary<string, object>
+            Instructions: tutorial,
+            Hints: web,
+            CodeTemplate: scaffold,
+            TestCode: runTests,
+            Seed: new Dictionary<string, object>
             {
                 ["greeting"] = greeting,
                 ["name"] = name,

@@ -9,17 +9,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier01_Foundation
 public sealed class Lesson30102_NumbersAndArithmetic : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30102,
+        Id: 30102,
         Title: "Numbers and arithmetic",
-        Blurb: "Learn Numbers and arithmetic with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn Numbers and arithmetic with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Variables,
-        Level: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 30101 },
         Tags: new[] { "javascript", "beginner", "numbers" },
         EstimatedMinutes: 5,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        SubjectOffset: 102,
-        RequiredShape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 102,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -63,11 +63,11 @@ function runTests() {
 """;
 
         return new BuiltAttempt(
-            TutorialMarkdown: tutorial,
-            WebGuidance: web,
-            Scaffold: scaffold,
-            TestHarness: runTests,
-            Meta: new Dictionary<string, object>
+            Instructions: tutorial,
+            Hints: web,
+            CodeTemplate: scaffold,
+            TestCode: runTests,
+            Seed: new Dictionary<string, object>
             {
                 ["a"] = x,
                 ["b"] = y,

@@ -9,17 +9,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier01_Foundation
 public sealed class Lesson30103_StringsBasics : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30103,
+        Id: 30103,
         Title: "Strings: basics",
-        Blurb: "Learn Strings: basics with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn Strings: basics with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Variables,
-        Level: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 30102 },
         Tags: new[] { "javascript", "beginner", "strings" },
         EstimatedMinutes: 5,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        SubjectOffset: 103,
-        RequiredShape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 103,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {
@@ -69,10 +69,10 @@ function runTests() {
 """;
 
         return new BuiltAttempt(
-            TutorialMarkdown: tutorial,
-            WebGuidance: web,
-            Scaffold: scaffold,
-            TestHarness: runTests,
-            Meta: new Dictionary<string, object> { ["first"] = first, ["last"] = last });
+            Instructions: tutorial,
+            Hints: web,
+            CodeTemplate: scaffold,
+            TestCode: runTests,
+            Seed: new Dictionary<string, object> { ["first"] = first, ["last"] = last });
     }
 }

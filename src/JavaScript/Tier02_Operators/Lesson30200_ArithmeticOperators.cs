@@ -15,13 +15,13 @@ public sealed class Lesson30200_ArithmeticOperators : LessonStrategyBase
         Title: "Arithmetic operators",
         Description: "Learn Arithmetic operators with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Operators,
-        DifficultyTier: 1,
-        PrerequisiteLessonIds: [30109],
+        Difficulty: 1,
+        Prerequisites: [30109],
         Tags: ["javascript", "beginner", "operators"],
         EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        CatalogueOrderKey: 200,
+        LessonNumber: 200,
         Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
@@ -67,10 +67,10 @@ public sealed class Lesson30200_ArithmeticOperators : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions.",
             },
-            ResubmitDraftStarter: stub,
-            TestsScriptTemplate: tests,
+            CodeTemplate: stub,
+            TestCode: tests,
             new Dictionary<string, object?> { ["b"] = b, ["cubed"] = cubed },
-            TutorialPanels: null,
+            TutorialContent: null,
             null);
     }
 }

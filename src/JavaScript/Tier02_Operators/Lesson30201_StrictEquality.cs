@@ -11,13 +11,13 @@ public sealed class Lesson30201_StrictEquality : LessonStrategyBase
         Title: "Strict equality (=== and !==)",
         Description: "Learn Strict equality (=== and !==) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Operators,
-        DifficultyTier: 1,
-        PrerequisiteLessonIds: [LessonId.ArithmeticOperators],
+        Difficulty: 1,
+        Prerequisites: [LessonId.ArithmeticOperators],
         Tags: ["javascript", "beginner", "equality"],
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        CatalogueOrderKey: 201,
+        LessonNumber: 201,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -66,10 +66,10 @@ public sealed class Lesson30201_StrictEquality : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions.",
             },
-            ResubmitDraftStarter: stub,
-            TestsScriptTemplate: tests,
+            CodeTemplate: stub,
+            TestCode: tests,
             new Dictionary<string, object?>(),
-            TutorialPanels: null,
+            TutorialContent: null,
             null);
     }
 }

@@ -9,17 +9,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier02_Operators;
 public sealed class Lesson30202_LogicalOperators : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30202,
+        Id: 30202,
         Title: "Logical operators (&& || !)",
-        Blurb: "Learn Logical operators (&& || !) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn Logical operators (&& || !) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Operators,
-        Level: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 30201 },
         Tags: new[] { "javascript", "beginner", "logical" },
         EstimatedMinutes: 5,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        SubjectOffset: 202,
-        RequiredShape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 202,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

@@ -9,17 +9,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier02_Operators;
 public sealed class Lesson30203_TernaryExpression : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30203,
+        Id: 30203,
         Title: "Ternary expression (?:)",
-        Blurb: "Learn Ternary expression (?:) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn Ternary expression (?:) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Operators,
-        Level: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 30202 },
         Tags: new[] { "javascript", "beginner", "ternary" },
         EstimatedMinutes: 4,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        SubjectOffset: 203,
-        RequiredShape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 203,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

@@ -9,17 +9,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier02_Operators;
 public sealed class Lesson30204_ModuloAndDivision : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30204,
+        Id: 30204,
         Title: "Modulo and integer division",
-        Blurb: "Learn Modulo and integer division with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn Modulo and integer division with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Operators,
-        Level: 2,
+        Difficulty: 2,
         Prerequisites: new[] { 30203 },
         Tags: new[] { "javascript", "beginner", "operators", "modulo" },
         EstimatedMinutes: 4,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        SubjectOffset: 204,
-        RequiredShape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 204,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

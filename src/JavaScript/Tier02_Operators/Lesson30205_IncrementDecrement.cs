@@ -9,17 +9,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier02_Operators;
 public sealed class Lesson30205_IncrementDecrement : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30205,
+        Id: 30205,
         Title: "Increment, decrement, and += / -=",
-        Blurb: "Learn Increment, decrement, and += / -= with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn Increment, decrement, and += / -= with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Operators,
-        Level: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 30204 },
         Tags: new[] { "javascript", "beginner", "operators" },
         EstimatedMinutes: 4,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        SubjectOffset: 205,
-        RequiredShape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 205,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

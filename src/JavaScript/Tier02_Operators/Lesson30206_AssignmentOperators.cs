@@ -9,17 +9,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier02_Operators;
 public sealed class Lesson30206_AssignmentOperators : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30206,
+        Id: 30206,
         Title: "Compound assignment (+=, -=, *=, /=)",
-        Blurb: "Learn Compound assignment (+=, -=, *=, /=) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn Compound assignment (+=, -=, *=, /=) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Operators,
-        Level: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 30205 },
         Tags: new[] { "javascript", "beginner", "operators" },
         EstimatedMinutes: 4,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        SubjectOffset: 206,
-        RequiredShape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 206,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

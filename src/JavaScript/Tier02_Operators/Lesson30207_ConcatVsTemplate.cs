@@ -9,17 +9,17 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier02_Operators;
 public sealed class Lesson30207_ConcatVsTemplate : LessonStrategyBase
 {
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30207,
+        Id: 30207,
         Title: "String concatenation with + and +=",
-        Blurb: "Learn String concatenation with + and += with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn String concatenation with + and += with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Operators,
-        Level: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 30206 },
         Tags: new[] { "javascript", "beginner", "strings" },
         EstimatedMinutes: 4,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        SubjectOffset: 207,
-        RequiredShape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 207,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

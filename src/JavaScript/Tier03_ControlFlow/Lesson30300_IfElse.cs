@@ -15,13 +15,13 @@ public sealed class Lesson30300_IfElse : LessonStrategyBase
         Title: "if and else",
         Description: "Learn if and else with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.ControlFlow,
-        DifficultyTier: 1,
-        PrerequisiteLessonIds: [30207],
+        Difficulty: 1,
+        Prerequisites: [30207],
         Tags: ["javascript", "beginner", "control-flow"],
         EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        CatalogueOrderKey: 300,
+        LessonNumber: 300,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -64,10 +64,10 @@ public sealed class Lesson30300_IfElse : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function temperatureLabel(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ResubmitDraftStarter: stub,
-            TestsScriptTemplate: tests,
+            CodeTemplate: stub,
+            TestCode: tests,
             new Dictionary<string, object?>(),
-            TutorialPanels: null,
+            TutorialContent: null,
             null);
     }
 }

@@ -15,13 +15,13 @@ public sealed class Lesson30301_ElseIfChain : LessonStrategyBase
         Title: "else if chains",
         Description: "Learn else if chains with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.ControlFlow,
-        DifficultyTier: 1,
-        PrerequisiteLessonIds: [LessonId.IfElse],
+        Difficulty: 1,
+        Prerequisites: [LessonId.IfElse],
         Tags: ["javascript", "beginner", "control-flow"],
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        CatalogueOrderKey: 301,
+        LessonNumber: 301,
         Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
@@ -66,10 +66,10 @@ public sealed class Lesson30301_ElseIfChain : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function letterGrade(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ResubmitDraftStarter: stub,
-            TestsScriptTemplate: tests,
+            CodeTemplate: stub,
+            TestCode: tests,
             new Dictionary<string, object?>(),
-            TutorialPanels: null,
+            TutorialContent: null,
             null);
     }
 }

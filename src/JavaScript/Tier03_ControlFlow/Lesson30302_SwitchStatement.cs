@@ -15,13 +15,13 @@ public sealed class Lesson30302_SwitchStatement : LessonStrategyBase
         Title: "switch statements",
         Description: "Learn switch statements with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.ControlFlow,
-        DifficultyTier: 2,
-        PrerequisiteLessonIds: [LessonId.ElseIfChain],
+        Difficulty: 2,
+        Prerequisites: [LessonId.ElseIfChain],
         Tags: ["javascript", "beginner", "switch"],
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        CatalogueOrderKey: 302,
+        LessonNumber: 302,
         Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
@@ -64,10 +64,10 @@ public sealed class Lesson30302_SwitchStatement : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function dayKind(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ResubmitDraftStarter: stub,
-            TestsScriptTemplate: tests,
+            CodeTemplate: stub,
+            TestCode: tests,
             new Dictionary<string, object?>(),
-            TutorialPanels: null,
+            TutorialContent: null,
             null);
     }
 }

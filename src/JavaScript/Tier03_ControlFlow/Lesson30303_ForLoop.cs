@@ -11,13 +11,13 @@ public sealed class Lesson30303_ForLoop : LessonStrategyBase
         Title: "Classic for loop",
         Description: "Learn Classic for loop with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.ControlFlow,
-        DifficultyTier: 1,
-        PrerequisiteLessonIds: [LessonId.SwitchStatement],
+        Difficulty: 1,
+        Prerequisites: [LessonId.SwitchStatement],
         Tags: ["javascript", "beginner", "loops"],
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        CatalogueOrderKey: 303,
+        LessonNumber: 303,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -61,10 +61,10 @@ public sealed class Lesson30303_ForLoop : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function sumTo(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ResubmitDraftStarter: stub,
-            TestsScriptTemplate: tests,
+            CodeTemplate: stub,
+            TestCode: tests,
             new Dictionary<string, object?>(),
-            TutorialPanels: null,
+            TutorialContent: null,
             null);
     }
 }

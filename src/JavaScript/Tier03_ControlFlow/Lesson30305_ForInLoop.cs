@@ -11,13 +11,13 @@ public sealed class Lesson30305_ForInLoop : LessonStrategyBase
         Title: "for...in loop",
         Description: "Learn for...in loop with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.ControlFlow,
-        DifficultyTier: 2,
-        PrerequisiteLessonIds: [LessonId.ForOfLoop],
+        Difficulty: 2,
+        Prerequisites: [LessonId.ForOfLoop],
         Tags: ["javascript", "beginner", "loops", "objects"],
         EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        CatalogueOrderKey: 305,
+        LessonNumber: 305,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -68,10 +68,10 @@ public sealed class Lesson30305_ForInLoop : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function keysOf(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ResubmitDraftStarter: stub,
-            TestsScriptTemplate: tests,
+            CodeTemplate: stub,
+            TestCode: tests,
             new Dictionary<string, object?>(),
-            TutorialPanels: null,
+            TutorialContent: null,
             null);
     }
 }

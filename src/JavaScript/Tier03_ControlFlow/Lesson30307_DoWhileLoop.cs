@@ -11,13 +11,13 @@ public sealed class Lesson30307_DoWhileLoop : LessonStrategyBase
         Title: "do...while loop",
         Description: "Learn do...while loop with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.ControlFlow,
-        DifficultyTier: 2,
-        PrerequisiteLessonIds: [LessonId.WhileLoop],
+        Difficulty: 2,
+        Prerequisites: [LessonId.WhileLoop],
         Tags: ["javascript", "beginner", "loops"],
         EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        CatalogueOrderKey: 307,
+        LessonNumber: 307,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -66,10 +66,10 @@ public sealed class Lesson30307_DoWhileLoop : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function randomGuess(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ResubmitDraftStarter: stub,
-            TestsScriptTemplate: tests,
+            CodeTemplate: stub,
+            TestCode: tests,
             new Dictionary<string, object?>(),
-            TutorialPanels: null,
+            TutorialContent: null,
             null);
     }
 }

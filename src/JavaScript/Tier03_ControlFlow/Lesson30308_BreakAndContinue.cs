@@ -11,13 +11,13 @@ public sealed class Lesson30308_BreakAndContinue : LessonStrategyBase
         Title: "break and continue",
         Description: "Learn break and continue with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.ControlFlow,
-        DifficultyTier: 2,
-        PrerequisiteLessonIds: [LessonId.DoWhileLoop],
+        Difficulty: 2,
+        Prerequisites: [LessonId.DoWhileLoop],
         Tags: ["javascript", "beginner", "loops"],
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        CatalogueOrderKey: 308,
+        LessonNumber: 308,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -70,10 +70,10 @@ public sealed class Lesson30308_BreakAndContinue : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function firstNonNegativeUntilSentinel(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ResubmitDraftStarter: stub,
-            TestsScriptTemplate: tests,
+            CodeTemplate: stub,
+            TestCode: tests,
             new Dictionary<string, object?>(),
-            TutorialPanels: null,
+            TutorialContent: null,
             null);
     }
 }

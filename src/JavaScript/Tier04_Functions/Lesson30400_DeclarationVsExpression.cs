@@ -51,18 +51,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier04_Functions
 
         /// <inheritdoc />
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            LessonId: 30400,
+            Id: 30400,
             Title: "Function declaration vs expression",
             Description: "Learn Function declaration vs expression with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Methods,
-            DifficultyStars: 2,
+            Difficulty: 2,
             Prerequisites: new[] { 30308 },
             Tags: new[] { "javascript", "functions" },
             EstimatedMinutes: 5,
-            ConasCheck: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.NodeJavaScript,
-            TimeoutMs: 400,
+            LessonNumber: 400,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None);
     }

@@ -49,18 +49,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier04_Functions
 
         /// <inheritdoc />
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            LessonId: 30401,
+            Id: 30401,
             Title: "Arrow functions",
             Description: "Learn Arrow functions with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Methods,
-            DifficultyStars: 2,
+            Difficulty: 2,
             Prerequisites: new[] { 30400 },
             Tags: new[] { "javascript", "functions", "arrow" },
             EstimatedMinutes: 5,
-            ConasCheck: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.NodeJavaScript,
-            TimeoutMs: 401,
+            LessonNumber: 401,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None);
     }

@@ -48,18 +48,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier04_Functions
 
         /// <inheritdoc />
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            LessonId: 30402,
+            Id: 30402,
             Title: "Default parameter values",
             Description: "Learn Default parameter values with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Methods,
-            DifficultyStars: 1,
+            Difficulty: 1,
             Prerequisites: new[] { 30401 },
             Tags: new[] { "javascript", "functions", "defaults" },
             EstimatedMinutes: 4,
-            ConasCheck: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.NodeJavaScript,
-            TimeoutMs: 402,
+            LessonNumber: 402,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None);
     }

@@ -48,18 +48,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier04_Functions
 
         /// <inheritdoc />
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            LessonId: 30403,
+            Id: 30403,
             Title: "Rest parameters (...args)",
             Description: "Learn Rest parameters (...args) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Methods,
-            DifficultyStars: 2,
+            Difficulty: 2,
             Prerequisites: new[] { 30402 },
             Tags: new[] { "javascript", "functions", "rest" },
             EstimatedMinutes: 5,
-            ConasCheck: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.NodeJavaScript,
-            TimeoutMs: 403,
+            LessonNumber: 403,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None);
     }

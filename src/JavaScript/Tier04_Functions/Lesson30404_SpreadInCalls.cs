@@ -48,18 +48,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier04_Functions
 
         /// <inheritdoc />
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            LessonId: 30404,
+            Id: 30404,
             Title: "Spread (...) in function calls",
             Description: "Learn Spread (...) in function calls with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Methods,
-            DifficultyStars: 2,
+            Difficulty: 2,
             Prerequisites: new[] { 30403 },
             Tags: new[] { "javascript", "functions", "spread" },
             EstimatedMinutes: 4,
-            ConasCheck: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.NodeJavaScript,
-            TimeoutMs: 404,
+            LessonNumber: 404,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None);
     }

@@ -53,18 +53,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier04_Functions
 
         /// <inheritdoc />
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            LessonId: 30405,
+            Id: 30405,
             Title: "Early returns (guard clauses)",
             Description: "Learn Early returns (guard clauses) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Methods,
-            DifficultyStars: 1,
+            Difficulty: 1,
             Prerequisites: new[] { 30404 },
             Tags: new[] { "javascript", "functions", "style" },
             EstimatedMinutes: 4,
-            ConasCheck: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.NodeJavaScript,
-            TimeoutMs: 405,
+            LessonNumber: 405,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None);
     }

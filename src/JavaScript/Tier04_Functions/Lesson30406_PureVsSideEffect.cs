@@ -69,18 +69,18 @@ function sideEffectIncrement(by) {
 
         /// <inheritdoc />
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            LessonId: 30406,
+            Id: 30406,
             Title: "Pure functions vs side effects",
             Description: "Learn Pure functions vs side effects with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Methods,
-            DifficultyStars: 2,
+            Difficulty: 2,
             Prerequisites: new[] { 30405 },
             Tags: new[] { "javascript", "functions", "purity" },
             EstimatedMinutes: 5,
-            ConasCheck: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.NodeJavaScript,
-            TimeoutMs: 406,
+            LessonNumber: 406,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None);
     }

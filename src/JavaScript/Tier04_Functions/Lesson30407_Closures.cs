@@ -61,18 +61,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier04_Functions
 
         /// <inheritdoc />
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            LessonId: 30407,
+            Id: 30407,
             Title: "Closures (the counter pattern)",
             Description: "Learn Closures (the counter pattern) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Methods,
-            DifficultyStars: 3,
+            Difficulty: 3,
             Prerequisites: new[] { 30406 },
             Tags: new[] { "javascript", "functions", "closure" },
             EstimatedMinutes: 6,
-            ConasCheck: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.NodeJavaScript,
-            TimeoutMs: 407,
+            LessonNumber: 407,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None);
     }

@@ -57,18 +57,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier04_Functions
 
         /// <inheritdoc />
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            LessonId: 30408,
+            Id: 30408,
             Title: "Hoisting",
             Description: "Learn Hoisting with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Methods,
-            DifficultyStars: 3,
+            Difficulty: 3,
             Prerequisites: new[] { 30407 },
             Tags: new[] { "javascript", "functions", "hoisting" },
             EstimatedMinutes: 5,
-            ConasCheck: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.NodeJavaScript,
-            TimeoutMs: 408,
+            LessonNumber: 408,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None);
     }

@@ -60,18 +60,18 @@ function multiplier(factor) {
 
         /// <inheritdoc />
         public override LessonMetadata Metadata { get; } = new LessonMetadata(
-            LessonId: 30409,
+            Id: 30409,
             Title: "Higher-order functions",
             Description: "Learn Higher-order functions with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Methods,
-            DifficultyStars: 2,
+            Difficulty: 2,
             Prerequisites: new[] { 30408 },
             Tags: new[] { "javascript", "functions", "hof" },
             EstimatedMinutes: 6,
-            ConasCheck: null,
+            Antipatterns: null,
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.NodeJavaScript,
-            TimeoutMs: 409,
+            LessonNumber: 409,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None);
     }

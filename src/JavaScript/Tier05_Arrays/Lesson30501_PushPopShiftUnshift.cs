@@ -1,5 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Records;
-using SyleZa.Business.Domain.Lessons.Strategies;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier05_Arrays;
 
@@ -72,8 +70,8 @@ function runTests() {
         Difficulty: 1,
         Prerequisites: [30500],
         Tags: ["javascript", "arrays", "mutation"],
-        CoinReward: 5,
-        ExpectedFunctions: null,
+        EstimatedMinutes: 5,
+        Antipatterns: null,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
         LessonNumber: 501,

@@ -1,5 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Records;
-using SyleZa.Business.Domain.Lessons.Strategies;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier05_Arrays;
 
@@ -72,8 +70,8 @@ function runTests() {
         Difficulty: 1,
         Prerequisites: [30506],
         Tags: ["javascript", "arrays", "strings"],
-        CoinReward: 4,
-        ExpectedFunctions: null,
+        EstimatedMinutes: 4,
+        Antipatterns: null,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
         LessonNumber: 507,

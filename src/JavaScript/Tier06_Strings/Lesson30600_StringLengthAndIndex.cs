@@ -19,17 +19,17 @@ public sealed class Lesson30600_StringLengthAndIndex : LessonStrategyBase
     /// tier. Lesson 30601 depends on this LessonId.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30600,
+        Id: 30600,
         Title: "String length and indexing",
-        Summary: "Learn String length and indexing with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn String length and indexing with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Strings,
-        TrackId: 1,
+        Difficulty: 1,
         Prerequisites: [30508],
         Tags: ["javascript", "strings"],
         EstimatedMinutes: 4,
         null,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.NodeJavaScript,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
         600,
         Shape: LessonShape.ClassMembers);
 
@@ -72,10 +72,10 @@ public sealed class Lesson30600_StringLengthAndIndex : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function bookend(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
             },
-            ScaffoldHint: Canonical,
-            Hook: Hook,
-            Mutations: new Dictionary<string, object?>(),
-            Panels: null,
-            SastBuggyHints: null);
+            CodeTemplate: Canonical,
+            TestCode: Hook,
+            Seed: new Dictionary<string, object?>(),
+            TutorialContent: null,
+            CapturedLocals: null);
     }
 }

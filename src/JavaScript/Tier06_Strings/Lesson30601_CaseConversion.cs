@@ -17,17 +17,17 @@ public sealed class Lesson30601_CaseConversion : LessonStrategyBase
     /// Prerequisites is 30600, and lesson 30602 requires this LessonId.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30601,
+        Id: 30601,
         Title: "toUpperCase and toLowerCase",
-        Summary: "Learn toUpperCase and toLowerCase with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn toUpperCase and toLowerCase with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Strings,
-        TrackId: 1,
+        Difficulty: 1,
         Prerequisites: [30600],
         Tags: ["javascript", "strings", "case"],
         EstimatedMinutes: 4,
         null,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.NodeJavaScript,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
         601,
         Shape: LessonShape.ClassMembers);
 
@@ -67,11 +67,11 @@ public sealed class Lesson30601_CaseConversion : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function caseInsensitiveEquals(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ScaffoldHint: Canonical,
-            Hook: Hook,
-            Mutations: new Dictionary<string, object?>(),
-            Panels: null,
-            SastBuggyHints: null
+            CodeTemplate: Canonical,
+            TestCode: Hook,
+            Seed: new Dictionary<string, object?>(),
+            TutorialContent: null,
+            CapturedLocals: null
         );
     }
 }

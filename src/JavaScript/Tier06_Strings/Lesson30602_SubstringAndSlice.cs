@@ -21,17 +21,17 @@ public sealed class Lesson30602_SubstringAndSlice : LessonStrategyBase
     /// 30601.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30602,
+        Id: 30602,
         Title: "substring and slice",
-        Summary: "Learn substring and slice with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn substring and slice with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Strings,
-        TrackId: 2,
+        Difficulty: 2,
         Prerequisites: [30601],
         Tags: ["javascript", "strings"],
         EstimatedMinutes: 5,
         null,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.NodeJavaScript,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
         602,
         Shape: LessonShape.ClassMembers);
 
@@ -76,11 +76,11 @@ public sealed class Lesson30602_SubstringAndSlice : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function lastTwo(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
             },
-            ScaffoldHint: Canonical,
-            Hook: Hook,
-            Mutations: new Dictionary<string, object?>(),
-            Panels: null,
-            SastBuggyHints: null
+            CodeTemplate: Canonical,
+            TestCode: Hook,
+            Seed: new Dictionary<string, object?>(),
+            TutorialContent: null,
+            CapturedLocals: null
         );
     }
 }

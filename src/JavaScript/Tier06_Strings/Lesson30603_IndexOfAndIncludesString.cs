@@ -26,17 +26,17 @@ public sealed class Lesson30603_IndexOfAndIncludesString : LessonStrategyBase
     /// Prerequisites is 30602, and 30604 requires this LessonId.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30603,
+        Id: 30603,
         Title: "indexOf and includes (on strings)",
-        Summary: "Learn indexOf and includes (on strings) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn indexOf and includes (on strings) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Strings,
-        TrackId: 1,
+        Difficulty: 1,
         Prerequisites: [30602],
         Tags: ["javascript", "strings", "search"],
         EstimatedMinutes: 4,
         null,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.NodeJavaScript,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
         603,
         Shape: LessonShape.ClassMembers);
 
@@ -83,11 +83,11 @@ public sealed class Lesson30603_IndexOfAndIncludesString : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function mentionsAny(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ScaffoldHint: Canonical,
-            Hook: Hook,
-            Mutations: new Dictionary<string, object?>(),
-            Panels: null,
-            SastBuggyHints: null
+            CodeTemplate: Canonical,
+            TestCode: Hook,
+            Seed: new Dictionary<string, object?>(),
+            TutorialContent: null,
+            CapturedLocals: null
         );
     }
 }

@@ -22,17 +22,17 @@ public sealed class Lesson30604_ReplaceAndReplaceAll : LessonStrategyBase
     /// TrackId is 2, and Prerequisites is 30603.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30604,
+        Id: 30604,
         Title: "replace and replaceAll",
-        Summary: "Learn replace and replaceAll with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn replace and replaceAll with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Strings,
-        TrackId: 2,
+        Difficulty: 2,
         Prerequisites: [30603],
         Tags: ["javascript", "strings", "replace"],
         EstimatedMinutes: 4,
         null,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.NodeJavaScript,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
         604,
         Shape: LessonShape.ClassMembers);
 
@@ -76,11 +76,11 @@ public sealed class Lesson30604_ReplaceAndReplaceAll : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function redactAll(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ScaffoldHint: Canonical,
-            Hook: Hook,
-            Mutations: new Dictionary<string, object?>(),
-            Panels: null,
-            SastBuggyHints: null
+            CodeTemplate: Canonical,
+            TestCode: Hook,
+            Seed: new Dictionary<string, object?>(),
+            TutorialContent: null,
+            CapturedLocals: null
         );
     }
 }

@@ -21,17 +21,17 @@ public sealed class Lesson30605_StringSplit : LessonStrategyBase
     /// Prerequisites is 30604, and 30606 requires this LessonId.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30605,
+        Id: 30605,
         Title: "split a string into words",
-        Summary: "Learn split a string into words with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn split a string into words with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Strings,
-        TrackId: 1,
+        Difficulty: 1,
         Prerequisites: [30604],
         Tags: ["javascript", "strings", "split"],
         EstimatedMinutes: 4,
         null,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.NodeJavaScript,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
         605,
         Shape: LessonShape.ClassMembers);
 
@@ -76,11 +76,11 @@ public sealed class Lesson30605_StringSplit : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function wordCount(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ScaffoldHint: Canonical,
-            Hook: Hook,
-            Mutations: new Dictionary<string, object?>(),
-            Panels: null,
-            SastBuggyHints: null
+            CodeTemplate: Canonical,
+            TestCode: Hook,
+            Seed: new Dictionary<string, object?>(),
+            TutorialContent: null,
+            CapturedLocals: null
         );
     }
 }

@@ -30,17 +30,17 @@ public sealed class Lesson30606_TrimWhitespace : LessonStrategyBase
     /// Prerequisites is 30605, and 30607 requires this LessonId.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30606,
+        Id: 30606,
         Title: "trim, trimStart, trimEnd",
-        Summary: "Learn trim, trimStart, trimEnd with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn trim, trimStart, trimEnd with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Strings,
-        TrackId: 1,
+        Difficulty: 1,
         Prerequisites: [30605],
         Tags: ["javascript", "strings", "trim"],
         EstimatedMinutes: 3,
         null,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.NodeJavaScript,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
         606,
         Shape: LessonShape.ClassMembers);
 
@@ -83,11 +83,11 @@ public sealed class Lesson30606_TrimWhitespace : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function cleanLine(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ScaffoldHint: Canonical,
-            Hook: Hook,
-            Mutations: new Dictionary<string, object?>(),
-            Panels: null,
-            SastBuggyHints: null
+            CodeTemplate: Canonical,
+            TestCode: Hook,
+            Seed: new Dictionary<string, object?>(),
+            TutorialContent: null,
+            CapturedLocals: null
         );
     }
 }

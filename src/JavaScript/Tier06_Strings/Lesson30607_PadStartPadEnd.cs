@@ -24,17 +24,17 @@ public sealed class Lesson30607_PadStartPadEnd : LessonStrategyBase
     /// TrackId is 2, and Prerequisites is 30606.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30607,
+        Id: 30607,
         Title: "padStart and padEnd",
-        Summary: "Learn padStart and padEnd with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn padStart and padEnd with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Strings,
-        TrackId: 2,
+        Difficulty: 2,
         Prerequisites: [30606],
         Tags: ["javascript", "strings", "padding"],
         EstimatedMinutes: 4,
         null,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.NodeJavaScript,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
         607,
         Shape: LessonShape.ClassMembers);
 
@@ -77,11 +77,11 @@ public sealed class Lesson30607_PadStartPadEnd : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function zeroPad(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ScaffoldHint: Canonical,
-            Hook: Hook,
-            Mutations: new Dictionary<string, object?>(),
-            Panels: null,
-            SastBuggyHints: null
+            CodeTemplate: Canonical,
+            TestCode: Hook,
+            Seed: new Dictionary<string, object?>(),
+            TutorialContent: null,
+            CapturedLocals: null
         );
     }
 }

@@ -19,17 +19,17 @@ public sealed class Lesson30608_TemplateLiterals : LessonStrategyBase
     /// Prerequisites is 30607. This is the last string lesson shown.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30608,
+        Id: 30608,
         Title: "Template literals (the canonical lesson)",
-        Summary: "Learn Template literals (the canonical lesson) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn Template literals (the canonical lesson) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Strings,
-        TrackId: 1,
+        Difficulty: 1,
         Prerequisites: [30607],
         Tags: ["javascript", "strings", "templates"],
         EstimatedMinutes: 5,
         null,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.NodeJavaScript,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
         608,
         Shape: LessonShape.ClassMembers);
 
@@ -83,11 +83,11 @@ public sealed class Lesson30608_TemplateLiterals : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function summary(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ScaffoldHint: Canonical,
-            Hook: Hook,
-            Mutations: new Dictionary<string, object?>(),
-            Panels: null,
-            SastBuggyHints: null
+            CodeTemplate: Canonical,
+            TestCode: Hook,
+            Seed: new Dictionary<string, object?>(),
+            TutorialContent: null,
+            CapturedLocals: null
         );
     }
 }

@@ -27,17 +27,17 @@ public sealed class Lesson30707_JsonStringifyParse : LessonStrategyBase
     /// 30708 lists 30707 as its own prerequisite, so changing this LessonId breaks that chain.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30707,
+        Id: 30707,
         Title: "JSON.stringify and JSON.parse",
-        Summary: "Learn JSON.stringify and JSON.parse with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn JSON.stringify and JSON.parse with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Classes,
-        TrackId: 2,
+        Difficulty: 2,
         Prerequisites: [30706],
         Tags: ["javascript", "objects", "json"],
         EstimatedMinutes: 5,
         null,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.NodeJavaScript,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
         707,
         Shape: LessonShape.ClassMembers);
 
@@ -89,10 +89,10 @@ public sealed class Lesson30707_JsonStringifyParse : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function deepClone(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ScaffoldHint: Canonical,
-            Hook: Hook,
-            Mutations: new Dictionary<string, object?>(),
-            Panels: null,
-            SastBuggyHints: null);
+            CodeTemplate: Canonical,
+            TestCode: Hook,
+            Seed: new Dictionary<string, object?>(),
+            TutorialContent: null,
+            CapturedLocals: null);
     }
 }

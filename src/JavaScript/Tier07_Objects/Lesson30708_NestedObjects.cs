@@ -34,17 +34,17 @@ public sealed class Lesson30708_NestedObjects : LessonStrategyBase
     /// tier.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30708,
+        Id: 30708,
         Title: "Nested objects",
-        Summary: "Learn Nested objects with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
+        Description: "Learn Nested objects with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Classes,
-        TrackId: 2,
+        Difficulty: 2,
         Prerequisites: [30707],
         Tags: ["javascript", "objects", "nested"],
         EstimatedMinutes: 5,
         null,
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.NodeJavaScript,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
         708,
         Shape: LessonShape.ClassMembers);
 
@@ -90,10 +90,10 @@ public sealed class Lesson30708_NestedObjects : LessonStrategyBase
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function cityOf(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
             },
-            ScaffoldHint: Canonical,
-            Hook: Hook,
-            Mutations: new Dictionary<string, object?>(),
-            Panels: null,
-            SastBuggyHints: null);
+            CodeTemplate: Canonical,
+            TestCode: Hook,
+            Seed: new Dictionary<string, object?>(),
+            TutorialContent: null,
+            CapturedLocals: null);
     }
 }

@@ -14,10 +14,10 @@ public sealed class Lesson30800_ForEach : LessonStrategyBase
         Difficulty: 1,
         Prerequisites: [30708],
         Tags: ["javascript", "arrays", "iteration"],
-        XpReward: 4,
+        EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        GeneratedSeed: 800,
+        LessonNumber: 800,
         Shape: LessonShape.ClassMembers
     );
 
@@ -43,20 +43,20 @@ function runTests() {
         // The starter stub names the parameters target and source to match the tests; renaming the
         // function in the stub would break the typeof check.
         return new BuiltAttempt(
-            Goal: [
+            Instructions: [
                 "Concept first: forEach is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                 "Define `pushAll(target, source)` that pushes every element of `source` into `target` using `source.forEach(...)`.",
                 "Return `target`.",
                 "`forEach` returns `undefined` — it's for side effects, not for collecting results."
             ],
-            Explainer: [
+            Hints: [
                 "Start with the idea: forEach. In plain words, describe what input goes in and what output should come out.",
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function pushAll(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
             ],
-            Solution: solution,
-            Tests: tests,
-            Fixture: new Dictionary<string, object?>()
+            CodeTemplate: solution,
+            TestCode: tests,
+            Seed: new Dictionary<string, object?>()
         );
     }
 }

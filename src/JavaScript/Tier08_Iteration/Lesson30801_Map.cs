@@ -13,10 +13,10 @@ public sealed class Lesson30801_Map : LessonStrategyBase
         Difficulty: 1,
         Prerequisites: [30800],
         Tags: ["javascript", "arrays", "map"],
-        XpReward: 4,
+        EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        GeneratedSeed: 801,
+        LessonNumber: 801,
         Shape: LessonShape.ClassMembers
     );
 
@@ -41,19 +41,19 @@ function runTests() {
         // An empty input must give "[]" and not undefined, so a guard that returns early still has
         // to return an array.
         return new BuiltAttempt(
-            Goal: [
+            Instructions: [
                 "Concept first: map: transform each element is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                 "Define `doubleAll(numbers)` that returns a NEW array where every element of `numbers` is multiplied by 2.",
                 "Use `numbers.map(n => n * 2)`. The original array is unchanged."
             ],
-            Explainer: [
+            Hints: [
                 "Start with the idea: map: transform each element. In plain words, describe what input goes in and what output should come out.",
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function doubleAll(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
             ],
-            Solution: solution,
-            Tests: tests,
-            Fixture: new Dictionary<string, object?>()
+            CodeTemplate: solution,
+            TestCode: tests,
+            Seed: new Dictionary<string, object?>()
         );
     }
 }

@@ -13,10 +13,10 @@ public sealed class Lesson30802_Filter : LessonStrategyBase
         Difficulty: 1,
         Prerequisites: [30801],
         Tags: ["javascript", "arrays", "filter"],
-        XpReward: 4,
+        EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        GeneratedSeed: 802,
+        LessonNumber: 802,
         Shape: LessonShape.ClassMembers
     );
 
@@ -36,19 +36,19 @@ function runTests() {
 }
 """;
         return new BuiltAttempt(
-            Goal: [
+            Instructions: [
                 "Concept first: filter: keep elements that pass a test is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                 "Define `evens(numbers)` that returns a NEW array containing only the even numbers from `numbers`.",
                 "Use `numbers.filter(n => n % 2 === 0)`."
             ],
-            Explainer: [
+            Hints: [
                 "Start with the idea: filter: keep elements that pass a test. In plain words, describe what input goes in and what output should come out.",
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function evens(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
             ],
-            Solution: solution,
-            Tests: tests,
-            Fixture: new Dictionary<string, object?>()
+            CodeTemplate: solution,
+            TestCode: tests,
+            Seed: new Dictionary<string, object?>()
         );
     }
 }

@@ -14,10 +14,10 @@ public sealed class Lesson30803_Reduce : LessonStrategyBase
         Difficulty: 3,
         Prerequisites: [30802],
         Tags: ["javascript", "arrays", "reduce"],
-        XpReward: 6,
+        EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        GeneratedSeed: 803,
+        LessonNumber: 803,
         Shape: LessonShape.ClassMembers
     );
 
@@ -41,20 +41,20 @@ function runTests() {
         // `(acc[w] || 0) + 1` starts a count the first time a word is seen: undefined || 0 gives
         // 0, so the count becomes 1.
         return new BuiltAttempt(
-            Goal: [
+            Instructions: [
                 "Concept first: reduce: collapse an array into one value is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                 "Define `frequencyMap(words)` that returns an object whose keys are the words and whose values are the number of times each word appears.",
                 "Use `words.reduce((acc, w) => { acc[w] = (acc[w] || 0) + 1; return acc; }, {})`.",
                 "Examples: `frequencyMap([\"a\", \"b\", \"a\"])` returns `{ a: 2, b: 1 }`."
             ],
-            Explainer: [
+            Hints: [
                 "Start with the idea: reduce: collapse an array into one value. In plain words, describe what input goes in and what output should come out.",
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function frequencyMap(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
             ],
-            Solution: solution,
-            Tests: tests,
-            Fixture: new Dictionary<string, object?>()
+            CodeTemplate: solution,
+            TestCode: tests,
+            Seed: new Dictionary<string, object?>()
         );
     }
 }

@@ -13,10 +13,10 @@ public sealed class Lesson30804_FindAndFindIndex : LessonStrategyBase
         Difficulty: 1,
         Prerequisites: [30803],
         Tags: ["javascript", "arrays", "find"],
-        XpReward: 4,
+        EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        GeneratedSeed: 804,
+        LessonNumber: 804,
         Shape: LessonShape.ClassMembers
     );
 
@@ -49,20 +49,20 @@ function runTests() {
 """;
         // The threshold is inclusive, age >= 18, although no test uses an age of exactly 18.
         return new BuiltAttempt(
-            Goal: [
+            Instructions: [
                 "Concept first: find and findIndex is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                 "Define `firstAdult(users)` that returns the first user object whose `age >= 18`, or `undefined` if none qualifies.",
                 "Use `users.find(u => u.age >= 18)`.",
                 "Define `firstAdultIndex(users)` that returns the INDEX of the same user, or `-1` if none. Use `findIndex`."
             ],
-            Explainer: [
+            Hints: [
                 "Start with the idea: find and findIndex. In plain words, describe what input goes in and what output should come out.",
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function firstAdult(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
             ],
-            Solution: solution,
-            Tests: tests,
-            Fixture: new Dictionary<string, object?>()
+            CodeTemplate: solution,
+            TestCode: tests,
+            Seed: new Dictionary<string, object?>()
         );
     }
 }

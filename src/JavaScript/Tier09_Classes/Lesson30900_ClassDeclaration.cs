@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Enums;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier09_Classes;
 /// <summary>
@@ -13,21 +12,21 @@ public sealed class Lesson30900_ClassDeclaration : LessonStrategyBase
     /// first check that fails.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        inLessonInstructions:
+        Instructions:
         [
             "Concept first: Class declaration and instances is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define a class `Point` with no constructor — just a `greet()` method that returns the string `\"Hello from a Point\"`.",
             "Then export a top-level helper `function makeOne()` that returns `new Point()`.",
             "Constructors come in the next lesson; this lesson is just about the class declaration shape.",
         ],
-        scaffoldSteps:
+        Hints:
         [
             "Start with the idea: Class declaration and instances. In plain words, describe what input goes in and what output should come out.",
             "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
             "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions.",
         ],
-        initialContent: "// Use the lesson concept first, then refine.\n",
-        tests:
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode:
         """
         function runTests() {
             if (typeof Point !== "function") return ["FAIL:Point class must be defined"];
@@ -47,17 +46,17 @@ public sealed class Lesson30900_ClassDeclaration : LessonStrategyBase
     /// text.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30900,
+        Id: 30900,
         Title: "Class declaration and instances",
         Description: "Learn Class declaration and instances with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Classes,
-        Complexity: 1,
+        Difficulty: 1,
         Prerequisites: [30808],
         Tags: ["javascript", "classes", "oop"],
-        MaxAttempts: 5,
+        EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        CurriculumOrder: 900,
-        LessonShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 900,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

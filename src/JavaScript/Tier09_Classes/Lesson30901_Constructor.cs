@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Enums;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier09_Classes;
 /// <summary>
@@ -12,20 +11,20 @@ public sealed class Lesson30901_Constructor : LessonStrategyBase
     /// hard-coded 12 would also fail.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        inLessonInstructions:
+        Instructions:
         [
             "Concept first: Constructors is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define a class `Rectangle` with a constructor that accepts `width` and `height` and stores them as `this.width` and `this.height`.",
             "Add an `area()` method that returns `this.width * this.height`.",
         ],
-        scaffoldSteps:
+        Hints:
         [
             "Start with the idea: Constructors. In plain words, describe what input goes in and what output should come out.",
             "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
             "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions.",
         ],
-        initialContent: "// Use the lesson concept first, then refine.\n",
-        tests:
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode:
         """
         function runTests() {
             if (typeof Rectangle !== "function") return ["FAIL:Rectangle class missing"];
@@ -42,17 +41,17 @@ public sealed class Lesson30901_Constructor : LessonStrategyBase
     /// keeps it in that sequence.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30901,
+        Id: 30901,
         Title: "Constructors",
         Description: "Learn Constructors with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Classes,
-        Complexity: 1,
+        Difficulty: 1,
         Prerequisites: [30900],
         Tags: ["javascript", "classes", "constructor"],
-        MaxAttempts: 4,
+        EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        CurriculumOrder: 901,
-        LessonShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 901,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Enums;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier09_Classes;
 /// <summary>
@@ -13,7 +12,7 @@ public sealed class Lesson30902_Methods : LessonStrategyBase
     /// that.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        inLessonInstructions:
+        Instructions:
         [
             "Concept first: Methods is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define a `Counter` class with `start = 0` initialized in the constructor. Methods:",
@@ -21,14 +20,14 @@ public sealed class Lesson30902_Methods : LessonStrategyBase
             "- `peek()` returns the current count WITHOUT incrementing.",
             "- `reset()` sets the count back to 0.",
         ],
-        scaffoldSteps:
+        Hints:
         [
             "Start with the idea: Methods. In plain words, describe what input goes in and what output should come out.",
             "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
             "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions.",
         ],
-        initialContent: "// Use the lesson concept first, then refine.\n",
-        tests:
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode:
         """
         function runTests() {
             if (typeof Counter !== "function") return ["FAIL:Counter class missing"];
@@ -48,17 +47,17 @@ public sealed class Lesson30902_Methods : LessonStrategyBase
     /// prerequisite, not this lesson.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 30902,
+        Id: 30902,
         Title: "Methods",
         Description: "Learn Methods with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Classes,
-        Complexity: 1,
+        Difficulty: 1,
         Prerequisites: [30901],
         Tags: ["javascript", "classes", "methods"],
-        MaxAttempts: 4,
+        EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        CurriculumOrder: 902,
-        LessonShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 902,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

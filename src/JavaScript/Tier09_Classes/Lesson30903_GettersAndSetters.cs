@@ -14,10 +14,10 @@ public sealed class Lesson30903_GettersAndSetters : LessonStrategyBase
         Difficulty: 2,
         Prerequisites: [30902],
         Tags: ["javascript", "classes", "accessors"],
-        XpReward: 5,
+        EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        GeneratedSeed: 903,
+        LessonNumber: 903,
         Shape: LessonShape.ClassMembers
     );
 
@@ -43,21 +43,21 @@ function runTests() {
 }
 """;
         return new BuiltAttempt(
-            Goal: [
+            Instructions: [
                 "Concept first: Getters and setters is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                 "Define a `Celsius` class. Constructor takes `degrees` and stores it as `this._degrees`.",
                 "Add a getter `fahrenheit` that returns `this._degrees * 9 / 5 + 32`.",
                 "Add a setter `fahrenheit` that takes a Fahrenheit number and stores the equivalent Celsius into `this._degrees`. (`(f - 32) * 5 / 9`)",
                 "Reading `c.fahrenheit` and assigning `c.fahrenheit = 32` should both work without parentheses."
             ],
-            Explainer: [
+            Hints: [
                 "Start with the idea: Getters and setters. In plain words, describe what input goes in and what output should come out.",
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions."
             ],
-            Solution: solution,
-            Tests: tests,
-            Fixture: new Dictionary<string, object?>()
+            CodeTemplate: solution,
+            TestCode: tests,
+            Seed: new Dictionary<string, object?>()
         );
     }
 }

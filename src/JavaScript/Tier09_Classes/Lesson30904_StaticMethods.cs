@@ -13,10 +13,10 @@ public sealed class Lesson30904_StaticMethods : LessonStrategyBase
         Difficulty: 2,
         Prerequisites: [30903],
         Tags: ["javascript", "classes", "static"],
-        XpReward: 4,
+        EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        GeneratedSeed: 904,
+        LessonNumber: 904,
         Shape: LessonShape.ClassMembers
     );
 
@@ -39,20 +39,20 @@ function runTests() {
         // The range is inclusive at both ends; clamp(0, 0, 10) must return 0 and not move the
         // value off the low edge.
         return new BuiltAttempt(
-            Goal: [
+            Instructions: [
                 "Concept first: Static methods is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                 "Define a class `MathUtils` with a static method `clamp(value, lo, hi)` that returns `value` constrained to the range `[lo, hi]`.",
                 "Call it as `MathUtils.clamp(...)` — no `new` involved.",
                 "Examples: `MathUtils.clamp(5, 0, 10)` is `5`. `MathUtils.clamp(-3, 0, 10)` is `0`. `MathUtils.clamp(99, 0, 10)` is `10`."
             ],
-            Explainer: [
+            Hints: [
                 "Start with the idea: Static methods. In plain words, describe what input goes in and what output should come out.",
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions."
             ],
-            Solution: solution,
-            Tests: tests,
-            Fixture: new Dictionary<string, object?>()
+            CodeTemplate: solution,
+            TestCode: tests,
+            Seed: new Dictionary<string, object?>()
         );
     }
 }

@@ -14,10 +14,10 @@ public sealed class Lesson30905_ThisInRegular : LessonStrategyBase
         Difficulty: 3,
         Prerequisites: [30904],
         Tags: ["javascript", "this"],
-        XpReward: 6,
+        EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        GeneratedSeed: 905,
+        LessonNumber: 905,
         Shape: LessonShape.ClassMembers
     );
 
@@ -39,20 +39,20 @@ function runTests() {
         // Both names must be top-level functions, because the tests look them up with typeof
         // before calling them.
         return new BuiltAttempt(
-            Goal: [
+            Instructions: [
                 "Concept first: this in regular functions is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                 "Define a function `whatIsThis()` (a regular function declaration) that returns `\"object\"` if `this` is a non-null object, `\"undefined\"` otherwise.",
                 "Then define a `getThisFromObject(obj)` helper that calls `obj.method()` where `obj.method` is `whatIsThis`. Return whatever it returns.",
                 "When you call `whatIsThis()` directly in strict mode, `this` is `undefined`. When you call `obj.method()`, `this` is `obj`."
             ],
-            Explainer: [
+            Hints: [
                 "Start with the idea: this in regular functions. In plain words, describe what input goes in and what output should come out.",
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions."
             ],
-            Solution: solution,
-            Tests: tests,
-            Fixture: new Dictionary<string, object?>()
+            CodeTemplate: solution,
+            TestCode: tests,
+            Seed: new Dictionary<string, object?>()
         );
     }
 }

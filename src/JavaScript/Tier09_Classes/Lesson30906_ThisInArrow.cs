@@ -14,10 +14,10 @@ public sealed class Lesson30906_ThisInArrow : LessonStrategyBase
         Difficulty: 3,
         Prerequisites: [30905],
         Tags: ["javascript", "this", "arrow"],
-        XpReward: 5,
+        EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        GeneratedSeed: 906,
+        LessonNumber: 906,
         Shape: LessonShape.ClassMembers
     );
 
@@ -41,20 +41,20 @@ function runTests() {
         // The rng parameter is not used, so the goal wording and tests are the same on every
         // build.
         return new BuiltAttempt(
-            Goal: [
+            Instructions: [
                 "Concept first: this inside arrow functions is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                 "Define a class `Timer` with a constructor that takes `label` and stores it on `this.label`.",
                 "Add a method `delayedLabel()` that returns a function (an arrow) that, when called, returns `this.label`.",
                 "The arrow's `this` is captured at definition time, so calling the returned function later still reports the correct label."
             ],
-            Explainer: [
+            Hints: [
                 "Start with the idea: this inside arrow functions. In plain words, describe what input goes in and what output should come out.",
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions."
             ],
-            Solution: solution,
-            Tests: tests,
-            Fixture: new Dictionary<string, object?>()
+            CodeTemplate: solution,
+            TestCode: tests,
+            Seed: new Dictionary<string, object?>()
         );
     }
 }

@@ -14,10 +14,10 @@ public sealed class Lesson30907_BindCallApply : LessonStrategyBase
         Difficulty: 3,
         Prerequisites: [30906],
         Tags: ["javascript", "this", "bind"],
-        XpReward: 6,
+        EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        GeneratedSeed: 907,
+        LessonNumber: 907,
         Shape: LessonShape.ClassMembers
     );
 
@@ -39,21 +39,21 @@ function runTests() {
         // callExample always supplies "?" as the punctuation, while applyExample takes both greet
         // arguments from the array in order.
         return new BuiltAttempt(
-            Goal: [
+            Instructions: [
                 "Concept first: bind, call, apply is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                 "Define `greet(salutation, punctuation)` (regular function) that returns `salutation + ', ' + this.name + punctuation`.",
                 "Define `boundGreet` as `greet` bound to `{ name: 'Ada' }` — so `boundGreet('Hi', '!')` returns `\"Hi, Ada!\"`.",
                 "Define `callExample(person, sal)` that uses `greet.call(person, sal, '?')`.",
                 "Define `applyExample(person, args)` that uses `greet.apply(person, args)`."
             ],
-            Explainer: [
+            Hints: [
                 "Start with the idea: bind, call, apply. In plain words, describe what input goes in and what output should come out.",
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function greet(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
             ],
-            Solution: solution,
-            Tests: tests,
-            Fixture: new Dictionary<string, object?>()
+            CodeTemplate: solution,
+            TestCode: tests,
+            Seed: new Dictionary<string, object?>()
         );
     }
 }

@@ -14,10 +14,10 @@ public sealed class Lesson30908_PrivateFields : LessonStrategyBase
         Difficulty: 3,
         Prerequisites: [30907],
         Tags: ["javascript", "classes", "private"],
-        XpReward: 5,
+        EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.NodeJavaScript,
-        GeneratedSeed: 908,
+        LessonNumber: 908,
         Shape: LessonShape.ClassMembers
     );
 
@@ -48,21 +48,21 @@ function runTests() {
         // Withdraw has no lower bound in the goal or the tests, so an overdraft to a negative
         // balance is not graded either way.
         return new BuiltAttempt(
-            Goal: [
+            Instructions: [
                 "Concept first: Private class fields (#) is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                 "JavaScript supports a true *private* field on a class — declared with a `#` prefix on the name.",
                 "Define a class `BankAccount`. Declare `#balance` at the top of the class body. The constructor takes a `start` parameter and sets `this.#balance = start;`.",
                 "Add `deposit(n)` (adds to `this.#balance`), `withdraw(n)` (subtracts from `this.#balance`), and `getBalance()` (returns `this.#balance`).",
                 "Outside the class, `account.balance` (no `#`) returns `undefined` — it's not a public property at all. The grader checks that."
             ],
-            Explainer: [
+            Hints: [
                 "Start with the idea: Private class fields (#). In plain words, describe what input goes in and what output should come out.",
                 "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                 "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions."
             ],
-            Solution: solution,
-            Tests: tests,
-            Fixture: new Dictionary<string, object?>()
+            CodeTemplate: solution,
+            TestCode: tests,
+            Seed: new Dictionary<string, object?>()
         );
     }
 }

@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Enums;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier10_Inheritance;
 /// <summary>
@@ -13,21 +12,21 @@ public sealed class Lesson31000_ExtendsAndSuper : LessonStrategyBase
     /// name field, passes the field checks and only fails that last check.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        inLessonInstructions:
+        Instructions:
         [
             "Concept first: extends and super (in the constructor) is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define a base class `Animal` with a constructor that takes `name` and stores it on `this.name`.",
             "Define `Dog extends Animal` with a constructor that takes `name` and `breed`. Inside the Dog constructor, call `super(name)` first, then set `this.breed = breed`.",
             "Inside the `Dog` class body, add a `describe()` method that returns `\"<name> is a <breed>\"`.",
         ],
-        scaffoldSteps:
+        Hints:
         [
             "Start with the idea: extends and super (in the constructor). In plain words, describe what input goes in and what output should come out.",
             "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
             "Syntax skeleton: `function Dog(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
         ],
-        initialContent: "// Use the lesson concept first, then refine.\n",
-        tests:
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode:
         """
         function runTests() {
             if (typeof Animal !== "function") return ["FAIL:Animal class missing"];
@@ -49,17 +48,17 @@ public sealed class Lesson31000_ExtendsAndSuper : LessonStrategyBase
     /// CurriculumOrder 1000 begins the inheritance tier.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 31000,
+        Id: 31000,
         Title: "extends and super (in the constructor)",
         Description: "Learn extends and super (in the constructor) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Inheritance,
-        Complexity: 2,
+        Difficulty: 2,
         Prerequisites: [30908],
         Tags: ["javascript", "inheritance", "extends"],
-        MaxAttempts: 5,
+        EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        CurriculumOrder: 1000,
-        LessonShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1000,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

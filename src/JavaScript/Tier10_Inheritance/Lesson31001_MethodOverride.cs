@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Enums;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier10_Inheritance;
 /// <summary>
@@ -12,21 +11,21 @@ public sealed class Lesson31001_MethodOverride : LessonStrategyBase
     /// returns "circle" without extending Shape.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        inLessonInstructions:
+        Instructions:
         [
             "Concept first: Method override is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define `Shape` with a method `name()` returning the string `\"shape\"`.",
             "Define `Circle extends Shape` and override `name()` to return `\"circle\"`.",
             "Calling `new Circle().name()` must return `\"circle\"`; calling `new Shape().name()` returns `\"shape\"`.",
         ],
-        scaffoldSteps:
+        Hints:
         [
             "Start with the idea: Method override. In plain words, describe what input goes in and what output should come out.",
             "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
             "Syntax skeleton: `function Shape(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
         ],
-        initialContent: "// Use the lesson concept first, then refine.\n",
-        tests:
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode:
         """
         function runTests() {
             if (typeof Shape !== "function") return ["FAIL:Shape missing"];
@@ -45,17 +44,17 @@ public sealed class Lesson31001_MethodOverride : LessonStrategyBase
     /// and adds no constructor of its own.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 31001,
+        Id: 31001,
         Title: "Method override",
         Description: "Learn Method override with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Inheritance,
-        Complexity: 2,
+        Difficulty: 2,
         Prerequisites: [31000],
         Tags: ["javascript", "inheritance", "override"],
-        MaxAttempts: 4,
+        EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        CurriculumOrder: 1001,
-        LessonShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1001,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Enums;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier10_Inheritance;
 /// <summary>
@@ -12,21 +11,21 @@ public sealed class Lesson31002_SuperInMethods : LessonStrategyBase
     /// so only the output string is graded.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        inLessonInstructions:
+        Instructions:
         [
             "Concept first: super.method() in subclass methods is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define `Logger` with a method `log(msg)` returning `\"[base] \" + msg`.",
             "Define `TimestampLogger extends Logger`. Override `log(msg)` to return `\"[ts] \" + super.log(msg)`.",
             "Calling `new TimestampLogger().log(\"hi\")` must return `\"[ts] [base] hi\"`.",
         ],
-        scaffoldSteps:
+        Hints:
         [
             "Start with the idea: super.method() in subclass methods. In plain words, describe what input goes in and what output should come out.",
             "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
             "Syntax skeleton: `function Logger(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
         ],
-        initialContent: "// Use the lesson concept first, then refine.\n",
-        tests:
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode:
         """
         function runTests() {
             if (typeof Logger !== "function") return ["FAIL:Logger missing"];
@@ -42,17 +41,17 @@ public sealed class Lesson31002_SuperInMethods : LessonStrategyBase
     /// build its own.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 31002,
+        Id: 31002,
         Title: "super.method() in subclass methods",
         Description: "Learn super.method() in subclass methods with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Inheritance,
-        Complexity: 3,
+        Difficulty: 3,
         Prerequisites: [31001],
         Tags: ["javascript", "inheritance", "super"],
-        MaxAttempts: 5,
+        EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        CurriculumOrder: 1002,
-        LessonShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1002,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Enums;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier10_Inheritance;
 /// <summary>
@@ -11,21 +10,21 @@ public sealed class Lesson31003_Instanceof : LessonStrategyBase
     /// "vehicle" and the "car" test fails. A plain object {} must reach the "other" branch.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        inLessonInstructions:
+        Instructions:
         [
             "Concept first: instanceof is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define `Vehicle` with no body. Define `Car extends Vehicle` with no body.",
             "Define `whichIs(v)` that returns `\"car\"` when `v instanceof Car`, `\"vehicle\"` when `v instanceof Vehicle` (but not Car), and `\"other\"` otherwise.",
             "Order the checks so `Car` is examined before the more general `Vehicle`.",
         ],
-        scaffoldSteps:
+        Hints:
         [
             "Start with the idea: instanceof. In plain words, describe what input goes in and what output should come out.",
             "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
             "Syntax skeleton: `function Vehicle(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
         ],
-        initialContent: "// Use the lesson concept first, then refine.\n",
-        tests:
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode:
         """
         function runTests() {
             if (typeof Vehicle !== "function") return ["FAIL:Vehicle missing"];
@@ -42,17 +41,17 @@ public sealed class Lesson31003_Instanceof : LessonStrategyBase
     /// Complexity is 1 even though it sits between two harder inheritance lessons.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 31003,
+        Id: 31003,
         Title: "instanceof",
         Description: "Learn instanceof with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Inheritance,
-        Complexity: 1,
+        Difficulty: 1,
         Prerequisites: [31002],
         Tags: ["javascript", "inheritance", "instanceof"],
-        MaxAttempts: 4,
+        EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        CurriculumOrder: 1003,
-        LessonShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1003,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

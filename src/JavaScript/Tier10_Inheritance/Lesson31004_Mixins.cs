@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Enums;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier10_Inheritance;
 /// <summary>
@@ -12,21 +11,21 @@ public sealed class Lesson31004_Mixins : LessonStrategyBase
     /// Object.assign step in the instructions is not enforced.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        inLessonInstructions:
+        Instructions:
         [
             "Concept first: Mixins (Object.assign on the prototype) is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define a plain object `swimMixin` with a method `swim()` returning `\"swimming\"`.",
             "Define a class `Duck` with no special body. Mix `swimMixin` into the prototype with `Object.assign(Duck.prototype, swimMixin)`.",
             "After mixing, `new Duck().swim()` must return `\"swimming\"`.",
         ],
-        scaffoldSteps:
+        Hints:
         [
             "Start with the idea: Mixins (Object.assign on the prototype). In plain words, describe what input goes in and what output should come out.",
             "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
             "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions.",
         ],
-        initialContent: "// Use the lesson concept first, then refine.\n",
-        tests:
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode:
         """
         function runTests() {
             if (typeof Duck !== "function") return ["FAIL:Duck class missing"];
@@ -42,17 +41,17 @@ public sealed class Lesson31004_Mixins : LessonStrategyBase
     /// MaxAttempts is 6, the highest in this set, and Complexity is 3.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 31004,
+        Id: 31004,
         Title: "Mixins (Object.assign on the prototype)",
         Description: "Learn Mixins (Object.assign on the prototype) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Inheritance,
-        Complexity: 3,
+        Difficulty: 3,
         Prerequisites: [31003],
         Tags: ["javascript", "inheritance", "mixin"],
-        MaxAttempts: 6,
+        EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        CurriculumOrder: 1004,
-        LessonShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1004,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Enums;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier10_Inheritance;
 /// <summary>
@@ -12,7 +11,7 @@ public sealed class Lesson31005_ObjectCreate : LessonStrategyBase
     /// the first two checks and fails that one.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        inLessonInstructions:
+        Instructions:
         [
             "Concept first: Object.create is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define a plain object `animalProto` with a method `speak()` that returns `\"generic noise\"`.",
@@ -20,14 +19,14 @@ public sealed class Lesson31005_ObjectCreate : LessonStrategyBase
             "Use `Object.create(animalProto)`, then assign `name` to the new object before returning it.",
             "After construction, `obj.speak()` works (inherited) and `obj.name` returns the supplied name.",
         ],
-        scaffoldSteps:
+        Hints:
         [
             "Start with the idea: Object.create. In plain words, describe what input goes in and what output should come out.",
             "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
             "Syntax skeleton: `function makeAnimal(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
         ],
-        initialContent: "// Use the lesson concept first, then refine.\n",
-        tests:
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode:
         """
         function runTests() {
             if (typeof animalProto !== "object" || typeof animalProto.speak !== "function") return ["FAIL:animalProto missing"];
@@ -45,17 +44,17 @@ public sealed class Lesson31005_ObjectCreate : LessonStrategyBase
     /// lessons in the tier.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 31005,
+        Id: 31005,
         Title: "Object.create",
         Description: "Learn Object.create with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Inheritance,
-        Complexity: 3,
+        Difficulty: 3,
         Prerequisites: [31004],
         Tags: ["javascript", "inheritance", "prototype"],
-        MaxAttempts: 5,
+        EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        CurriculumOrder: 1005,
-        LessonShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1005,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -20,9 +20,9 @@ public sealed class Lesson31099_EsModulesRecipe : LessonStrategyBase
         6,
         Array.Empty<string>(),
         LessonKind.Tutorial,
-        runtime: LessonGradingRuntime.NodeJavaScript,
-        fileId: 1099,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1099,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

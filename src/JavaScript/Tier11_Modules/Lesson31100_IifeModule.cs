@@ -20,9 +20,9 @@ public sealed class Lesson31100_IifeModule : LessonStrategyBase
         6,
         null,
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.NodeJavaScript,
-        fileId: 1100,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1100,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

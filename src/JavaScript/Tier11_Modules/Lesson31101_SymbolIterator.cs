@@ -19,9 +19,9 @@ public sealed class Lesson31101_SymbolIterator : LessonStrategyBase
         6,
         null,
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.NodeJavaScript,
-        fileId: 1101,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1101,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

@@ -19,9 +19,9 @@ public sealed class Lesson31102_SymbolKeys : LessonStrategyBase
         4,
         null,
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.NodeJavaScript,
-        fileId: 1102,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1102,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

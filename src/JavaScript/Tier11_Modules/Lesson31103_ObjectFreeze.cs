@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Enums;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier11_Modules;
 /// <summary>
@@ -13,7 +12,7 @@ public sealed class Lesson31103_ObjectFreeze : LessonStrategyBase
     /// note talks about, is not tested.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        inLessonInstructions:
+        Instructions:
         [
             "Concept first: Object.freeze is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define `freezeConfig(config)` that calls `Object.freeze(config)` and returns the same object.",
@@ -21,14 +20,14 @@ public sealed class Lesson31103_ObjectFreeze : LessonStrategyBase
             "After freezing, the object is locked: adding new properties or changing existing ones is silently ignored.",
             "Note: `Object.freeze` is SHALLOW — nested objects can still be mutated unless you freeze them too.",
         ],
-        scaffoldSteps:
+        Hints:
         [
             "Start with the idea: Object.freeze. In plain words, describe what input goes in and what output should come out.",
             "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
             "Syntax skeleton: `function freezeConfig(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
         ],
-        initialContent: "// Use the lesson concept first, then refine.\n",
-        tests:
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode:
         """
         function runTests() {
             if (typeof freezeConfig !== "function") return ["FAIL:freezeConfig missing"];
@@ -48,17 +47,17 @@ public sealed class Lesson31103_ObjectFreeze : LessonStrategyBase
     /// prerequisite, 31102, is a lesson in the same tier.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 31103,
+        Id: 31103,
         Title: "Object.freeze",
         Description: "Learn Object.freeze with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Patterns,
-        Complexity: 2,
+        Difficulty: 2,
         Prerequisites: [31102],
         Tags: ["javascript", "immutability"],
-        MaxAttempts: 4,
+        EstimatedMinutes: 4,
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        CurriculumOrder: 1103,
-        LessonShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1103,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Enums;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier11_Modules;
 /// <summary>
@@ -13,21 +12,21 @@ public sealed class Lesson31104_NamespaceObject : LessonStrategyBase
     /// correct.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        inLessonInstructions:
+        Instructions:
         [
             "Concept first: Namespace object (the simulated module) is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define a constant `MathOps` that simulates a module: a frozen object with three methods — `add(a, b)`, `subtract(a, b)`, `multiply(a, b)`.",
             "In real code (`import { add } from './math.js'`) the import gives you these as named bindings. In a single file, a `Object.freeze({ add, subtract, multiply })` namespace plays the same role.",
             "After freezing, callers can't accidentally replace `MathOps.add` with something else.",
         ],
-        scaffoldSteps:
+        Hints:
         [
             "Start with the idea: Namespace object (the simulated module). In plain words, describe what input goes in and what output should come out.",
             "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
             "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions.",
         ],
-        initialContent: "// Use the lesson concept first, then refine.\n",
-        tests:
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode:
         """
         function runTests() {
             if (typeof MathOps !== "object" || MathOps === null) return ["FAIL:MathOps must be an object"];
@@ -47,17 +46,17 @@ public sealed class Lesson31104_NamespaceObject : LessonStrategyBase
     /// needs it.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 31104,
+        Id: 31104,
         Title: "Namespace object (the simulated module)",
         Description: "Learn Namespace object (the simulated module) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Patterns,
-        Complexity: 2,
+        Difficulty: 2,
         Prerequisites: [31103],
         Tags: ["javascript", "modules"],
-        MaxAttempts: 5,
+        EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-        CurriculumOrder: 1104,
-        LessonShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1104,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

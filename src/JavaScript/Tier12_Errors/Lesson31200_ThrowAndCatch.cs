@@ -20,9 +20,9 @@ public sealed class Lesson31200_ThrowAndCatch : LessonStrategyBase
         5,
         null,
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.NodeJavaScript,
-        fileId: 1200,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1200,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

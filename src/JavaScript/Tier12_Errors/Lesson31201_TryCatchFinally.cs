@@ -20,9 +20,9 @@ public sealed class Lesson31201_TryCatchFinally : LessonStrategyBase
         5,
         null,
         LessonKind.Challenge,
-        runtime: LessonGradingRuntime.NodeJavaScript,
-        fileId: 1201,
-        shape: LessonShape.ClassMembers);
+        Runtime: LessonGradingRuntime.NodeJavaScript,
+        LessonNumber: 1201,
+        Shape: LessonShape.ClassMembers);
 
     protected override BuiltAttempt BuildAttempt(Random rng)
     {

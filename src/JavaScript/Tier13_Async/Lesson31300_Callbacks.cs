@@ -21,13 +21,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
             Title: "Callbacks (the original async)",
             Description: "Learn Callbacks (the original async) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Async,
-            DifficultyLevel: 2,
-            PrerequisiteLessonIds: new[] { 31204 },
+            Difficulty: 2,
+            Prerequisites: new[] { 31204 },
             Tags: new[] { "javascript", "async", "callbacks" },
             EstimatedMinutes: 5,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-            FunctionPoints: 1300,
+            Runtime: LessonGradingRuntime.NodeJavaScript,
+            LessonNumber: 1300,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
             return new BuiltAttempt(
-                instructions: new[]
+                Instructions: new[]
                 {
                     "Concept first: Callbacks (the original async) is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                     "Define `nodeStyle(value, callback)` that simulates a Node-style callback API.",
@@ -47,18 +47,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
                     "Otherwise call `callback(null, value)`.",
                     "Always invoke the callback synchronously for this lesson — production callbacks would defer with `setTimeout(..., 0)`.",
                 },
-                hints: new[]
+                Hints: new[]
                 {
                     "Start with the idea: Callbacks (the original async). In plain words, describe what input goes in and what output should come out.",
                     "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                     "Syntax skeleton: `function nodeStyle(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
                 },
-                starterCode:
+                CodeTemplate:
 @"function nodeStyle(value, callback) {
     // Use the lesson concept first, then refine.
 }
 ",
-                testRunnerSource:
+                TestCode:
 @"function runTests() {
     if (typeof nodeStyle !== ""function"") return [""FAIL:nodeStyle missing""];
     let ok = null;

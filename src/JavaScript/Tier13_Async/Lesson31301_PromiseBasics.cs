@@ -14,13 +14,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
             Title: "new Promise(resolve, reject)",
             Description: "Learn new Promise(resolve, reject) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Async,
-            DifficultyLevel: 2,
-            PrerequisiteLessonIds: new[] { 31300 },
+            Difficulty: 2,
+            Prerequisites: new[] { 31300 },
             Tags: new[] { "javascript", "async", "promise" },
             EstimatedMinutes: 5,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-            FunctionPoints: 1301,
+            Runtime: LessonGradingRuntime.NodeJavaScript,
+            LessonNumber: 1301,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -31,25 +31,25 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
             return new BuiltAttempt(
-                instructions: new[]
+                Instructions: new[]
                 {
                     "Concept first: new Promise(resolve, reject) is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                     "Define `coinFlip(rng)` that returns a NEW Promise.",
                     "Inside the executor, call `rng()` (a function that returns 0..1).",
                     "If the result is `>= 0.5`, resolve with the string `\"heads\"`. Otherwise reject with `new Error(\"tails\")`.",
                 },
-                hints: new[]
+                Hints: new[]
                 {
                     "Start with the idea: new Promise(resolve, reject). In plain words, describe what input goes in and what output should come out.",
                     "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                     "Syntax skeleton: `function coinFlip(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
                 },
-                starterCode:
+                CodeTemplate:
 @"function coinFlip(rng) {
     // Use the lesson concept first, then refine.
 }
 ",
-                testRunnerSource:
+                TestCode:
 @"async function runTests() {
     if (typeof coinFlip !== ""function"") return [""FAIL:coinFlip missing""];
     const heads = await coinFlip(() => 0.9);

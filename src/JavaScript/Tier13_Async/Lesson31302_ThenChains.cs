@@ -14,13 +14,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
             Title: ".then chains",
             Description: "Learn .then chains with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Async,
-            DifficultyLevel: 2,
-            PrerequisiteLessonIds: new[] { 31301 },
+            Difficulty: 2,
+            Prerequisites: new[] { 31301 },
             Tags: new[] { "javascript", "async", "then" },
             EstimatedMinutes: 5,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-            FunctionPoints: 1302,
+            Runtime: LessonGradingRuntime.NodeJavaScript,
+            LessonNumber: 1302,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
             return new BuiltAttempt(
-                instructions: new[]
+                Instructions: new[]
                 {
                     "Concept first: .then chains is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                     "Define `pipeline(value)` that returns a Promise.",
@@ -38,18 +38,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
                     "Use `.then` to chain — return the final Promise.",
                     "Example: `pipeline(3)` resolves to `((3 * 2) + 1) ** 2 = 49`.",
                 },
-                hints: new[]
+                Hints: new[]
                 {
                     "Start with the idea: .then chains. In plain words, describe what input goes in and what output should come out.",
                     "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                     "Syntax skeleton: `function pipeline(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
                 },
-                starterCode:
+                CodeTemplate:
 @"function pipeline(value) {
     // Use the lesson concept first, then refine.
 }
 ",
-                testRunnerSource:
+                TestCode:
 @"async function runTests() {
     if (typeof pipeline !== ""function"") return [""FAIL:pipeline missing""];
     if (await pipeline(3) !== 49) return [""FAIL:pipeline(3) expected 49""];

@@ -14,13 +14,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
             Title: "Promise.resolve and Promise.reject",
             Description: "Learn Promise.resolve and Promise.reject with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Async,
-            DifficultyLevel: 1,
-            PrerequisiteLessonIds: new[] { 31302 },
+            Difficulty: 1,
+            Prerequisites: new[] { 31302 },
             Tags: new[] { "javascript", "async", "promise" },
             EstimatedMinutes: 4,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-            FunctionPoints: 1303,
+            Runtime: LessonGradingRuntime.NodeJavaScript,
+            LessonNumber: 1303,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -31,19 +31,19 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
             return new BuiltAttempt(
-                instructions: new[]
+                Instructions: new[]
                 {
                     "Concept first: Promise.resolve and Promise.reject is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                     "Define `wrap(value)` that returns `Promise.resolve(value)` — an already-resolved promise that yields `value`.",
                     "Define `boom(message)` that returns `Promise.reject(new Error(message))` — an already-rejected promise.",
                 },
-                hints: new[]
+                Hints: new[]
                 {
                     "Start with the idea: Promise.resolve and Promise.reject. In plain words, describe what input goes in and what output should come out.",
                     "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                     "Syntax skeleton: `function wrap(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
                 },
-                starterCode:
+                CodeTemplate:
 @"function wrap(value) {
     // Use the lesson concept first, then refine.
 }
@@ -52,7 +52,7 @@ function boom(message) {
     // Use the lesson concept first, then refine.
 }
 ",
-                testRunnerSource:
+                TestCode:
 @"async function runTests() {
     if (typeof wrap !== ""function"") return [""FAIL:wrap missing""];
     if (typeof boom !== ""function"") return [""FAIL:boom missing""];

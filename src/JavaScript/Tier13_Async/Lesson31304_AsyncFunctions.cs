@@ -14,13 +14,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
             Title: "async functions",
             Description: "Learn async functions with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Async,
-            DifficultyLevel: 1,
-            PrerequisiteLessonIds: new[] { 31303 },
+            Difficulty: 1,
+            Prerequisites: new[] { 31303 },
             Tags: new[] { "javascript", "async" },
             EstimatedMinutes: 4,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-            FunctionPoints: 1304,
+            Runtime: LessonGradingRuntime.NodeJavaScript,
+            LessonNumber: 1304,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -31,23 +31,23 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
             return new BuiltAttempt(
-                instructions: new[]
+                Instructions: new[]
                 {
                     "Concept first: async functions is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                     "Define `getValue()` as an `async` function that returns the number `7`.",
                     "Even though there's no `await`, the `async` keyword causes the return value to be wrapped in a Promise.",
                     "`getValue()` therefore returns `Promise.resolve(7)` (effectively).",
                 },
-                hints: new[]
+                Hints: new[]
                 {
                     "Start with the idea: async functions. In plain words, describe what input goes in and what output should come out.",
                     "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                     "Syntax skeleton: `function getValue(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
                 },
-                starterCode:
+                CodeTemplate:
 @"// Use the lesson concept first, then refine.
 ",
-                testRunnerSource:
+                TestCode:
 @"async function runTests() {
     if (typeof getValue !== ""function"") return [""FAIL:getValue missing""];
     const p = getValue();

@@ -13,13 +13,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
             Title: "await: pause until a Promise resolves",
             Description: "Learn await: pause until a Promise resolves with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Async,
-            DifficultyLevel: 2,
-            PrerequisiteLessonIds: new[] { 31304 },
+            Difficulty: 2,
+            Prerequisites: new[] { 31304 },
             Tags: new[] { "javascript", "async", "await" },
             EstimatedMinutes: 5,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-            FunctionPoints: 1305,
+            Runtime: LessonGradingRuntime.NodeJavaScript,
+            LessonNumber: 1305,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -29,22 +29,22 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
             return new BuiltAttempt(
-                instructions: new[]
+                Instructions: new[]
                 {
                     "Concept first: await: pause until a Promise resolves is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                     "Define an async function `addTwo(promiseA, promiseB)` that awaits both promises and returns their sum.",
                     "Both awaits should be inside the same function body — the function pauses at each await until that promise resolves.",
                 },
-                hints: new[]
+                Hints: new[]
                 {
                     "Start with the idea: await: pause until a Promise resolves. In plain words, describe what input goes in and what output should come out.",
                     "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                     "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions.",
                 },
-                starterCode:
+                CodeTemplate:
 @"// Use the lesson concept first, then refine.
 ",
-                testRunnerSource:
+                TestCode:
 @"async function runTests() {
     if (typeof addTwo !== ""function"") return [""FAIL:addTwo missing""];
     if (await addTwo(Promise.resolve(2), Promise.resolve(3)) !== 5) return [""FAIL:basic""];

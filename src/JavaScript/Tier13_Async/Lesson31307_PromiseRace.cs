@@ -14,13 +14,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
             Title: "Promise.race",
             Description: "Learn Promise.race with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Async,
-            DifficultyLevel: 2,
-            PrerequisiteLessonIds: new[] { 31306 },
+            Difficulty: 2,
+            Prerequisites: new[] { 31306 },
             Tags: new[] { "javascript", "async", "race" },
             EstimatedMinutes: 4,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-            FunctionPoints: 1307,
+            Runtime: LessonGradingRuntime.NodeJavaScript,
+            LessonNumber: 1307,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -31,25 +31,25 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
             return new BuiltAttempt(
-                instructions: new[]
+                Instructions: new[]
                 {
                     "Concept first: Promise.race is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                     "Define an async function `firstSettled(a, b)` that returns whichever of the two promises **settles** first via `Promise.race`.",
                     "If the winner resolves, the returned promise resolves with that value. If the winner rejects, the returned promise rejects with that error.",
                     "We say *settled* (not *resolved*) because `Promise.race` doesn't care which way it goes — first to finish wins, even if it's a rejection.",
                 },
-                hints: new[]
+                Hints: new[]
                 {
                     "Start with the idea: Promise.race. In plain words, describe what input goes in and what output should come out.",
                     "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                     "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions.",
                 },
-                starterCode:
+                CodeTemplate:
 @"async function firstSettled(a, b) {
     // Use the lesson concept first, then refine.
 }
 ",
-                testRunnerSource:
+                TestCode:
 @"async function runTests() {
     if (typeof firstSettled !== ""function"") return [""FAIL:firstSettled missing""];
     // Both already-resolved: order in array determines winner (microtask order).

@@ -14,13 +14,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
             Title: "Promise.allSettled",
             Description: "Learn Promise.allSettled with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Async,
-            DifficultyLevel: 2,
-            PrerequisiteLessonIds: new[] { 31307 },
+            Difficulty: 2,
+            Prerequisites: new[] { 31307 },
             Tags: new[] { "javascript", "async", "allSettled" },
             EstimatedMinutes: 5,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-            FunctionPoints: 1308,
+            Runtime: LessonGradingRuntime.NodeJavaScript,
+            LessonNumber: 1308,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -31,25 +31,25 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
             return new BuiltAttempt(
-                instructions: new[]
+                Instructions: new[]
                 {
                     "Concept first: Promise.allSettled is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                     "Define an async function `summarize(promises)` that returns an array of strings — one per input promise.",
                     "For each promise: `\"ok:\" + value` on fulfilled, `\"err:\" + reason.message` on rejected.",
                     "Use `Promise.allSettled(promises)` so a rejection doesn't stop the others.",
                 },
-                hints: new[]
+                Hints: new[]
                 {
                     "Start with the idea: Promise.allSettled. In plain words, describe what input goes in and what output should come out.",
                     "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                     "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions.",
                 },
-                starterCode:
+                CodeTemplate:
 @"async function summarize(promises) {
     // Use the lesson concept first, then refine.
 }
 ",
-                testRunnerSource:
+                TestCode:
 @"async function runTests() {
     if (typeof summarize !== ""function"") return [""FAIL:summarize missing""];
     const out = await summarize([Promise.resolve(1), Promise.reject(new Error(""x"")), Promise.resolve(""ok"")]);

@@ -14,13 +14,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
             Title: "Sequential vs parallel awaits",
             Description: "Learn Sequential vs parallel awaits with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Async,
-            DifficultyLevel: 3,
-            PrerequisiteLessonIds: new[] { 31308 },
+            Difficulty: 3,
+            Prerequisites: new[] { 31308 },
             Tags: new[] { "javascript", "async", "performance" },
             EstimatedMinutes: 6,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-            FunctionPoints: 1309,
+            Runtime: LessonGradingRuntime.NodeJavaScript,
+            LessonNumber: 1309,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -31,20 +31,20 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier13_Async
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
             return new BuiltAttempt(
-                instructions: new[]
+                Instructions: new[]
                 {
                     "Concept first: Sequential vs parallel awaits is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                     "Define `runSequential(asyncFns)` that awaits each function ONE AT A TIME and returns the array of results.",
                     "Define `runParallel(asyncFns)` that calls every function (so all start), then `Promise.all`s the results.",
                     "Both should produce the same output array; the difference is wall-clock time when functions actually do I/O.",
                 },
-                hints: new[]
+                Hints: new[]
                 {
                     "Start with the idea: Sequential vs parallel awaits. In plain words, describe what input goes in and what output should come out.",
                     "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                     "Syntax skeleton: `function runSequential(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders.",
                 },
-                starterCode:
+                CodeTemplate:
 @"async function runSequential(asyncFns) {
     // Use the lesson concept first, then refine.
 }
@@ -53,7 +53,7 @@ async function runParallel(asyncFns) {
     // Use the lesson concept first, then refine.
 }
 ",
-                testRunnerSource:
+                TestCode:
 @"async function runTests() {
     if (typeof runSequential !== ""function"") return [""FAIL:runSequential missing""];
     if (typeof runParallel !== ""function"") return [""FAIL:runParallel missing""];

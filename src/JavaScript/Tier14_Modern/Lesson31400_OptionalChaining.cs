@@ -1,6 +1,5 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier14_Modern;
 
-using SyleZa.Business.Domain.Lessons.Curriculum.Base;
 
 /// <summary>
 /// Lesson for optional chaining; cityOf must yield undefined at any missing link, including a null
@@ -13,8 +12,8 @@ public sealed class Lesson31400_OptionalChaining : LessonStrategyBase
     /// the next lesson shares.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
-        LessonId: 31400,
-        Name: "Optional chaining (?.)",
+        Id: 31400,
+        Title: "Optional chaining (?.)",
         Description: "Learn Optional chaining (?.) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Nullability,
         Difficulty: 1,
@@ -34,18 +33,18 @@ public sealed class Lesson31400_OptionalChaining : LessonStrategyBase
     /// undefined means a fallback of null would fail.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        instructions: [
+        Instructions: [
         "Concept first: Optional chaining (?.) is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define `cityOf(user)` that returns `user?.address?.city` — falling through to `undefined` at any missing link.",
             "Compare with the Tier 7 lesson where you wrote explicit `&&` guards. Optional chaining replaces the entire chain."
         ],
-        hints: [
+        Hints: [
         "Start with the idea: Optional chaining (?.). In plain words, describe what input goes in and what output should come out.",
         "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
         "Syntax skeleton: `function cityOf(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
         ],
-        starter: "function cityOf(user) {\n    // Use the lesson concept first, then refine.\n}\n",
-        harness: @"function runTests() {
+        CodeTemplate: "function cityOf(user) {\n    // Use the lesson concept first, then refine.\n}\n",
+        TestCode: @"function runTests() {
     if (typeof cityOf !== ""function"") return [""FAIL:cityOf missing""];
     if (cityOf({ address: { city: ""Paris"" } }) !== ""Paris"") return [""FAIL:nested""];
     if (cityOf({}) !== undefined) return [""FAIL:no address""];
@@ -54,7 +53,7 @@ public sealed class Lesson31400_OptionalChaining : LessonStrategyBase
     if (cityOf(undefined) !== undefined) return [""FAIL:undefined user""];
     return [""PASS:cityOf uses optional chaining""];
 }",
-        starterFiles: new Dictionary<string, object>(),
+        Seed: new Dictionary<string, object>(),
         null,
         null);
 }

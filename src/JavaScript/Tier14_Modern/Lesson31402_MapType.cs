@@ -1,6 +1,5 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier14_Modern;
 
-using SyleZa.Business.Domain.Lessons.Curriculum.Base;
 
 /// <summary>
 /// Lesson for Map: tally must return a real Map, not a plain object.
@@ -11,8 +10,8 @@ public sealed class Lesson31402_MapType : LessonStrategyBase
     /// Depends on 31401 and begins the Collections lessons of this tier.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
-        LessonId: 31402,
-        Name: "Map (the proper key/value collection)",
+        Id: 31402,
+        Title: "Map (the proper key/value collection)",
         Description: "Learn Map (the proper key/value collection) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Collections,
         Difficulty: 2,
@@ -32,19 +31,19 @@ public sealed class Lesson31402_MapType : LessonStrategyBase
     /// Map of size 0, not null.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        instructions: [
+        Instructions: [
         "Concept first: Map (the proper key/value collection) is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define `tally(words)` that returns a `Map<string, number>` with each word's count.",
             "Use `new Map()` and `.get` / `.set` / `.has`.",
             "Example: `tally([\"a\", \"b\", \"a\"])` returns a Map of size 2 with `a => 2, b => 1`."
         ],
-        hints: [
+        Hints: [
         "Start with the idea: Map (the proper key/value collection). In plain words, describe what input goes in and what output should come out.",
         "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
         "Syntax skeleton: `function tally(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
         ],
-        starter: "function tally(words) {\n    // Use the lesson concept first, then refine.\n}\n",
-        harness: @"function runTests() {
+        CodeTemplate: "function tally(words) {\n    // Use the lesson concept first, then refine.\n}\n",
+        TestCode: @"function runTests() {
     if (typeof tally !== ""function"") return [""FAIL:tally missing""];
     const t = tally([""a"", ""b"", ""a"", ""c"", ""b"", ""a""]);
     if (!(t instanceof Map)) return [""FAIL:must return a Map""];
@@ -53,7 +52,7 @@ public sealed class Lesson31402_MapType : LessonStrategyBase
     if (tally([]).size !== 0) return [""FAIL:empty""];
     return [""PASS:tally uses Map""];
 }",
-        starterFiles: new Dictionary<string, object>(),
+        Seed: new Dictionary<string, object>(),
         null,
         null);
 }

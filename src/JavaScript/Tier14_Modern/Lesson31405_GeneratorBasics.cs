@@ -1,6 +1,5 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier14_Modern;
 
-using SyleZa.Business.Domain.Lessons.Curriculum.Base;
 
 /// <summary>
 /// Lesson for generators; the harness drives the iterator by hand with next().
@@ -11,8 +10,8 @@ public sealed class Lesson31405_GeneratorBasics : LessonStrategyBase
     /// Depends on 31404 and is the first lesson in the Advanced category.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
-        LessonId: 31405,
-        Name: "Generators (function*) and yield",
+        Id: 31405,
+        Title: "Generators (function*) and yield",
         Description: "Learn Generators (function*) and yield with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Advanced,
         Difficulty: 3,
@@ -31,19 +30,19 @@ public sealed class Lesson31405_GeneratorBasics : LessonStrategyBase
     /// that returns 3 instead of yielding it fails, because a return value arrives with done true.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        instructions: [
+        Instructions: [
         "Concept first: Generators (function*) and yield is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define a generator function `firstThree()` that yields `1`, then `2`, then `3`.",
             "Use `function* firstThree() { yield 1; yield 2; yield 3; }`.",
             "Calling `firstThree()` returns an iterator; `.next()` walks it."
         ],
-        hints: [
+        Hints: [
         "Start with the idea: Generators (function*) and yield. In plain words, describe what input goes in and what output should come out.",
         "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
         "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions."
         ],
-        starter: "// Use the lesson concept first, then refine.\n",
-        harness: @"function runTests() {
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode: @"function runTests() {
     if (typeof firstThree !== ""function"") return [""FAIL:firstThree missing""];
     const it = firstThree();
     const a = it.next(); if (a.value !== 1 || a.done !== false) return [""FAIL:first yield""];
@@ -52,7 +51,7 @@ public sealed class Lesson31405_GeneratorBasics : LessonStrategyBase
     const d = it.next(); if (d.done !== true) return [""FAIL:fourth must be done""];
     return [""PASS:firstThree yields 1, 2, 3""];
 }",
-        starterFiles: new Dictionary<string, object>(),
+        Seed: new Dictionary<string, object>(),
         null,
         null);
 }

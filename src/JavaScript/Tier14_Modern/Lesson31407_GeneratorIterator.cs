@@ -18,13 +18,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier14_Modern
             Title: "Symbol.iterator with a generator",
             Description: "Learn Symbol.iterator with a generator with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
             Category: LessonCategory.Advanced,
-            DifficultyLevel: 3,
-            PrerequisiteLessonIds: new[] { 31406 },
+            Difficulty: 3,
+            Prerequisites: new[] { 31406 },
             Tags: new[] { "javascript", "modern", "iterator" },
             EstimatedMinutes: 5,
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.NodeJavaScript,
-            FunctionPoints: 1407,
+            Runtime: LessonGradingRuntime.NodeJavaScript,
+            LessonNumber: 1407,
             Shape: LessonShape.ClassMembers);
 
         /// <summary>
@@ -35,22 +35,22 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier14_Modern
         protected override BuiltAttempt BuildAttempt(Random rng)
         {
             return new BuiltAttempt(
-                instructions: new[]
+                Instructions: new[]
                 {
                     "Concept first: Symbol.iterator with a generator is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
                     "Re-implement `RangeUpTo` (from the Tier 11 lesson) but use a generator method for `[Symbol.iterator]` — much shorter than the manual `next()` form.",
                     "Recipe: `class RangeUpTo { constructor(n) { this.n = n; } *[Symbol.iterator]() { for (let i = 0; i < this.n; i++) yield i; } }`.",
                 },
-                hints: new[]
+                Hints: new[]
                 {
                     "Start with the idea: Symbol.iterator with a generator. In plain words, describe what input goes in and what output should come out.",
                     "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
                     "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions.",
                 },
-                starterCode:
+                CodeTemplate:
 @"// Use the lesson concept first, then refine.
 ",
-                testRunnerSource:
+                TestCode:
 @"function runTests() {
     if (typeof RangeUpTo !== ""function"") return [""FAIL:RangeUpTo missing""];
     if (JSON.stringify([...new RangeUpTo(5)]) !== ""[0,1,2,3,4]"") return [""FAIL:0..4""];

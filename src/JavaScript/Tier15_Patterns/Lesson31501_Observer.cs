@@ -1,6 +1,5 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier15_Patterns;
 
-using SyleZa.Business.Domain.Lessons.Curriculum.Base;
 
 /// <summary>
 /// Lesson for an event bus: the harness requires a class named EventBus whose handlers fire in
@@ -13,8 +12,8 @@ public sealed class Lesson31501_Observer : LessonStrategyBase
     /// order must match the LessonMetadata record.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
-        LessonId: 31501,
-        Name: "Observer (event emitter)",
+        Id: 31501,
+        Title: "Observer (event emitter)",
         Description: "Learn Observer (event emitter) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Patterns,
         Difficulty: 3,
@@ -33,7 +32,7 @@ public sealed class Lesson31501_Observer : LessonStrategyBase
     /// returns a single "PASS:" or "FAIL:" string, stopping at the first failed check.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        instructions: [
+        Instructions: [
         "Concept first: Observer (event emitter) is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define a class `EventBus` with three methods:",
             "- `on(event, handler)` registers a handler for an event name.",
@@ -41,13 +40,13 @@ public sealed class Lesson31501_Observer : LessonStrategyBase
             "- `off(event, handler)` removes a specific handler.",
             "Handlers should fire in registration order."
         ],
-        hints: [
+        Hints: [
         "Start with the idea: Observer (event emitter). In plain words, describe what input goes in and what output should come out.",
         "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
         "Syntax skeleton: `function task(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then rename and fill placeholders to match the instructions."
         ],
-        starter: "// Use the lesson concept first, then refine.\n",
-        harness: @"function runTests() {
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode: @"function runTests() {
     if (typeof EventBus !== ""function"") return [""FAIL:EventBus class missing""];
     const bus = new EventBus();
     const calls = [];
@@ -63,7 +62,7 @@ public sealed class Lesson31501_Observer : LessonStrategyBase
     bus.emit(""nothing"", 99);
     return [""PASS:EventBus on/emit/off""];
 }",
-        starterFiles: new Dictionary<string, object>(),
+        Seed: new Dictionary<string, object>(),
         null,
         null);
 }

@@ -1,6 +1,5 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier15_Patterns;
 
-using SyleZa.Business.Domain.Lessons.Curriculum.Base;
 
 /// <summary>
 /// Lesson for a factory function; the harness checks both the default role and the admin case of
@@ -13,8 +12,8 @@ public sealed class Lesson31502_Factory : LessonStrategyBase
     /// the same order as every other lesson here.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
-        LessonId: 31502,
-        Name: "Factory function",
+        Id: 31502,
+        Title: "Factory function",
         Description: "Learn Factory function with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Patterns,
         Difficulty: 2,
@@ -34,18 +33,18 @@ public sealed class Lesson31502_Factory : LessonStrategyBase
     /// 1.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        instructions: [
+        Instructions: [
         "Concept first: Factory function is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define `createUser({ name, role = \"member\" })` that returns a plain object `{ name, role, isAdmin: <bool> }` where `isAdmin` is `true` only when `role === \"admin\"`.",
             "No `new`, no class — just a function returning an object literal."
         ],
-        hints: [
+        Hints: [
         "Start with the idea: Factory function. In plain words, describe what input goes in and what output should come out.",
         "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
         "Syntax skeleton: `function createUser(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
         ],
-        starter: "function createUser({ name, role = \"member\" }) {\n    // Use the lesson concept first, then refine.\n}\n",
-        harness: @"function runTests() {
+        CodeTemplate: "function createUser({ name, role = \"member\" }) {\n    // Use the lesson concept first, then refine.\n}\n",
+        TestCode: @"function runTests() {
     if (typeof createUser !== ""function"") return [""FAIL:createUser missing""];
     const a = createUser({ name: ""Ada"" });
     if (a.name !== ""Ada"" || a.role !== ""member"" || a.isAdmin !== false) return [""FAIL:default role""];
@@ -53,7 +52,7 @@ public sealed class Lesson31502_Factory : LessonStrategyBase
     if (b.name !== ""Linus"" || b.role !== ""admin"" || b.isAdmin !== true) return [""FAIL:admin""];
     return [""PASS:createUser computes isAdmin""];
 }",
-        starterFiles: new Dictionary<string, object>(),
+        Seed: new Dictionary<string, object>(),
         null,
         null);
 }

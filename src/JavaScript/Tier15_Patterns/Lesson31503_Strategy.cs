@@ -1,6 +1,5 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier15_Patterns;
 
-using SyleZa.Business.Domain.Lessons.Curriculum.Base;
 
 /// <summary>
 /// Lesson for strategy dispatch: named functions on discountStrategies, chosen by name inside
@@ -12,8 +11,8 @@ public sealed class Lesson31503_Strategy : LessonStrategyBase
     /// Depends on 31502; the fifteen-hundreds number 1503 follows the LessonId pattern of its tier.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
-        LessonId: 31503,
-        Name: "Strategy pattern (interchangeable algorithms)",
+        Id: 31503,
+        Title: "Strategy pattern (interchangeable algorithms)",
         Description: "Learn Strategy pattern (interchangeable algorithms) with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Patterns,
         Difficulty: 2,
@@ -33,18 +32,18 @@ public sealed class Lesson31503_Strategy : LessonStrategyBase
     /// unchanged, not to throw.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        instructions: [
+        Instructions: [
         "Concept first: Strategy pattern (interchangeable algorithms) is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define an object `discountStrategies` with three properties: `none`, `tenPercent`, `flatFive` — each a function `price => discounted`.",
             "Define `applyDiscount(strategyName, price)` that looks up the strategy on the object and applies it. If the name is unknown, return `price` unchanged."
         ],
-        hints: [
+        Hints: [
         "Start with the idea: Strategy pattern (interchangeable algorithms). In plain words, describe what input goes in and what output should come out.",
         "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
         "Syntax skeleton: `function applyDiscount(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
         ],
-        starter: "// Use the lesson concept first, then refine.\n",
-        harness: @"function runTests() {
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode: @"function runTests() {
     if (typeof discountStrategies !== ""object"") return [""FAIL:discountStrategies missing""];
     if (typeof applyDiscount !== ""function"") return [""FAIL:applyDiscount missing""];
     if (applyDiscount(""none"", 100) !== 100) return [""FAIL:none""];
@@ -53,7 +52,7 @@ public sealed class Lesson31503_Strategy : LessonStrategyBase
     if (applyDiscount(""unknown"", 100) !== 100) return [""FAIL:unknown should leave alone""];
     return [""PASS:strategy dispatch works""];
 }",
-        starterFiles: new Dictionary<string, object>(),
+        Seed: new Dictionary<string, object>(),
         null,
         null);
 }

@@ -1,6 +1,5 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier15_Patterns;
 
-using SyleZa.Business.Domain.Lessons.Curriculum.Base;
 
 /// <summary>
 /// Lesson for a lazily cached singleton: getConfig must return one shared object.
@@ -11,8 +10,8 @@ public sealed class Lesson31504_Singleton : LessonStrategyBase
     /// Depends on 31503, and closes this group of pattern lessons.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
-        LessonId: 31504,
-        Name: "Singleton",
+        Id: 31504,
+        Title: "Singleton",
         Description: "Learn Singleton with clear, friendly steps so you understand what it does and why it helps in real JavaScript projects.",
         Category: LessonCategory.Patterns,
         Difficulty: 2,
@@ -32,19 +31,19 @@ public sealed class Lesson31504_Singleton : LessonStrategyBase
     /// checks.
     /// </summary>
     protected override BuiltAttempt BuildAttempt(Random rng) => new(
-        instructions: [
+        Instructions: [
         "Concept first: Singleton is a pattern you can reuse. Understand what changes and what stays the same, then build it in small steps.",
             "Define `getConfig()` that returns the SAME object every time it's called (a singleton).",
             "The first call creates the object `{ debug: false, version: 1 }`; subsequent calls return the cached one.",
             "Mutating the returned object (e.g. setting `cfg.debug = true`) is visible to the next caller because they share the reference."
         ],
-        hints: [
+        Hints: [
         "Start with the idea: Singleton. In plain words, describe what input goes in and what output should come out.",
         "Next, match the shape the tests expect: correct function name, parameters, and return/output format before polishing details.",
         "Syntax skeleton: `function getConfig(/* inputs */) { // apply the lesson idea\\n    return /* result */;\\n}` then fill in the placeholders."
         ],
-        starter: "// Use the lesson concept first, then refine.\n",
-        harness: @"function runTests() {
+        CodeTemplate: "// Use the lesson concept first, then refine.\n",
+        TestCode: @"function runTests() {
     if (typeof getConfig !== ""function"") return [""FAIL:getConfig missing""];
     const a = getConfig();
     const b = getConfig();
@@ -54,7 +53,7 @@ public sealed class Lesson31504_Singleton : LessonStrategyBase
     if (b.debug !== true) return [""FAIL:mutation should be visible to other holders""];
     return [""PASS:getConfig is a singleton""];
 }",
-        starterFiles: new Dictionary<string, object>(),
+        Seed: new Dictionary<string, object>(),
         null,
         null);
 }

@@ -12,4 +12,11 @@ public sealed record BuiltAttempt(
     string TestCode,
     IReadOnlyDictionary<string, object?> Seed,
     IReadOnlyList<TutorialPanel>? TutorialContent = null,
-    IReadOnlyList<string>? CapturedLocals = null);
+    IReadOnlyList<string>? CapturedLocals = null)
+{
+    /// <summary>An attempt without seed values (some JavaScript lessons pass none).</summary>
+    public BuiltAttempt(IReadOnlyList<string> Instructions, IReadOnlyList<string> Hints, string CodeTemplate, string TestCode)
+        : this(Instructions, Hints, CodeTemplate, TestCode, new Dictionary<string, object?>())
+    {
+    }
+}
