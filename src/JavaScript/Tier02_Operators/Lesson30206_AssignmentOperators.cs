@@ -56,7 +56,7 @@ function runTests() {
     for (const [b, p, r, want] of cases) {
         const got = priceWithTax(b, p, r);
         // Floating point compare: allow tiny epsilon.
-        if (Math.abs(got - want) > 1e-9) {
+        if (!(Math.abs(got - want) <= 1e-9)) {
             return ["FAIL:priceWithTax(" + b + ", " + p + ", " + r + ") expected " + want + " but got " + got];
         }
     }
