@@ -1,8 +1,21 @@
 namespace SyleZa.Business.Domain.Lessons;
 
-/// <summary>Ids of lessons that other lessons name by constant instead of by number.</summary>
+/// <summary>Ids of lessons that lessons name by constant instead of by number: their own id, a prerequisite or a reference.</summary>
 public static class LessonId
 {
+    // JavaScript, Tier02_Operators and Tier03_ControlFlow
+    public const int ArithmeticOperators = 30200;
+    public const int StrictEquality = 30201;
+    public const int IfElse = 30300;
+    public const int ElseIfChain = 30301;
+    public const int SwitchStatement = 30302;
+    public const int ForLoop = 30303;
+    public const int ForOfLoop = 30304;
+    public const int ForInLoop = 30305;
+    public const int WhileLoop = 30306;
+    public const int DoWhileLoop = 30307;
+    public const int BreakAndContinue = 30308;
+
     // C and C++ (the C names are the C lessons the C++ lessons compare themselves with).
     public const int CppFunctions = 70401;
     public const int CppVectorAsAnythingDeclarative = 70504;

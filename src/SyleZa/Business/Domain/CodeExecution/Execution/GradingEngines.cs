@@ -11,6 +11,7 @@ public static class GradingEngines
         LessonGradingRuntime.RegexBrowser => new RegexBrowserEngine(),
         LessonGradingRuntime.ClangC => new ClangEngine(cpp: false),
         LessonGradingRuntime.ClangCpp => new ClangEngine(cpp: true),
+        LessonGradingRuntime.NodeJavaScript => new NodeJavaScriptEngine(),
         _ => null,
     };
 }
