@@ -31,6 +31,27 @@ public class LocalizationTests
     }
 
     [Fact]
+    public void CLessonCarriesTheSpanishStarterInItsPlanAndKeepsItsAssertion()
+    {
+        var file = WriteTranslation("""
+            {
+              "title": "Hola, mundo",
+              "instructions": ["Primero el concepto: `printf` envía texto a la salida."],
+              "codeTemplate": "#include <stdio.h>\n\nint main(void) {\n    // llama a printf una vez\n    return 0;\n}\n"
+            }
+            """);
+        var (exit, output) = Cli.Run("show", "80100", "--locale", "es", "--translation", file);
+        File.Delete(file);
+
+        Assert.Equal(0, exit);
+        Assert.Contains("# 80100 Hola, mundo", output);
+        Assert.Contains("1. Primero el concepto", output);
+        Assert.Contains("    // llama a printf una vez", output);
+        Assert.Contains("llama a printf una vez\n    return 0;", output);
+        Assert.Contains("{\"$type\":\"stdoutEquals\",\"expected\":\"Hello, world!\\n\"}", output);
+    }
+
+    [Fact]
     public void UnknownLocaleIsRefused()
     {
         var (exit, output) = Cli.Run("show", "300", "--locale", "xx");
