@@ -77,16 +77,16 @@ public sealed class Lesson50003_FirstCompileAndRun : X86LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 50003,
         Title: "Your first program",
-        GoalSummary: "Run a complete first program end-to-end so you can connect source text, syscalls, and terminal output.",
+        Description: "Run a complete first program end-to-end so you can connect source text, syscalls, and terminal output.",
         Category: LessonCategory.X86Welcome,
         Difficulty: 1,
         Prerequisites: [50002],
         Tags: ["x86", "tutorial", "hello-world"],
         EstimatedMinutes: 4,
-        Objectives: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.BlinkX86,
-        OrderingHint: 4);
+        LessonNumber: 4);
 
     /// <summary>
     /// Code panels pass the listing twice: once to display and once as the program that Try It
@@ -118,7 +118,7 @@ public sealed class Lesson50004_StudentScaffold : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonIntroduced? TutorialIntroduced => X86LessonIntroduced.Of(
         instructions: new[] { "mov", "syscall" },
-        directivesAndKeywords: new[]
+        sections: new[]
         {
             ".intel_syntax", "noprefix", ".global", ".section", ".text",
             "format", "elf64", "executable", "entry", "segment",
@@ -130,16 +130,16 @@ public sealed class Lesson50004_StudentScaffold : X86LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 50004,
         Title: "The lesson scaffold",
-        GoalSummary: "Understand the shared lesson scaffold so you know exactly where to focus and why the boilerplate exists.",
+        Description: "Understand the shared lesson scaffold so you know exactly where to focus and why the boilerplate exists.",
         Category: LessonCategory.X86Welcome,
         Difficulty: 1,
         Prerequisites: [50003],
         Tags: ["x86", "tutorial", "scaffold"],
         EstimatedMinutes: 5,
-        Objectives: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.BlinkX86,
-        OrderingHint: 5);
+        LessonNumber: 5);
 
     /// <summary>
     /// The three scaffold listings are display-only (the last argument is null). Their exit lines
@@ -193,16 +193,16 @@ public sealed class Lesson50005_HowGradingWorks : X86LessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 50005,
         Title: "How grading works",
-        GoalSummary: "See how grading reads your program results so failed checks become actionable feedback instead of guesswork.",
+        Description: "See how grading reads your program results so failed checks become actionable feedback instead of guesswork.",
         Category: LessonCategory.X86Welcome,
         Difficulty: 1,
         Prerequisites: [50004],
         Tags: ["x86", "tutorial", "grading"],
         EstimatedMinutes: 4,
-        Objectives: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.BlinkX86,
-        OrderingHint: 6);
+        LessonNumber: 6);
 
     protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) => new[]
     {

@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogic;
 
@@ -9,14 +8,14 @@ public sealed class Lesson50200_AddSub : X86LessonStrategyBase
         Title: "Add and subtract",
         Description: "Build arithmetic confidence by chaining operations in one register and validating the final state.",
         Category: LessonCategory.X86ArithmeticLogic,
-        Tier: 1,
+        Difficulty: 1,
         Prerequisites: [50104],
         Tags: ["x86", "arithmetic", "add", "sub"],
         EstimatedMinutes: 4,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 12,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 12,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -42,10 +41,10 @@ public sealed class Lesson50200_AddSub : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         Assertion: ExpectRegisters(("rbx", 12)),
-        GnuStarterAsm: GnuStarter(""),
-        FasmStarterAsm: FasmStarter(""),
-        NasmStarterAsm: NasmStarter(""),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarter(""),
+        FasmStarter: FasmStarter(""),
+        NasmStarter: NasmStarter(""),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(instructions: ["add", "sub"]),
         References: [new(50100, "mov with an immediate")]);
 }

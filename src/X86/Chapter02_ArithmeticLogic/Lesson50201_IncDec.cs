@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogic;
 
@@ -9,14 +8,14 @@ public sealed class Lesson50201_IncDec : X86LessonStrategyBase
         Title: "inc and dec",
         Description: "Learn the compact +1/-1 forms used constantly in counters and loop control.",
         Category: LessonCategory.X86ArithmeticLogic,
-        Tier: 1,
+        Difficulty: 1,
         Prerequisites: [50200],
         Tags: ["x86", "arithmetic", "inc", "dec"],
         EstimatedMinutes: 3,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 13,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 13,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -41,10 +40,10 @@ public sealed class Lesson50201_IncDec : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         Assertion: ExpectRegisters(("rbx", 6)),
-        GnuStarterAsm: GnuStarter(""),
-        FasmStarterAsm: FasmStarter(""),
-        NasmStarterAsm: NasmStarter(""),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarter(""),
+        FasmStarter: FasmStarter(""),
+        NasmStarter: NasmStarter(""),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(instructions: ["inc", "dec"]),
         References: [new(50200, "add and sub for arithmetic")]);
 }

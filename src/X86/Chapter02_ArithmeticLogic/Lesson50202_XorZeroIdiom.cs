@@ -24,14 +24,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogi
         /// </summary>
         public override LessonMetadata Metadata { get; } = new(
             Id: 50202,
-            Name: "xor self for zero",
-            ShortDescription: "Adopt a real-world assembly idiom: zeroing a register with the pattern you'll see in optimized code.",
+            Title: "xor self for zero",
+            Description: "Adopt a real-world assembly idiom: zeroing a register with the pattern you'll see in optimized code.",
             Category: LessonCategory.X86ArithmeticLogic,
-            DifficultyRating: 1,
-            DependsOn: new[] { 50201 },
+            Difficulty: 1,
+            Prerequisites: new[] { 50201 },
             Tags: new[] { "x86", "logic", "xor", "idiom" },
-            EstimatedAttempts: 3,
-            Intro: Array.Empty<string>(),
+            EstimatedMinutes: 3,
+            Antipatterns: Array.Empty<string>(),
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.BlinkX86,
             14,
@@ -78,7 +78,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogi
             FasmStarter(PreseedBody),
             NasmStarter(PreseedBody),
             AllDialects,
-            X86LessonIntroduced.Of(mnemonics: new[] { "xor" }),
+            X86LessonIntroduced.Of(instructions: new[] { "xor" }),
             References: new[]
             {
                 new X86LessonReference(50100, "mov with an immediate"),
@@ -99,14 +99,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogi
         /// </summary>
         public override LessonMetadata Metadata { get; } = new(
             Id: 50203,
-            Name: "and / or: mask and set bits",
-            ShortDescription: "Practice deliberate bit shaping by masking away bits, then forcing specific bits on.",
+            Title: "and / or: mask and set bits",
+            Description: "Practice deliberate bit shaping by masking away bits, then forcing specific bits on.",
             Category: LessonCategory.X86ArithmeticLogic,
-            DifficultyRating: 2,
-            DependsOn: new[] { 50202 },
+            Difficulty: 2,
+            Prerequisites: new[] { 50202 },
             Tags: new[] { "x86", "logic", "and", "or", "bitmask" },
-            EstimatedAttempts: 4,
-            Intro: Array.Empty<string>(),
+            EstimatedMinutes: 4,
+            Antipatterns: Array.Empty<string>(),
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.BlinkX86,
             15,
@@ -149,7 +149,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogi
             FasmStarter(PreseedBody),
             NasmStarter(PreseedBody),
             AllDialects,
-            X86LessonIntroduced.Of(mnemonics: new[] { "and", "or" }),
+            X86LessonIntroduced.Of(instructions: new[] { "and", "or" }),
             References: new[]
             {
                 new X86LessonReference(50202, "xor for bitwise operations"),
@@ -169,14 +169,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogi
     {
         public override LessonMetadata Metadata { get; } = new(
             Id: 50204,
-            Name: "not and neg",
-            ShortDescription: "Separate two similar-looking unary ops so signed math and raw bit inversion stay intuitive.",
+            Title: "not and neg",
+            Description: "Separate two similar-looking unary ops so signed math and raw bit inversion stay intuitive.",
             Category: LessonCategory.X86ArithmeticLogic,
-            DifficultyRating: 2,
-            DependsOn: new[] { 50203 },
+            Difficulty: 2,
+            Prerequisites: new[] { 50203 },
             Tags: new[] { "x86", "logic", "not", "neg" },
-            EstimatedAttempts: 4,
-            Intro: Array.Empty<string>(),
+            EstimatedMinutes: 4,
+            Antipatterns: Array.Empty<string>(),
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.BlinkX86,
             16,
@@ -211,7 +211,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogi
             FasmStarter(string.Empty),
             NasmStarter(string.Empty),
             AllDialects,
-            X86LessonIntroduced.Of(mnemonics: new[] { "not", "neg" }),
+            X86LessonIntroduced.Of(instructions: new[] { "not", "neg" }),
             References: new[]
             {
                 new X86LessonReference(50202, "Bitwise xor as a primer"),
@@ -236,14 +236,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogi
         /// </summary>
         public override LessonMetadata Metadata { get; } = new(
             Id: 50205,
-            Name: "RFLAGS in one minute",
-            ShortDescription: "Meet the hidden status bits behind arithmetic so later branch instructions feel logical instead of magical.",
+            Title: "RFLAGS in one minute",
+            Description: "Meet the hidden status bits behind arithmetic so later branch instructions feel logical instead of magical.",
             Category: LessonCategory.X86ArithmeticLogic,
-            DifficultyRating: 1,
-            DependsOn: new[] { 50204 },
+            Difficulty: 1,
+            Prerequisites: new[] { 50204 },
             Tags: new[] { "x86", "rflags", "tutorial" },
-            EstimatedAttempts: 4,
-            Intro: Array.Empty<string>(),
+            EstimatedMinutes: 4,
+            Antipatterns: Array.Empty<string>(),
             Kind: LessonKind.Tutorial,
             Runtime: LessonGradingRuntime.BlinkX86,
             17,
@@ -257,20 +257,20 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogi
         protected override IReadOnlyList<TutorialPanel> BuildTutorial(Random rng) => new[]
         {
             new TutorialPanel(
-                title: "What is RFLAGS?",
-                body: "RFLAGS is a hidden 64-bit register the CPU updates as a side effect of most arithmetic and logic instructions. You don't usually write to it directly — instead, you read individual bits to ask questions like 'was the last result zero?' or 'did it overflow?'."),
+                Heading: "What is RFLAGS?",
+                Body: "RFLAGS is a hidden 64-bit register the CPU updates as a side effect of most arithmetic and logic instructions. You don't usually write to it directly — instead, you read individual bits to ask questions like 'was the last result zero?' or 'did it overflow?'."),
             new TutorialPanel(
-                title: "The four bits you'll meet",
-                body: "**ZF** (Zero Flag) — set to 1 when the result was zero.\n\n**SF** (Sign Flag) — set to 1 when the result's high bit was 1 (negative as a signed integer).\n\n**CF** (Carry Flag) — set to 1 when the result overflowed past the high bit (unsigned overflow).\n\n**OF** (Overflow Flag) — set to 1 when a signed-arithmetic operation overflowed."),
+                Heading: "The four bits you'll meet",
+                Body: "**ZF** (Zero Flag) — set to 1 when the result was zero.\n\n**SF** (Sign Flag) — set to 1 when the result's high bit was 1 (negative as a signed integer).\n\n**CF** (Carry Flag) — set to 1 when the result overflowed past the high bit (unsigned overflow).\n\n**OF** (Overflow Flag) — set to 1 when a signed-arithmetic operation overflowed."),
             new TutorialPanel(
-                title: "Who sets them?",
-                body: "`add`, `sub`, `inc`, `dec`, `xor`, `and`, `or`, `neg`, `not`, and `cmp`/`test` all update RFLAGS. `mov` does NOT — moving a value never touches the flags. That's why `xor rax, rax` is used to zero a register: it also sets ZF=1, which can be useful immediately afterward."),
+                Heading: "Who sets them?",
+                Body: "`add`, `sub`, `inc`, `dec`, `xor`, `and`, `or`, `neg`, `not`, and `cmp`/`test` all update RFLAGS. `mov` does NOT — moving a value never touches the flags. That's why `xor rax, rax` is used to zero a register: it also sets ZF=1, which can be useful immediately afterward."),
             new TutorialPanel(
-                title: "Who reads them?",
-                body: "**Conditional jumps** — `je` jumps if ZF=1, `jne` jumps if ZF=0, `jl` looks at SF and OF together. You'll meet the full family in Chapter 4. For now, just remember that arithmetic leaves a trail of flag bits, and conditional code reads that trail."),
+                Heading: "Who reads them?",
+                Body: "**Conditional jumps** — `je` jumps if ZF=1, `jne` jumps if ZF=0, `jl` looks at SF and OF together. You'll meet the full family in Chapter 4. For now, just remember that arithmetic leaves a trail of flag bits, and conditional code reads that trail."),
             new TutorialPanel(
-                title: "Next",
-                body: "Chapter 3 (Memory & Addressing) is next. Then Chapter 4 puts RFLAGS to work."),
+                Heading: "Next",
+                Body: "Chapter 3 (Memory & Addressing) is next. Then Chapter 4 puts RFLAGS to work."),
         };
     }
 }

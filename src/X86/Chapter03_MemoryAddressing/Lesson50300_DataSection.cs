@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter03_MemoryAddressing;
 
@@ -32,14 +31,14 @@ public sealed class Lesson50300_DataSection : X86LessonStrategyBase
         Title: "The data section",
         Description: "Connect symbols to real memory by loading declared data from `.data` into a working register.",
         Category: LessonCategory.X86MemoryAddressing,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: [50205],
         Tags: ["x86", "memory", "data", "section"],
         EstimatedMinutes: 5,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 18,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 18,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -66,10 +65,10 @@ public sealed class Lesson50300_DataSection : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         Assertion: ExpectRegisters(("rbx", 42)),
-        GnuStarterAsm: GnuStarterWithData(GnuData),
-        FasmStarterAsm: FasmStarterWithData(FasmData),
-        NasmStarterAsm: NasmStarterWithData(NasmData),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarterWithData(GnuData),
+        FasmStarter: FasmStarterWithData(FasmData),
+        NasmStarter: NasmStarterWithData(NasmData),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(
             sections: [".data", "dq", ".quad", "writeable", "rel", "rip"]),
         References: [new(50001, "Memory and the stack overview")]);

@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter03_MemoryAddressing;
 
@@ -30,14 +29,14 @@ public sealed class Lesson50301_BssSection : X86LessonStrategyBase
         Title: "The bss section",
         Description: "Practice the full memory cycle: reserve space, write a value, then read it back reliably.",
         Category: LessonCategory.X86MemoryAddressing,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: [50300],
         Tags: ["x86", "memory", "bss"],
         EstimatedMinutes: 5,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 19,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 19,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -63,10 +62,10 @@ public sealed class Lesson50301_BssSection : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         Assertion: ExpectRegisters(("rbx", 99)),
-        GnuStarterAsm: GnuStarterWithBss(GnuBssDecls),
-        FasmStarterAsm: FasmStarterWithData(FasmDataDecls),
-        NasmStarterAsm: NasmStarterWithBss(NasmBssDecls),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarterWithBss(GnuBssDecls),
+        FasmStarter: FasmStarterWithData(FasmDataDecls),
+        NasmStarter: NasmStarterWithBss(NasmBssDecls),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(
             sections: [".bss", "resq", "rq"]),
         References: [new(50300, "Declaring data and loading from memory")]);

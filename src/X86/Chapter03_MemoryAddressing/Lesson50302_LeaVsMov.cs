@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter03_MemoryAddressing;
 
@@ -28,14 +27,14 @@ public sealed class Lesson50302_LeaVsMov : X86LessonStrategyBase
         Title: "lea vs mov [addr]",
         Description: "Build a durable address-vs-value mental model so pointer-style code becomes easier later.",
         Category: LessonCategory.X86MemoryAddressing,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: [50301],
         Tags: ["x86", "memory", "lea"],
         EstimatedMinutes: 5,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 20,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 20,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -65,10 +64,10 @@ public sealed class Lesson50302_LeaVsMov : X86LessonStrategyBase
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         // Only rcx is checked: the address loaded into rbx is not a fixed value.
         Assertion: ExpectRegisters(("rcx", 77)),
-        GnuStarterAsm: GnuStarterWithData(GnuData),
-        FasmStarterAsm: FasmStarterWithData(FasmData),
-        NasmStarterAsm: NasmStarterWithData(NasmData),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarterWithData(GnuData),
+        FasmStarter: FasmStarterWithData(FasmData),
+        NasmStarter: NasmStarterWithData(NasmData),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(
             instructions: ["lea"]),
         References: [new(50300, "mov from memory")]);

@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter03_MemoryAddressing;
 
@@ -32,14 +31,14 @@ public sealed class Lesson50303_IndexedAddressing : X86LessonStrategyBase
         Title: "Indexed addressing",
         Description: "Translate array indexing math into x86 addressing syntax using base, index, and element size.",
         Category: LessonCategory.X86MemoryAddressing,
-        Tier: 3,
+        Difficulty: 3,
         Prerequisites: [50302],
         Tags: ["x86", "memory", "indexed"],
         EstimatedMinutes: 6,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 21,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 21,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -67,10 +66,10 @@ public sealed class Lesson50303_IndexedAddressing : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         Assertion: ExpectRegisters(("rbx", 30)),
-        GnuStarterAsm: GnuStarterWithData(GnuData, "lea rsi, [arr]\nmov rcx, 2\n"),
-        FasmStarterAsm: FasmStarterWithData(FasmData, "lea rsi, [arr]\nmov rcx, 2\n"),
-        NasmStarterAsm: NasmStarterWithData(NasmData, NasmBody),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarterWithData(GnuData, "lea rsi, [arr]\nmov rcx, 2\n"),
+        FasmStarter: FasmStarterWithData(FasmData, "lea rsi, [arr]\nmov rcx, 2\n"),
+        NasmStarter: NasmStarterWithData(NasmData, NasmBody),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(
             sections: ["rel"]),
         References: [new(50302, "lea and square-bracket addressing"), new(50104, "rsi register")]);

@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter03_MemoryAddressing;
 
@@ -33,14 +32,14 @@ public sealed class Lesson50304_SizeSpecifiers : X86LessonStrategyBase
         Title: "Size specifiers",
         Description: "Learn to make operand width explicit so the assembler reads memory exactly the way you intend.",
         Category: LessonCategory.X86MemoryAddressing,
-        Tier: 3,
+        Difficulty: 3,
         Prerequisites: [50303],
         Tags: ["x86", "memory", "sizes"],
         EstimatedMinutes: 5,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 22,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 22,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -68,10 +67,10 @@ public sealed class Lesson50304_SizeSpecifiers : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         Assertion: ExpectRegisters(("rbx", 0x5A)),
-        GnuStarterAsm: GnuStarterWithData(GnuData),
-        FasmStarterAsm: FasmStarterWithData(FasmData),
-        NasmStarterAsm: NasmStarterWithData(NasmData),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarterWithData(GnuData),
+        FasmStarter: FasmStarterWithData(FasmData),
+        NasmStarter: NasmStarterWithData(NasmData),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(
             instructions: ["movzx"],
             sections: ["byte", "word", "dword", "qword", "ptr", "db", ".byte"]),

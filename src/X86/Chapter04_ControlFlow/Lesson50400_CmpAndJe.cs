@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter04_ControlFlow;
 
@@ -37,14 +36,14 @@ mov rcx, 10
     /// itself holds no label.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        Assert: ExpectRegisters(("rdx", 1)),
-        Gnu: GnuStarter(Body),
-        Fasm: FasmStarter(Body),
-        Nasm: NasmStarter(Body),
+        Assertion: ExpectRegisters(("rdx", 1)),
+        GnuStarter: GnuStarter(Body),
+        FasmStarter: FasmStarter(Body),
+        NasmStarter: NasmStarter(Body),
         AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(
             instructions: ["cmp", "je"],
-            directives: ["user-label"]),
+            sections: ["user-label"]),
         References: [new X86LessonReference(50205, "RFLAGS — the bits cmp updates")]);
 
     public override LessonMetadata Metadata { get; } = new(
@@ -52,12 +51,12 @@ mov rcx, 10
         Title: "cmp and je",
         Description: "Turn flag results into control flow by taking a branch only when equality is true.",
         Category: LessonCategory.X86ControlFlow,
-        ExpectedHintCount: 2,
+        Difficulty: 2,
         Prerequisites: [50304],
         Tags: ["x86", "control-flow", "cmp", "je"],
         EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.BlinkX86,
-        ReferenceSolutionExitCode: 23,
+        LessonNumber: 23,
         Shape: LessonShape.ClassMembers);
 }

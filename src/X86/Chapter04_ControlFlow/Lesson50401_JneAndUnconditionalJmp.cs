@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter04_ControlFlow;
 
@@ -15,14 +14,14 @@ public sealed class Lesson50401_JneAndUnconditionalJmp : X86LessonStrategyBase
         Title: "jne and unconditional jmp",
         Description: "Model a clean if/else layout by combining conditional and unconditional jumps.",
         Category: LessonCategory.X86ControlFlow,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: [50400],
         Tags: ["x86", "control-flow", "jne", "jmp"],
         EstimatedMinutes: 6,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 24,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 24,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -50,10 +49,10 @@ public sealed class Lesson50401_JneAndUnconditionalJmp : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         Assertion: ExpectRegisters(("rdx", 100)),
-        GnuStarterAsm: GnuStarter(Body),
-        FasmStarterAsm: FasmStarter(Body),
-        NasmStarterAsm: NasmStarter(Body),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarter(Body),
+        FasmStarter: FasmStarter(Body),
+        NasmStarter: NasmStarter(Body),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(instructions: ["jne", "jmp"]),
         References: [new(50400, "cmp and je")]);
 }

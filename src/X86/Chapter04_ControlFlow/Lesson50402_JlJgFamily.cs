@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter04_ControlFlow;
 
@@ -15,14 +14,14 @@ public sealed class Lesson50402_JlJgFamily : X86LessonStrategyBase
         Title: "jl, jg, jle, jge",
         Description: "Apply signed comparison jumps to choose results correctly when negatives are involved.",
         Category: LessonCategory.X86ControlFlow,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: [50401],
         Tags: ["x86", "control-flow", "signed"],
         EstimatedMinutes: 6,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 25,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 25,
         Shape: LessonShape.ClassMembers);
 
     protected override IReadOnlyList<string> BuildInstructions(Random rng) =>
@@ -46,10 +45,10 @@ public sealed class Lesson50402_JlJgFamily : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         Assertion: ExpectRegisters(("rdx", 10)),
-        GnuStarterAsm: GnuStarter(Body),
-        FasmStarterAsm: FasmStarter(Body),
-        NasmStarterAsm: NasmStarter(Body),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarter(Body),
+        FasmStarter: FasmStarter(Body),
+        NasmStarter: NasmStarter(Body),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(instructions: ["jl", "jg", "jle", "jge"]),
         References: [new(50401, "jne and jmp")]);
 }

@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter04_ControlFlow;
 
@@ -15,14 +14,14 @@ public sealed class Lesson50403_TestSelf : X86LessonStrategyBase
         Title: "test and jz",
         Description: "Use the canonical zero-check pattern that appears in real loops and guard clauses.",
         Category: LessonCategory.X86ControlFlow,
-        Tier: 2,
+        Difficulty: 2,
         Prerequisites: [50402],
         Tags: ["x86", "control-flow", "test", "jz"],
         EstimatedMinutes: 5,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 26,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 26,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -49,10 +48,10 @@ public sealed class Lesson50403_TestSelf : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         Assertion: ExpectRegisters(("rdx", 1)),
-        GnuStarterAsm: GnuStarter(Body),
-        FasmStarterAsm: FasmStarter(Body),
-        NasmStarterAsm: NasmStarter(Body),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarter(Body),
+        FasmStarter: FasmStarter(Body),
+        NasmStarter: NasmStarter(Body),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(instructions: ["test", "jz", "jnz"]),
         References: [new(50400, "cmp + je")]);
 }

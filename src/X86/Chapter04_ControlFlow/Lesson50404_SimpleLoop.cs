@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter04_ControlFlow;
 
@@ -9,14 +8,14 @@ public sealed class Lesson50404_SimpleLoop : X86LessonStrategyBase
         Title: "Your first loop",
         Description: "Build your first counted loop so repetition, updates, and stop conditions click together.",
         Category: LessonCategory.X86ControlFlow,
-        Tier: 3,
+        Difficulty: 3,
         Prerequisites: [50403],
         Tags: ["x86", "control-flow", "loop"],
         EstimatedMinutes: 7,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 27,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 27,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -43,10 +42,10 @@ public sealed class Lesson50404_SimpleLoop : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         Assertion: ExpectRegisters(("rbx", 55)),
-        GnuStarterAsm: GnuStarter(""),
-        FasmStarterAsm: FasmStarter(""),
-        NasmStarterAsm: NasmStarter(""),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarter(""),
+        FasmStarter: FasmStarter(""),
+        NasmStarter: NasmStarter(""),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Empty,
         References: [new(50201, "inc"), new(50402, "jle")]);
 }

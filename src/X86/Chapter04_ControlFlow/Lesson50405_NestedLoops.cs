@@ -1,4 +1,3 @@
-using SyleZa.Lessons.X86;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter04_ControlFlow;
 
@@ -9,14 +8,14 @@ public sealed class Lesson50405_NestedLoops : X86LessonStrategyBase
         Title: "Nested loops",
         Description: "Compose two loops together so you can reason about nested control flow without losing state.",
         Category: LessonCategory.X86ControlFlow,
-        Tier: 3,
+        Difficulty: 3,
         Prerequisites: [50404],
         Tags: ["x86", "control-flow", "nested-loop", "capstone"],
         EstimatedMinutes: 8,
-        SpecReferences: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.BlinkX86,
-        SortOrder: 28,
+        Runtime: LessonGradingRuntime.BlinkX86,
+        LessonNumber: 28,
         Shape: LessonShape.ClassMembers);
 
     protected override IReadOnlyList<string> BuildInstructions(Random rng) =>
@@ -43,10 +42,10 @@ public sealed class Lesson50405_NestedLoops : X86LessonStrategyBase
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
         Assertion: ExpectRegisters(("rbx", 18)),
-        GnuStarterAsm: GnuStarter(""),
-        FasmStarterAsm: FasmStarter(""),
-        NasmStarterAsm: NasmStarter(""),
-        Dialects: AllDialects,
+        GnuStarter: GnuStarter(""),
+        FasmStarter: FasmStarter(""),
+        NasmStarter: NasmStarter(""),
+        AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Empty,
         References: [new(50404, "Simple loop")]);
 }

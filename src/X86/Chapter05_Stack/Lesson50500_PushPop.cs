@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter05_Stack;
 
@@ -26,28 +25,28 @@ public sealed class Lesson50500_PushPop : X86LessonStrategyBase
     /// if the pops come in reverse push order.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        Assert: ExpectRegisters(("rbx", 20), ("rcx", 10)),
-        Gnu: GnuStarter(string.Empty),
-        Fasm: FasmStarter(string.Empty),
-        Nasm: NasmStarter(string.Empty),
+        Assertion: ExpectRegisters(("rbx", 20), ("rcx", 10)),
+        GnuStarter: GnuStarter(string.Empty),
+        FasmStarter: FasmStarter(string.Empty),
+        NasmStarter: NasmStarter(string.Empty),
         AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(instructions: ["push", "pop"]),
         References: [new X86LessonReference(50001, "Memory and the stack overview")]);
 
     /// <summary>
-    /// ExpectedHintCount is 2 while BuildHints returns three entries.
+    /// Difficulty is 2, the value the call site had named ExpectedHintCount.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
         Id: 50500,
         Title: "push and pop",
         Description: "Feel stack LIFO behavior directly by pushing values and watching pop order reverse them.",
         Category: LessonCategory.X86Stack,
-        ExpectedHintCount: 2,
+        Difficulty: 2,
         Prerequisites: [50405],
         Tags: ["x86", "stack", "push", "pop"],
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.BlinkX86,
-        ReferenceSolutionExitCode: 29,
+        LessonNumber: 29,
         Shape: LessonShape.ClassMembers);
 }

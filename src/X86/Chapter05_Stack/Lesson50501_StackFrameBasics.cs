@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter05_Stack;
 
@@ -29,10 +28,10 @@ public sealed class Lesson50501_StackFrameBasics : X86LessonStrategyBase
     ];
 
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        Assert: ExpectRegisters(("rbx", 123)),
-        Gnu: GnuStarter(string.Empty),
-        Fasm: FasmStarter(string.Empty),
-        Nasm: NasmStarter(string.Empty),
+        Assertion: ExpectRegisters(("rbx", 123)),
+        GnuStarter: GnuStarter(string.Empty),
+        FasmStarter: FasmStarter(string.Empty),
+        NasmStarter: NasmStarter(string.Empty),
         AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Empty,
         References: [
@@ -40,19 +39,19 @@ public sealed class Lesson50501_StackFrameBasics : X86LessonStrategyBase
             new X86LessonReference(50104, "rbp and rsp")]);
 
     /// <summary>
-    /// ExpectedHintCount is 2 while BuildHints returns three entries.
+    /// Difficulty is 2, the value the call site had named ExpectedHintCount.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
         Id: 50501,
         Title: "Stack frame prologue",
         Description: "Rehearse the classic frame setup so future function bodies have a predictable workspace.",
         Category: LessonCategory.X86Stack,
-        ExpectedHintCount: 2,
+        Difficulty: 2,
         Prerequisites: [50500],
         Tags: ["x86", "stack", "frame", "prologue"],
         EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.BlinkX86,
-        ReferenceSolutionExitCode: 30,
+        LessonNumber: 30,
         Shape: LessonShape.ClassMembers);
 }

@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter05_Stack;
 
@@ -28,10 +27,10 @@ public sealed class Lesson50502_LocalsOnStack : X86LessonStrategyBase
     /// restores the stack is not checked.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        Assert: ExpectRegisters(("rbx", 7), ("rcx", 42)),
-        Gnu: GnuStarter(string.Empty),
-        Fasm: FasmStarter(string.Empty),
-        Nasm: NasmStarter(string.Empty),
+        Assertion: ExpectRegisters(("rbx", 7), ("rcx", 42)),
+        GnuStarter: GnuStarter(string.Empty),
+        FasmStarter: FasmStarter(string.Empty),
+        NasmStarter: NasmStarter(string.Empty),
         AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Empty,
         References: [
@@ -43,12 +42,12 @@ public sealed class Lesson50502_LocalsOnStack : X86LessonStrategyBase
         Title: "Locals on the stack",
         Description: "Allocate local stack storage manually so you can place and retrieve temporary values by offset.",
         Category: LessonCategory.X86Stack,
-        ExpectedHintCount: 3,
+        Difficulty: 3,
         Prerequisites: [50501],
         Tags: ["x86", "stack", "locals"],
         EstimatedMinutes: 6,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.BlinkX86,
-        ReferenceSolutionExitCode: 31,
+        LessonNumber: 31,
         Shape: LessonShape.ClassMembers);
 }

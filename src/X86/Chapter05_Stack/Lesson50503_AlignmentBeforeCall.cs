@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter05_Stack;
 
@@ -36,12 +35,12 @@ public sealed class Lesson50503_AlignmentBeforeCall : X86LessonStrategyBase
         Title: "16-byte alignment before call",
         Description: "Understand stack alignment now so function calls stay stable when code interacts with real ABI expectations.",
         Category: LessonCategory.X86Stack,
-        ExpectedHintCount: 1,
+        Difficulty: 1,
         Prerequisites: [50502],
         Tags: ["x86", "stack", "alignment", "tutorial"],
         EstimatedMinutes: 4,
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.BlinkX86,
-        ReferenceSolutionExitCode: 32,
+        LessonNumber: 32,
         Shape: LessonShape.ClassMembers);
 }

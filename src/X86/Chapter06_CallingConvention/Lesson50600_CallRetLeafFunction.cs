@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter06_CallingConvention;
 
@@ -73,10 +72,10 @@ main:
     /// gives the expected 7.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        Assert: ExpectRegisters(("rbx", 7)),
-        Gnu: GnuStarter(GnuBody),
-        Fasm: FasmStarter(FasmBody),
-        Nasm: NasmStarter(NasmBody),
+        Assertion: ExpectRegisters(("rbx", 7)),
+        GnuStarter: GnuStarter(GnuBody),
+        FasmStarter: FasmStarter(FasmBody),
+        NasmStarter: NasmStarter(NasmBody),
         AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(instructions: ["call", "ret"]),
         References: [
@@ -88,12 +87,12 @@ main:
         Title: "call and ret",
         Description: "Write your first ABI-shaped leaf function so argument and return register flow becomes concrete.",
         Category: LessonCategory.X86CallingConvention,
-        ExpectedHintCount: 3,
+        Difficulty: 3,
         Prerequisites: [50503],
         Tags: ["x86", "calling-convention", "call", "ret"],
         EstimatedMinutes: 7,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.BlinkX86,
-        ReferenceSolutionExitCode: 33,
+        LessonNumber: 33,
         Shape: LessonShape.ClassMembers);
 }

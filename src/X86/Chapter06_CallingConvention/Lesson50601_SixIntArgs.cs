@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter06_CallingConvention;
 
@@ -28,12 +27,12 @@ main:
 """;
 
     /// <summary>
-    /// The FASM and NASM bodies keep GNU's "#" comment line even though those dialects use ";".
+    /// The FASM and NASM bodies write the comment line with ";", as those dialects do.
     /// </summary>
     private const string FasmBody = """
 jmp main
 sum_six:
-    # Accumulate all six ABI integer args into rax
+    ; Accumulate all six ABI integer args into rax
     ret
 main:
     mov rdi, 1
@@ -49,7 +48,7 @@ main:
     private const string NasmBody = """
 jmp main
 sum_six:
-    # Accumulate all six ABI integer args into rax
+    ; Accumulate all six ABI integer args into rax
     ret
 main:
     mov rdi, 1
@@ -81,10 +80,10 @@ main:
     /// main copies rax into rbx after the call, so rbx is the register checked for 21.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        Assert: ExpectRegisters(("rbx", 21)),
-        Gnu: GnuStarter(GnuBody),
-        Fasm: FasmStarter(FasmBody),
-        Nasm: NasmStarter(NasmBody),
+        Assertion: ExpectRegisters(("rbx", 21)),
+        GnuStarter: GnuStarter(GnuBody),
+        FasmStarter: FasmStarter(FasmBody),
+        NasmStarter: NasmStarter(NasmBody),
         AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Empty,
         References: [
@@ -95,12 +94,12 @@ main:
         Title: "Six integer arguments",
         Description: "Practice the full six-register argument path so multi-parameter functions feel predictable.",
         Category: LessonCategory.X86CallingConvention,
-        ExpectedHintCount: 3,
+        Difficulty: 3,
         Prerequisites: [50600],
         Tags: ["x86", "calling-convention", "abi"],
         EstimatedMinutes: 7,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.BlinkX86,
-        ReferenceSolutionExitCode: 34,
+        LessonNumber: 34,
         Shape: LessonShape.ClassMembers);
 }

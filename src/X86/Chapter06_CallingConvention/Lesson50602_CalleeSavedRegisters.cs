@@ -1,10 +1,9 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter06_CallingConvention;
 
 /// <summary>
-/// Challenge on callee-saved rbx; one body string serves all three dialects because its comment
-/// line is the only dialect-specific text.
+/// Challenge on callee-saved rbx; one body string serves all three dialects, its comment line
+/// written with ";" for FASM and NASM.
 /// </summary>
 public sealed class Lesson50602_CalleeSavedRegisters : X86LessonStrategyBase
 {
@@ -38,10 +37,10 @@ main:
     /// with the value main set.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        Assert: ExpectRegisters(("rbx", 100)),
-        Gnu: GnuStarter(Body),
-        Fasm: FasmStarter(Body),
-        Nasm: NasmStarter(Body),
+        Assertion: ExpectRegisters(("rbx", 100)),
+        GnuStarter: GnuStarter(Body),
+        FasmStarter: FasmStarter(Body.Replace('#', ';')),
+        NasmStarter: NasmStarter(Body.Replace('#', ';')),
         AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Empty,
         References: [
@@ -53,12 +52,12 @@ main:
         Title: "Callee-saved registers",
         Description: "Internalize callee-saved discipline so your functions can use scratch space without breaking callers.",
         Category: LessonCategory.X86CallingConvention,
-        ExpectedHintCount: 3,
+        Difficulty: 3,
         Prerequisites: [50601],
         Tags: ["x86", "calling-convention", "callee-saved"],
         EstimatedMinutes: 7,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.BlinkX86,
-        ReferenceSolutionExitCode: 35,
+        LessonNumber: 35,
         Shape: LessonShape.ClassMembers);
 }

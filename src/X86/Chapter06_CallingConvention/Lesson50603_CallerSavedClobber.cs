@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter06_CallingConvention;
 
@@ -33,7 +32,7 @@ public sealed class Lesson50603_CallerSavedClobber : X86LessonStrategyBase
     ];
 
     /// <summary>
-    /// ExpectedHintCount is 1 although no BuildHints override exists here; the tutorial in the
+    /// Difficulty is 1, the value the call site had named ExpectedHintCount; the tutorial in the
     /// stack chapter uses the same value.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
@@ -41,12 +40,12 @@ public sealed class Lesson50603_CallerSavedClobber : X86LessonStrategyBase
         Title: "Caller-saved registers",
         Description: "Learn which registers may be clobbered across calls so you can preserve important values intentionally.",
         Category: LessonCategory.X86CallingConvention,
-        ExpectedHintCount: 1,
+        Difficulty: 1,
         Prerequisites: [50602],
         Tags: ["x86", "calling-convention", "caller-saved", "tutorial"],
         EstimatedMinutes: 4,
         Kind: LessonKind.Tutorial,
         Runtime: LessonGradingRuntime.BlinkX86,
-        ReferenceSolutionExitCode: 36,
+        LessonNumber: 36,
         Shape: LessonShape.ClassMembers);
 }

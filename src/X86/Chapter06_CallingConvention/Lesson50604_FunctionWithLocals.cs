@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter06_CallingConvention;
 
@@ -43,10 +42,10 @@ main:
     /// draws on.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        Assert: ExpectRegisters(("rbx", 43)),
-        Gnu: GnuStarter(Body),
-        Fasm: FasmStarter(Body),
-        Nasm: NasmStarter(Body),
+        Assertion: ExpectRegisters(("rbx", 43)),
+        GnuStarter: GnuStarter(Body),
+        FasmStarter: FasmStarter(Body.Replace('#', ';')),
+        NasmStarter: NasmStarter(Body.Replace('#', ';')),
         AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Of(instructions: ["imul"]),
         References: [
@@ -59,12 +58,12 @@ main:
         Title: "Function with locals",
         Description: "Combine frame setup, local storage, and ABI registers into one realistic function implementation.",
         Category: LessonCategory.X86CallingConvention,
-        ExpectedHintCount: 3,
+        Difficulty: 3,
         Prerequisites: [50603],
         Tags: ["x86", "calling-convention", "capstone"],
         EstimatedMinutes: 8,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.BlinkX86,
-        ReferenceSolutionExitCode: 37,
+        LessonNumber: 37,
         Shape: LessonShape.ClassMembers);
 }

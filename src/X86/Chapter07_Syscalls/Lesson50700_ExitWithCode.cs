@@ -18,7 +18,7 @@ public sealed class Lesson50700_ExitWithCode : X86LessonStrategyBase
         ["x86", "syscall", "exit"],
         5,
         [],
-        kind: LessonKind.Challenge,
+        Kind: LessonKind.Challenge,
         LessonGradingRuntime.BlinkX86,
         38);
 
@@ -42,11 +42,11 @@ public sealed class Lesson50700_ExitWithCode : X86LessonStrategyBase
     /// program has no exit sequence.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        assertion: new ExitCodeEqualsAssertion(7),
-        gnuCode: GnuBareScaffold,
-        fasmCode: FasmBareScaffold,
-        nasmCode: NasmBareScaffold,
-        introduced: X86LessonIntroduced.Of(syscalls: new[] { "exit", "syscall-write-it-yourself" }),
-        sepSingleCode: AllDialects,
-        relatedLessons: [new X86LessonReference(50004, "The scaffold's exit sequence — now you write it")]);
+        Assertion: new ExitCodeEqualsAssertion(7),
+        GnuStarter: GnuBareScaffold,
+        FasmStarter: FasmBareScaffold,
+        NasmStarter: NasmBareScaffold,
+        Introduced: X86LessonIntroduced.Of(syscalls: new[] { "exit", "syscall-write-it-yourself" }),
+        AllowedDialects: AllDialects,
+        References: [new X86LessonReference(50004, "The scaffold's exit sequence — now you write it")]);
 }

@@ -17,7 +17,7 @@ public sealed class Lesson50701_HelloWorld : X86LessonStrategyBase
         ["x86", "syscall", "write", "stdout"],
         7,
         [],
-        kind: LessonKind.Challenge,
+        Kind: LessonKind.Challenge,
         LessonGradingRuntime.BlinkX86,
         39);
 
@@ -62,13 +62,13 @@ public sealed class Lesson50701_HelloWorld : X86LessonStrategyBase
         
         IReadOnlyList<string> sepSingleCode = AllDialects;
         return new X86LessonPlan(
-            assertion: assertion,
-            gnuCode: gnu,
-            fasmCode: fasm,
-            nasmCode: nasm,
-            sepSingleCode: sepSingleCode,
-            introduced: X86LessonIntroduced.Of(anyDialect: [".ascii", "equ"], syscalls: ["write"]),
-            relatedLessons:
+            Assertion: assertion,
+            GnuStarter: gnu,
+            FasmStarter: fasm,
+            NasmStarter: nasm,
+            AllowedDialects: sepSingleCode,
+            Introduced: X86LessonIntroduced.Of(sections: [".ascii", "equ"], syscalls: ["write"]),
+            References:
             [
                 new X86LessonReference(50003, "The hello-world tour"),
                 new X86LessonReference(50700, "Writing exit yourself"),

@@ -18,7 +18,7 @@ public sealed class Lesson50702_ReadStdin : X86LessonStrategyBase
         ["x86", "syscall", "read", "stdin"],
         8,
         [],
-        kind: LessonKind.Challenge,
+        Kind: LessonKind.Challenge,
         LessonGradingRuntime.BlinkX86,
         40);
 
@@ -59,13 +59,13 @@ public sealed class Lesson50702_ReadStdin : X86LessonStrategyBase
 
         string nasm = NasmBareScaffoldWithBss(NasmBss);
         return new X86LessonPlan(
-            assertion: assertion,
-            gnuCode: gnu,
-            fasmCode: fasm,
-            nasmCode: nasm,
-            sepSingleCode: AllDialects,
-            introduced: X86LessonIntroduced.Of(anyDialect: [".skip", "resb", "rb"], syscalls: ["read"]),
-            relatedLessons:
+            Assertion: assertion,
+            GnuStarter: gnu,
+            FasmStarter: fasm,
+            NasmStarter: nasm,
+            AllowedDialects: AllDialects,
+            Introduced: X86LessonIntroduced.Of(sections: [".skip", "resb", "rb"], syscalls: ["read"]),
+            References:
             [
                 new X86LessonReference(50301, "bss section"),
                 new X86LessonReference(50701, "write syscall pattern"),

@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter07_Syscalls;
 
@@ -58,12 +57,12 @@ greetLen equ $ - greet
     /// the input, so the greeting literal carries none.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        Assert: All(
+        Assertion: All(
             new StdoutEqualsAssertion("name? hello, Ada\n"),
             new ExitCodeEqualsAssertion(0)),
-        Gnu: GnuBareWithData(GnuData, ""),
-        Fasm: FasmBareWithData(FasmData, ""),
-        Nasm: NasmBareWithData(NasmData, ""),
+        GnuStarter: GnuBareWithData(GnuData, ""),
+        FasmStarter: FasmBareWithData(FasmData, ""),
+        NasmStarter: NasmBareWithData(NasmData, ""),
         AllowedDialects: AllDialects,
         Introduced: X86LessonIntroduced.Empty,
         References: [
@@ -75,12 +74,12 @@ greetLen equ $ - greet
         Title: "Greet by name",
         Description: "Compose multiple syscalls into a conversational mini-program that reacts to user input.",
         Category: LessonCategory.X86Syscalls,
-        ExpectedHintCount: 3,
+        Difficulty: 3,
         Prerequisites: [50703],
         Tags: ["x86", "syscall", "capstone"],
         EstimatedMinutes: 9,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.BlinkX86,
-        ReferenceSolutionExitCode: 42,
+        LessonNumber: 42,
         Shape: LessonShape.ClassMembers);
 }

@@ -18,7 +18,7 @@ public sealed class Lesson50800_DefineAsciz : X86LessonStrategyBase
         ["x86", "strings", "asciz"],
         6,
         [],
-        kind: LessonKind.Challenge,
+        Kind: LessonKind.Challenge,
         LessonGradingRuntime.BlinkX86,
         43);
 
@@ -51,13 +51,13 @@ public sealed class Lesson50800_DefineAsciz : X86LessonStrategyBase
     /// output and the exit status to match.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        assertion: All(new StdoutEqualsAssertion("hi"), new ExitCodeEqualsAssertion(0)),
-        gnuCode: GnuBareWithData(GnuData, ""),
-        fasmCode: FasmBareWithData(FasmData, ""),
-        nasmCode: NasmBareWithData(NasmData, ""),
-        sepSingleCode: AllDialects,
-        introduced: X86LessonIntroduced.Of(null, [".asciz"]),
-        relatedLessons:
+        Assertion: All(new StdoutEqualsAssertion("hi"), new ExitCodeEqualsAssertion(0)),
+        GnuStarter: GnuBareWithData(GnuData, ""),
+        FasmStarter: FasmBareWithData(FasmData, ""),
+        NasmStarter: NasmBareWithData(NasmData, ""),
+        AllowedDialects: AllDialects,
+        Introduced: X86LessonIntroduced.Of(null, [".asciz"]),
+        References:
         [
             new X86LessonReference(50404, "Loops"),
             new X86LessonReference(50701, "write syscall"),

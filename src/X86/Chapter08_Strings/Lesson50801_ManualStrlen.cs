@@ -17,7 +17,7 @@ public sealed class Lesson50801_ManualStrlen : X86LessonStrategyBase
         ["x86", "strings", "strlen"],
         7,
         [],
-        kind: LessonKind.Challenge,
+        Kind: LessonKind.Challenge,
         LessonGradingRuntime.BlinkX86,
         44);
 
@@ -57,13 +57,13 @@ public sealed class Lesson50801_ManualStrlen : X86LessonStrategyBase
     /// Exit code 5 is strlen("hello"). The driver copies rax into rdi before exit 60.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        assertion: new ExitCodeEqualsAssertion(5),
-        gnuCode: GnuBareWithData(GnuData, GnuBody),
-        fasmCode: FasmBareWithData(FasmData, FasmBody),
-        nasmCode: NasmBareWithData(NasmData, NasmBody),
-        sepSingleCode: AllDialects,
-        introduced: X86LessonIntroduced.Empty,
-        relatedLessons:
+        Assertion: new ExitCodeEqualsAssertion(5),
+        GnuStarter: GnuBareWithData(GnuData, GnuBody),
+        FasmStarter: FasmBareWithData(FasmData, FasmBody),
+        NasmStarter: NasmBareWithData(NasmData, NasmBody),
+        AllowedDialects: AllDialects,
+        Introduced: X86LessonIntroduced.Empty,
+        References:
         [
             new X86LessonReference(50600, "Functions with call/ret"),
             new X86LessonReference(50800, "NUL-terminated strings"),

@@ -18,7 +18,7 @@ public sealed class Lesson50802_RepMovsb : X86LessonStrategyBase
         ["x86", "strings", "rep", "movsb"],
         7,
         [],
-        kind: LessonKind.Challenge,
+        Kind: LessonKind.Challenge,
         LessonGradingRuntime.BlinkX86,
         45);
 
@@ -50,11 +50,11 @@ public sealed class Lesson50802_RepMovsb : X86LessonStrategyBase
     /// Stdout "howdy" requires all 5 bytes to be copied before write.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        assertion: All(new StdoutEqualsAssertion("howdy"), new ExitCodeEqualsAssertion(0)),
-        gnuCode: GnuBareWithData(GnuData, ""),
-        fasmCode: FasmBareWithData(FasmData, ""),
-        nasmCode: NasmBareWithData(NasmData, ""),
-        introduced: X86LessonIntroduced.Of(["movsb", "rep"], ["times"]),
-        sepSingleCode: AllDialects,
-        relatedLessons: [new X86LessonReference(50104,"rsi, rdi, rcx — the implicit operands")]);
+        Assertion: All(new StdoutEqualsAssertion("howdy"), new ExitCodeEqualsAssertion(0)),
+        GnuStarter: GnuBareWithData(GnuData, ""),
+        FasmStarter: FasmBareWithData(FasmData, ""),
+        NasmStarter: NasmBareWithData(NasmData, ""),
+        Introduced: X86LessonIntroduced.Of(["movsb", "rep"], ["times"]),
+        AllowedDialects: AllDialects,
+        References: [new X86LessonReference(50104,"rsi, rdi, rcx — the implicit operands")]);
 }

@@ -18,7 +18,7 @@ public sealed class Lesson50803_RepStosb : X86LessonStrategyBase
         ["x86", "strings", "rep", "stosb"],
         6,
         [],
-        kind: LessonKind.Challenge,
+        Kind: LessonKind.Challenge,
         LessonGradingRuntime.BlinkX86,
         46);
 
@@ -46,11 +46,11 @@ public sealed class Lesson50803_RepStosb : X86LessonStrategyBase
     ];
 
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        assertion: All(new StdoutEqualsAssertion("XXXX"), new ExitCodeEqualsAssertion(0)),
-        gnuCode: GnuBareWithData(GnuData, ""),
-        fasmCode: FasmBareWithData(FasmData, ""),
-        nasmCode: NasmBareWithData(NasmData, ""),
-        sepSingleCode: AllDialects,
-        introduced: X86LessonIntroduced.Of(new[] { "stosb" }),
-        relatedLessons: [new X86LessonReference(50802, "rep movsb")]);
+        Assertion: All(new StdoutEqualsAssertion("XXXX"), new ExitCodeEqualsAssertion(0)),
+        GnuStarter: GnuBareWithData(GnuData, ""),
+        FasmStarter: FasmBareWithData(FasmData, ""),
+        NasmStarter: NasmBareWithData(NasmData, ""),
+        AllowedDialects: AllDialects,
+        Introduced: X86LessonIntroduced.Of(new[] { "stosb" }),
+        References: [new X86LessonReference(50802, "rep movsb")]);
 }

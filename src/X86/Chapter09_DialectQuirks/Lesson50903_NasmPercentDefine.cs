@@ -48,9 +48,11 @@ public sealed class Lesson50903_NasmPercentDefine : X86LessonStrategyBase
     /// Only NASM starter code is supplied, and NasmOnly limits the lesson to that dialect.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        assertion: new ExitCodeEqualsAssertion(13),
-        nasmCode: Starter,
-        sepSingleCode: NasmOnly,
-        relatedLessons: [new X86LessonReference(50902, "NASM headers")],
-        introduced: X86LessonIntroduced.Of(null, ["%define"]));
+        Assertion: new ExitCodeEqualsAssertion(13),
+        GnuStarter: null,
+        FasmStarter: null,
+        NasmStarter: Starter,
+        AllowedDialects: NasmOnly,
+        References: [new X86LessonReference(50902, "NASM headers")],
+        Introduced: X86LessonIntroduced.Of(null, ["%define"]));
 }

@@ -49,9 +49,11 @@ public sealed class Lesson50904_GnuIntelSyntaxOverride : X86LessonStrategyBase
     /// Only GNU starter code is supplied, and GnuOnly limits the lesson to that dialect.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        assertion: new ExitCodeEqualsAssertion(17),
-        gnuCode: Starter,
-        sepSingleCode: GnuOnly,
-        relatedLessons: [new X86LessonReference(50002, "Dialect picker — GNU overview")],
-        introduced: X86LessonIntroduced.Empty);
+        Assertion: new ExitCodeEqualsAssertion(17),
+        FasmStarter: null,
+        NasmStarter: null,
+        GnuStarter: Starter,
+        AllowedDialects: GnuOnly,
+        References: [new X86LessonReference(50002, "Dialect picker — GNU overview")],
+        Introduced: X86LessonIntroduced.Empty);
 }

@@ -49,9 +49,11 @@ public sealed class Lesson50905_GnuLocalLabels : X86LessonStrategyBase
     /// value and this assertion together.
     /// </summary>
     protected override X86LessonPlan BuildX86Plan(Random rng) => new(
-        assertion: new ExitCodeEqualsAssertion(0),
-        gnuCode: Starter,
-        sepSingleCode: GnuOnly,
-        relatedLessons: [new X86LessonReference(50400, "Labels and user-defined jumps")],
-        introduced: X86LessonIntroduced.Of(null, [".l"]));
+        Assertion: new ExitCodeEqualsAssertion(0),
+        FasmStarter: null,
+        NasmStarter: null,
+        GnuStarter: Starter,
+        AllowedDialects: GnuOnly,
+        References: [new X86LessonReference(50400, "Labels and user-defined jumps")],
+        Introduced: X86LessonIntroduced.Of(null, [".l"]));
 }
