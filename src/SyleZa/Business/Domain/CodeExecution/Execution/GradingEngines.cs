@@ -12,6 +12,7 @@ public static class GradingEngines
         LessonGradingRuntime.ClangC => new ClangEngine(cpp: false),
         LessonGradingRuntime.ClangCpp => new ClangEngine(cpp: true),
         LessonGradingRuntime.NodeJavaScript => new NodeJavaScriptEngine(),
+        LessonGradingRuntime.BlinkX86 => new BlinkX86Engine(),
         _ => null,
     };
 }
