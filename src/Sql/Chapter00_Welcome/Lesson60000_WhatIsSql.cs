@@ -39,14 +39,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter00_Welcome
             Title: "What is SQL?",
             Description: "Why SQL matters, and how it lets you ask clear questions of data.",
             Category: LessonCategory.SqlWelcome,
-            DifficultyTier: 1,
-            PrerequisiteLessonIds: [],
+            Difficulty: 1,
+            Prerequisites: [],
             Tags: ["sql", "tutorial", "welcome"],
             EstimatedMinutes: 4,
-            RequiredNamespaces: [],
+            Antipatterns: [],
             Kind: LessonKind.Tutorial,
             Runtime: LessonGradingRuntime.DuckDbSql,
-            CurriculumSequence: 1,
+            LessonNumber: 1,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None
         );

@@ -38,14 +38,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter00_Welcome
             Title: "The relational model",
             Description: "Tables, rows, columns, and keys: the map behind every SQL query.",
             Category: LessonCategory.SqlWelcome,
-            DifficultyTier: 1,
-            PrerequisiteLessonIds: [60000],
+            Difficulty: 1,
+            Prerequisites: [60000],
             Tags: ["sql", "tutorial", "model"],
             EstimatedMinutes: 4,
-            RequiredNamespaces: [],
+            Antipatterns: [],
             Kind: LessonKind.Tutorial,
             Runtime: LessonGradingRuntime.DuckDbSql,
-            CurriculumSequence: 2,
+            LessonNumber: 2,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None
         );

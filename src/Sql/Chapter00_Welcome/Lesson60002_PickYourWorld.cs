@@ -42,14 +42,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter00_Welcome
             Title: "Pick your world",
             Description: "Travel, Video Games, or Animals — the SQL pattern is identical; the data is yours to choose.",
             Category: LessonCategory.SqlWelcome,
-            DifficultyTier: 1,
-            PrerequisiteLessonIds: [60001],
+            Difficulty: 1,
+            Prerequisites: [60001],
             Tags: ["sql", "tutorial", "themes"],
             EstimatedMinutes: 5,
-            RequiredNamespaces: [],
+            Antipatterns: [],
             Kind: LessonKind.Tutorial,
             Runtime: LessonGradingRuntime.DuckDbSql,
-            CurriculumSequence: 3,
+            LessonNumber: 3,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None
         );

@@ -59,14 +59,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter00_Welcome
             Title: "The schema, three ways",
             Description: "A side-by-side tour of the nine tables you'll query — same shape in every theme.",
             Category: LessonCategory.SqlWelcome,
-            DifficultyTier: 1,
-            PrerequisiteLessonIds: [60002],
+            Difficulty: 1,
+            Prerequisites: [60002],
             Tags: ["sql", "tutorial", "schema"],
             EstimatedMinutes: 6,
-            RequiredNamespaces: [],
+            Antipatterns: [],
             Kind: LessonKind.Tutorial,
             Runtime: LessonGradingRuntime.DuckDbSql,
-            CurriculumSequence: 4,
+            LessonNumber: 4,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None
         );

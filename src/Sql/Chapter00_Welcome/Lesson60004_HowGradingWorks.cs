@@ -43,14 +43,14 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter00_Welcome
             Title: "How grading works",
             Description: "What happens when you press Submit, and how the result panel reads.",
             Category: LessonCategory.SqlWelcome,
-            DifficultyTier: 1,
-            PrerequisiteLessonIds: [60003],
+            Difficulty: 1,
+            Prerequisites: [60003],
             Tags: ["sql", "tutorial", "grading"],
             EstimatedMinutes: 4,
-            RequiredNamespaces: [],
+            Antipatterns: [],
             Kind: LessonKind.Tutorial,
             Runtime: LessonGradingRuntime.DuckDbSql,
-            CurriculumSequence: 5,
+            LessonNumber: 5,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None
         );

@@ -692,7 +692,7 @@ public sealed class Lesson60100_SelectStar : SqlLessonStrategyBase
                     ],
                     Count(12)))),
             Introduced: SqlLessonIntroduced.Of(
-                keywords: ["select"],
+                statements: ["select"],
                 clauses: ["from", "*"]));
 
     /// <summary>
@@ -711,8 +711,8 @@ public sealed class Lesson60100_SelectStar : SqlLessonStrategyBase
         EstimatedMinutes: 3,
         [],
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.DuckDbSql,
-        ExpectedRowCount: 6,
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 6,
         Shape: LessonShape.ClassMembers
     );
 }

@@ -738,10 +738,10 @@ public sealed class Lesson60101_SelectColumns : SqlLessonStrategyBase
 
         // Marks SELECT and FROM as the constructs this lesson introduces.
         return new SqlLessonPlan(
-            themes: themes,
-            introduced: SqlLessonIntroduced.Of(
-                selects: new[] { "select" },
-                froms: new[] { "from" }
+            Themes: themes,
+            Introduced: SqlLessonIntroduced.Of(
+                statements: new[] { "select" },
+                clauses: new[] { "from" }
             )
         );
     }
@@ -751,19 +751,19 @@ public sealed class Lesson60101_SelectColumns : SqlLessonStrategyBase
     /// empty, while BuildHints above supplies the lesson's hints.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        id: 60101,
-        title: "Pick your columns",
-        teaching: "Return just the first and last name of every person in your theme. This builds confidence for real-world SQL work.",
-        category: LessonCategory.SqlSelect,
-        difficulty: 1,
-        prereqs: new[] { 60100 },
-        tags: new[] { "sql", "select", "columns" },
-        estimatedMinutes: 3,
-        hints: Array.Empty<string>(),
-        kind: LessonKind.Challenge,
-        grading: LessonGradingRuntime.DuckDbSql,
-        maxSqlCount: 7,
-        shape: LessonShape.ClassMembers,
-        preprocessor: LessonPreprocessor.None
+        Id: 60101,
+        Title: "Pick your columns",
+        Description: "Return just the first and last name of every person in your theme. This builds confidence for real-world SQL work.",
+        Category: LessonCategory.SqlSelect,
+        Difficulty: 1,
+        Prerequisites: new[] { 60100 },
+        Tags: new[] { "sql", "select", "columns" },
+        EstimatedMinutes: 3,
+        Antipatterns: Array.Empty<string>(),
+        Kind: LessonKind.Challenge,
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 7,
+        Shape: LessonShape.ClassMembers,
+        Preprocessor: LessonPreprocessor.None
     );
 }

@@ -19,11 +19,11 @@ public sealed class Lesson60102_SelectFromAnotherTable : SqlLessonStrategyBase
         Title: "Query a different table",
         Description: "Return just one column from the theme's destination / game / species table. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlSelect,
-        Order: 1,
+        Difficulty: 1,
         Prerequisites: [60101],
-        PrerequisiteConcepts: ["sql","select","tables"],
-        AdaptiveTier: 3,
-        Openers: [],
+        Tags: ["sql","select","tables"],
+        EstimatedMinutes: 3,
+        Antipatterns: [],
         LessonKind.Challenge,
         LessonGradingRuntime.DuckDbSql,
         8,
@@ -55,7 +55,7 @@ public sealed class Lesson60102_SelectFromAnotherTable : SqlLessonStrategyBase
     {
         var themes = Themes(
             (SqlTheme.Travel, Binding(
-                destructiveSetup: @"DROP TABLE IF EXISTS traveler_interests;
+                schemaSql: @"DROP TABLE IF EXISTS traveler_interests;
 DROP TABLE IF EXISTS interests;
 DROP TABLE IF EXISTS sponsorships;
 DROP TABLE IF EXISTS sponsors;
@@ -138,7 +138,7 @@ CREATE TABLE traveler_interests (
     rating INTEGER NOT NULL,
     PRIMARY KEY (traveler_id, interest_id)
 );",
-                insertStatements: @"INSERT INTO travelers VALUES
+                seedSql: @"INSERT INTO travelers VALUES
     (1,  'Ada',      'Lovelace',   'ada@syleza.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
     (2,  'Grace',    'Hopper',     'grace@syleza.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
     (3,  'Alan',     'Turing',     'alan@syleza.example',     DATE '1988-06-23', 'USA',     DATE '2020-01-15'),
@@ -251,12 +251,12 @@ INSERT INTO traveler_interests VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);",
-                hints: [
+                instructions: [
                     "Concept focus: apply this lesson's SQL pattern first.",
                     "Write a query that returns just the `city` column from the `destinations` table.",
                     "Ten rows should come back — one per destination.",
                 ],
-                expectedRows: Rows(new[] { "city" }, new object[][]
+                expected: Rows(new[] { "city" }, new object[][]
                 {
                     new object[] { "Tokyo" },
                     new object[] { "Kyoto" },
@@ -271,7 +271,7 @@ INSERT INTO traveler_interests VALUES
                 })
             )),
             (SqlTheme.VideoGames, Binding(
-                destructiveSetup: @"DROP TABLE IF EXISTS player_genres;
+                schemaSql: @"DROP TABLE IF EXISTS player_genres;
 DROP TABLE IF EXISTS genres;
 DROP TABLE IF EXISTS team_memberships;
 DROP TABLE IF EXISTS teams;
@@ -354,7 +354,7 @@ CREATE TABLE player_genres (
     rating INTEGER NOT NULL,
     PRIMARY KEY (player_id, genre_id)
 );",
-                insertStatements: @"INSERT INTO players VALUES
+                seedSql: @"INSERT INTO players VALUES
     (1,  'Ada',      'Lovelace',   'AdaTheAce',       DATE '1985-12-10', 'Asia',           DATE '2019-04-12'),
     (2,  'Grace',    'Hopper',     'GraceGG',         DATE '1990-09-09', 'Asia',           DATE '2019-08-03'),
     (3,  'Alan',     'Turing',     'TuringTactical',  DATE '1988-06-23', 'North America',  DATE '2020-01-15'),
@@ -467,12 +467,12 @@ INSERT INTO player_genres VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);",
-                hints: [
+                instructions: [
                     "Concept focus: apply this lesson's SQL pattern first.",
                     "Write a query that returns just the `title` column from the `games` table.",
                     "Ten rows should come back — one per game.",
                 ],
-                expectedRows: Rows(new[] { "title" }, new object[][]
+                expected: Rows(new[] { "title" }, new object[][]
                 {
                     new object[] { "Pixel Quest" },
                     new object[] { "Lantern Path" },
@@ -487,7 +487,7 @@ INSERT INTO player_genres VALUES
                 })
             )),
             (SqlTheme.Animals, Binding(
-                destructiveSetup: @"DROP TABLE IF EXISTS researcher_specialties;
+                schemaSql: @"DROP TABLE IF EXISTS researcher_specialties;
 DROP TABLE IF EXISTS traits;
 DROP TABLE IF EXISTS field_assignments;
 DROP TABLE IF EXISTS sanctuaries;
@@ -570,7 +570,7 @@ CREATE TABLE researcher_specialties (
     rating INTEGER NOT NULL,
     PRIMARY KEY (researcher_id, trait_id)
 );",
-                insertStatements: @"INSERT INTO researchers VALUES
+                seedSql: @"INSERT INTO researchers VALUES
     (1,  'Ada',      'Lovelace',  'ada@wildlife.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
     (2,  'Grace',    'Hopper',    'grace@wildlife.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
     (3,  'Alan',     'Turing',    'alan@wildlife.example',     DATE '1988-06-23', 'USA',     DATE '2020-01-15'),
@@ -683,12 +683,12 @@ INSERT INTO researcher_specialties VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);",
-                hints: [
+                instructions: [
                     "Concept focus: apply this lesson's SQL pattern first.",
                     "Write a query that returns just the `common_name` column from the `species` table.",
                     "Ten rows should come back — one per species.",
                 ],
-                expectedRows: Rows(new[] { "common_name" }, new object[][]
+                expected: Rows(new[] { "common_name" }, new object[][]
                 {
                     new object[] { "Snow Leopard" },
                     new object[] { "Bengal Tiger" },

@@ -1,6 +1,5 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter02_Filtering;
 
-using static Chapter01_SqlBasics.Chapter01Helpers;
 
 /// <summary>
 /// Introduces the WHERE clause: keep only the rows whose text column equals a given value.
@@ -603,18 +602,18 @@ public sealed class Lesson60200_WhereEquals : SqlLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } =
         new(
-            LessonId: 60200,
-            LessonTitle: "Filter with WHERE =",
-            LessonExplanation: "Use WHERE to keep only the rows whose region matches. This builds confidence for real-world SQL work.",
-            LessonCategory: LessonCategory.SqlFiltering,
-            TotalStars: 1,
-            Dependencies: new[] { 60102 }
-            , LessonTags: new[] { "sql", "where", "equality" }
-            , HintQuota: 4
-            , BestStarPowers: new string[] { }
+            Id: 60200,
+            Title: "Filter with WHERE =",
+            Description: "Use WHERE to keep only the rows whose region matches. This builds confidence for real-world SQL work.",
+            Category: LessonCategory.SqlFiltering,
+            Difficulty: 1,
+            Prerequisites: new[] { 60102 }
+            , Tags: new[] { "sql", "where", "equality" }
+            , EstimatedMinutes: 4
+            , Antipatterns: new string[] { }
             , Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.DuckDbSql
-            , MinimumSignatureScore: 9
+            Runtime: LessonGradingRuntime.DuckDbSql
+            , LessonNumber: 9
             , Shape: LessonShape.ClassMembers
             , Preprocessor: LessonPreprocessor.None
         );

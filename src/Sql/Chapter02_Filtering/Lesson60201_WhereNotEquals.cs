@@ -1,5 +1,3 @@
-using SyleZa.BusinessServices.Domain.Lessons;
-using SyleZa.BusinessServices.Domain.Lessons.Models;
 using System;
 using System.Collections.Generic;
 
@@ -19,7 +17,8 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter02_Filtering
         public override LessonMetadata Metadata { get; } =
             new(60201, "Filter with WHERE <>",
                 "Use <> to exclude rows whose status equals 'cancelled'. This builds confidence for real-world SQL work.",
-                LessonCategory.SqlFiltering, 1, new[] { 60200 }, new[] { "sql", "where", "inequality" });
+                LessonCategory.SqlFiltering, 1, new[] { 60200 }, new[] { "sql", "where", "inequality" }, 4,
+                Runtime: LessonGradingRuntime.DuckDbSql);
 
         /// <summary>
         /// Expected result set shared by all three themes, so each theme's setup data must leave
@@ -45,7 +44,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter02_Filtering
         /// </summary>
         protected override SqlLessonPlan BuildSqlPlan(Random rng) => new SqlLessonPlan(Themes(
             (SqlTheme.Travel, Binding(
-                Chapter02Helpers.TravelDrop, Chapter02Helpers.TravelSetup,
+                Chapter02Helpers.TravelSetup, Chapter02Helpers.TravelInserts,
                 new[]
                 {
                     "Concept focus: apply this lesson's SQL pattern first.",
@@ -54,7 +53,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter02_Filtering
                 },
                 Rows(new[] { "id" }, Ids), null, null)),
             (SqlTheme.VideoGames, Binding(
-                Chapter02Helpers.GamesDrop, Chapter02Helpers.GamesSetup,
+                Chapter02Helpers.VideoGameSetup, Chapter02Helpers.VideoGameInserts,
                 new[]
                 {
                     "Concept focus: apply this lesson's SQL pattern first.",
@@ -63,7 +62,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter02_Filtering
                 },
                 Rows(new[] { "id" }, Ids), null, null)),
             (SqlTheme.Animals, Binding(
-                Chapter02Helpers.AnimalsDrop, Chapter02Helpers.AnimalsSetup,
+                Chapter02Helpers.AnimalSetup, Chapter02Helpers.AnimalInserts,
                 new[]
                 {
                     "Concept focus: apply this lesson's SQL pattern first.",

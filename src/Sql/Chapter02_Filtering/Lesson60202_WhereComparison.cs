@@ -1,5 +1,3 @@
-using SyleZa.Business.Lessons.Sql;
-using SyleZa.Business.Domain.Lessons.Sql.Chapter02;
 using SyleZa.Business;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter02_Filtering;
@@ -13,15 +11,15 @@ public sealed class Lesson60202_WhereComparison : SqlLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
         Id: 60202,
-        Name: "Filter with <, >, <=, >=",
+        Title: "Filter with <, >, <=, >=",
         Description: "Use a comparison operator to keep only the high-cost rows. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlFiltering, Difficulty: 1,
         Prerequisites: new[] { 60201 },
-        Topics: new[] { "sql", "where", "comparison" },
-        EstimatedPoints: 4,
-        Idioms: System.Array.Empty<string>(),
+        Tags: new[] { "sql", "where", "comparison" },
+        EstimatedMinutes: 4,
+        Antipatterns: System.Array.Empty<string>(),
         Kind: LessonKind.Challenge, Runtime: LessonGradingRuntime.DuckDbSql,
-        MinimumTime: 11);
+        LessonNumber: 11);
 
     /// <summary>
     /// The hints are returned in a fixed order and never depend on `rng`. The third hint points at
@@ -36,10 +34,10 @@ public sealed class Lesson60202_WhereComparison : SqlLessonStrategyBase
     };
 
     protected override SqlLessonPlan BuildSqlPlan(System.Random rng) => new SqlLessonPlan(
-        themes: Themes(
+        Themes: Themes(
             (SqlTheme.Travel, Binding(
                 // ── Travel schema — 9 tables, FKs, real PK names ──
-                setupSql: @"DROP TABLE IF EXISTS traveler_interests;
+                schemaSql: @"DROP TABLE IF EXISTS traveler_interests;
 DROP TABLE IF EXISTS interests;
 DROP TABLE IF EXISTS sponsorships;
 DROP TABLE IF EXISTS sponsors;
@@ -236,11 +234,11 @@ INSERT INTO traveler_interests VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);",
-                prompt: new[] { "Concept focus: apply this lesson's SQL pattern first.", "Return the `id` of every destination whose `avg_daily_cost` is greater than 200.", "Three destinations match." },
+                instructions: new[] { "Concept focus: apply this lesson's SQL pattern first.", "Return the `id` of every destination whose `avg_daily_cost` is greater than 200.", "Three destinations match." },
                 expected: Rows(new[] { "id" }, Chapter02Helpers.OneCol(1, 5, 10))
             )),
             (SqlTheme.VideoGames, Binding(
-                setupSql: @"DROP TABLE IF EXISTS player_genres;
+                schemaSql: @"DROP TABLE IF EXISTS player_genres;
 DROP TABLE IF EXISTS genres;
 DROP TABLE IF EXISTS team_memberships;
 DROP TABLE IF EXISTS teams;
@@ -436,11 +434,11 @@ INSERT INTO player_genres VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);",
-                prompt: new[] { "Concept focus: apply this lesson's SQL pattern first.", "Return the `id` of every game whose `price` is greater than 30.", "Three games match." },
+                instructions: new[] { "Concept focus: apply this lesson's SQL pattern first.", "Return the `id` of every game whose `price` is greater than 30.", "Three games match." },
                 expected: Rows(new[] { "id" }, Chapter02Helpers.OneCol(8, 9, 10))
             )),
             (SqlTheme.Animals, Binding(
-                setupSql: @"DROP TABLE IF EXISTS researcher_specialties;
+                schemaSql: @"DROP TABLE IF EXISTS researcher_specialties;
 DROP TABLE IF EXISTS traits;
 DROP TABLE IF EXISTS field_assignments;
 DROP TABLE IF EXISTS sanctuaries;
@@ -636,11 +634,11 @@ INSERT INTO researcher_specialties VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);",
-                prompt: new[] { "Concept focus: apply this lesson's SQL pattern first.", "Return the `id` of every species whose `conservation_cost` is greater than 1000.", "Three species match." },
+                instructions: new[] { "Concept focus: apply this lesson's SQL pattern first.", "Return the `id` of every species whose `conservation_cost` is greater than 1000.", "Three species match." },
                 expected: Rows(new[] { "id" }, Chapter02Helpers.OneCol(1, 2, 7))
             ))
         ),
-        introduce: SqlLessonIntroduced.Of(
+        Introduced: SqlLessonIntroduced.Of(
             new[] { "select" },
             new[] { "from", "where" },
             operators: new[] { "<", ">", "<=", ">=" }));

@@ -21,7 +21,8 @@ public sealed class Lesson60203_WhereAnd : SqlLessonStrategyBase
         1,
         new[] { 60202 },
         new[] { "sql", "where", "and" },
-        4);
+        4,
+        Runtime: LessonGradingRuntime.DuckDbSql);
 
     /// <summary>
     /// Every theme checks against this one set of expected ids, 7 and 10, so it holds only while
@@ -691,7 +692,7 @@ public sealed class Lesson60203_WhereAnd : SqlLessonStrategyBase
     /// a different shape from Rows(new[] { "id" }, Ids).
     /// </summary>
     protected override SqlLessonPlan BuildSqlPlan(Random rng) => new(
-        themes: Themes(
+        Themes: Themes(
             (SqlTheme.Travel, Binding(
                 TravelSchema,
                 TravelData,
@@ -719,7 +720,7 @@ public sealed class Lesson60203_WhereAnd : SqlLessonStrategyBase
                     "Two researchers match.",
                 ],
                 Rows(new[] { "id" }, Ids)))),
-        introduced: SqlLessonIntroduced.Of(
+        Introduced: SqlLessonIntroduced.Of(
             ["select"],
             ["from", "where"],
             operators: ["=", ">=", "and"]));

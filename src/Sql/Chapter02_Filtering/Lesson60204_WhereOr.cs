@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Lessons.Curriculum.Sql.Framework;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter02_Filtering;
 

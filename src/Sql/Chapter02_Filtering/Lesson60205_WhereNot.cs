@@ -51,7 +51,7 @@ public sealed class Lesson60205_WhereNot : SqlLessonStrategyBase
             (SqlTheme.Animals, Binding(Chapter02Helpers.AnimalSetup, Chapter02Helpers.AnimalInserts,
                 ["Concept focus: apply this lesson's SQL pattern first.", "Return the `id` of every researcher whose `home_country` is NOT `USA`.", "Nine researchers match."], Rows(["id"], Ids)))),
         Introduced: SqlLessonIntroduced.Of(
-            keywords: ["select"],
+            statements: ["select"],
             clauses: ["from", "where"],
             operators: ["=", "not"]));
 }

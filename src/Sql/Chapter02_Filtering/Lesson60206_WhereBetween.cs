@@ -649,18 +649,18 @@ public sealed class Lesson60206_WhereBetween : SqlLessonStrategyBase
 
     /// <summary>This lesson demonstrates the BETWEEN operator for range filtering.</summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 60206,
-        Name: "Range filter with BETWEEN",
+        Id: 60206,
+        Title: "Range filter with BETWEEN",
         Description: "Use BETWEEN to keep rows whose value falls in an inclusive range. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlFiltering,
-        Order: 2,
+        Difficulty: 2,
         Prerequisites: [60205],
         Tags: ["sql", "where", "between"],
-        ExpectedMinutes: 4,
-        RequirementTags: [],
+        EstimatedMinutes: 4,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        MaxScore: 15);
+        LessonNumber: 15);
 
     /// <inheritdoc />
     protected override IReadOnlyList<string> BuildHints(Random rng)
@@ -713,8 +713,8 @@ public sealed class Lesson60206_WhereBetween : SqlLessonStrategyBase
                     Rows(new[] { "id" }, Ids))),
             ]),
             Introduced: SqlLessonIntroduced.Of(
-                keywords: ["select"],
+                statements: ["select"],
                 clauses: ["from", "where"],
-                predicates: ["between", "and"]));
+                operators: ["between", "and"]));
     }
 }

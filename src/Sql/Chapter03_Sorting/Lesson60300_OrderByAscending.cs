@@ -39,13 +39,13 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter03_Sorting
             Title: "Sort with ORDER BY",
             Description: "Sort the result rows alphabetically by a chosen column. This builds confidence for real-world SQL work.",
             Category: LessonCategory.SqlSorting,
-            CreditValue: 1,
+            Difficulty: 1,
             Prerequisites: new[] { 60208 },
             Tags: new[] { "sql", "order-by" },
-            MaxAttempts: 4,
-            ConceptIds: System.Array.Empty<string>(),
+            EstimatedMinutes: 4,
+            Antipatterns: System.Array.Empty<string>(),
             Kind: LessonKind.Challenge,
-            GradingRuntime: LessonGradingRuntime.DuckDbSql,
+            Runtime: LessonGradingRuntime.DuckDbSql,
             18,
             LessonShape.ClassMembers,
             LessonPreprocessor.None);
@@ -686,6 +686,6 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter03_Sorting
                     OrderedRows(new[] { "last_name" }, LastNames),
                     null,
                     null))),
-            introduced: SqlLessonIntroduced.Of(select: new[] { "select" }, clauses: new[] { "from", "order by" }));
+            Introduced: SqlLessonIntroduced.Of(statements: new[] { "select" }, clauses: new[] { "from", "order by" }));
     }
 }

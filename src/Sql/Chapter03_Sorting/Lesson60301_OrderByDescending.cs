@@ -16,14 +16,14 @@ public sealed class Lesson60301_OrderByDescending : SqlLessonStrategyBase
         Title: "Reverse the sort with DESC",
         Description: "Order by a numeric column from largest to smallest. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlSorting,
-        Complexity: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 60300 },
         Tags: new[] { "sql", "order-by", "desc" },
-        Chapter: 3,
-        KeyNewConcepts: Array.Empty<string>(),
+        EstimatedMinutes: 3,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        XpReward: 19,
+        LessonNumber: 19,
         LessonShape.ClassMembers,
         LessonPreprocessor.None);
 

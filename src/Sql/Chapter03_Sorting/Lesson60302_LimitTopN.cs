@@ -14,18 +14,18 @@ public sealed class Lesson60302_LimitTopN : SqlLessonStrategyBase
     /// must be valid DuckDB SQL.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: Definitions.L60302,
+        Id: 60302,
         Title: "Top N with LIMIT",
         Description: "Sort, then cut the result down to the top three rows. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlSorting,
-        Order: 2,
-        Prerequisites: [Definitions.L60301],
+        Difficulty: 2,
+        Prerequisites: [60301],
         Tags: ["sql", "limit", "top-n"],
         EstimatedMinutes: 3,
-        Concepts: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        TimeBudgetMinutes: 20);
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 20);
 
     /// <summary>
     /// The hints are fixed text and come out in the same order whatever rng holds. The last two

@@ -17,10 +17,10 @@ public sealed class Lesson60303_LimitOffset : SqlLessonStrategyBase
         Title:              "Pagination with OFFSET",
         Description:        "Skip the first N rows, then take the next M. This builds confidence for real-world SQL work.",
         Category:           LessonCategory.SqlSorting,
-        Level:              2,
+        Difficulty:              2,
         Prerequisites:      [60302],
         Tags:               ["sql", "limit", "offset", "pagination"],
-        MinimumSecondsSpent: 4,
+        EstimatedMinutes: 4,
         [],
         LessonKind.Challenge,
         LessonGradingRuntime.DuckDbSql,
@@ -48,21 +48,21 @@ public sealed class Lesson60303_LimitOffset : SqlLessonStrategyBase
     /// </summary>
     protected override SqlLessonPlan BuildSqlPlan(Random rng) => new(
         Themes(
-            (SqlTheme.Travel, Binding(TravelSchema, TravelData,
+            (SqlTheme.Travel, Binding(Sql.Themes.TravelSchema.SchemaSql, Sql.Themes.TravelSchema.SeedSql,
                 [
                     "Concept focus: apply this lesson's SQL pattern first.",
                     "Return the destinations 4-6 (zero-indexed: skip 3, take 3) ordered by `avg_daily_cost` DESC, tie-break by `id` ASC.",
                     "Just the `id` column.",
                 ],
                 OrderedRows(["id"], Chapter03Helpers.OneCol(2, 4, 8)))),
-            (SqlTheme.VideoGames, Binding(VideoGameSchema, VideoGameData,
+            (SqlTheme.VideoGames, Binding(Sql.Themes.VideoGamesSchema.SchemaSql, Sql.Themes.VideoGamesSchema.SeedSql,
                 [
                     "Concept focus: apply this lesson's SQL pattern first.",
                     "Return the games 4-6 (skip 3, take 3) ordered by `price` DESC, tie-break by `id` ASC.",
                     "Just the `id` column.",
                 ],
                 OrderedRows(["id"], Chapter03Helpers.OneCol(2, 4, 1)))),
-            (SqlTheme.Animals, Binding(AnimalSchema, AnimalData,
+            (SqlTheme.Animals, Binding(Sql.Themes.AnimalsSchema.SchemaSql, Sql.Themes.AnimalsSchema.SeedSql,
                 [
                     "Concept focus: apply this lesson's SQL pattern first.",
                     "Return the species 4-6 (skip 3, take 3) ordered by `conservation_cost` DESC, tie-break by `id` ASC.",

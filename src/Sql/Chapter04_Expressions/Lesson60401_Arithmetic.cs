@@ -21,11 +21,11 @@ public sealed class Lesson60401_Arithmetic : SqlLessonStrategyBase
         Title: "Arithmetic in SELECT",
         Description: "Project the result of an arithmetic expression as a new column. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlExpressions,
-        Order: 1,
+        Difficulty: 1,
         Prerequisites: new[] { 60400 },
         Tags: new[] { "sql", "arithmetic", "expressions" },
-        Chapter: 4,
-        References: System.Array.Empty<string>(),
+        EstimatedMinutes: 4,
+        Antipatterns: System.Array.Empty<string>(),
         LessonKind.Challenge,
         LessonGradingRuntime.DuckDbSql,
         23,
@@ -47,7 +47,7 @@ public sealed class Lesson60401_Arithmetic : SqlLessonStrategyBase
     protected override SqlLessonPlan BuildSqlPlan(Random rng) => new(
         Themes(
             (SqlTheme.Travel, Binding(
-                    schemaDdl:
+                    schemaSql:
                         "DROP TABLE IF EXISTS traveler_interests;\n" +
                         "DROP TABLE IF EXISTS interests;\n" +
                         "DROP TABLE IF EXISTS sponsorships;\n" +
@@ -245,16 +245,16 @@ public sealed class Lesson60401_Arithmetic : SqlLessonStrategyBase
                         "    (9,  2, 5),\n" +
                         "    (10, 5, 4),\n" +
                         "    (11, 1, 5);",
-                    hints: new[]
+                    instructions: new[]
                     {
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "Return `id` and `budget * 2` (aliased `doubled`) for trips with id 1-3, ordered by `id` ASC.",
                         "Three rows: two columns each.",
                     },
-                    reference: OrderedRows(new[] { "id", "doubled" }, Chapter04Helpers.TwoCol(new[] { (1, 4400.00m), (2, 2900.00m), (3, 2600.00m) }))
+                    expected: OrderedRows(new[] { "id", "doubled" }, Chapter04Helpers.TwoCol(new[] { (1, 4400.00m), (2, 2900.00m), (3, 2600.00m) }))
                 )),
             (SqlTheme.VideoGames, Binding(
-                    schemaDdl:
+                    schemaSql:
                         "DROP TABLE IF EXISTS player_genres;\n" +
                         "DROP TABLE IF EXISTS genres;\n" +
                         "DROP TABLE IF EXISTS team_memberships;\n" +
@@ -452,16 +452,16 @@ public sealed class Lesson60401_Arithmetic : SqlLessonStrategyBase
                         "    (9,  2, 5),\n" +
                         "    (10, 5, 4),\n" +
                         "    (11, 1, 5);",
-                    hints: new[]
+                    instructions: new[]
                     {
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "Return `id` and `hours_played * 2` (aliased `doubled`) for play sessions with id 1-3, ordered by `id` ASC.",
                         "Three rows: two columns each.",
                     },
-                    reference: OrderedRows(new[] { "id", "doubled" }, Chapter04Helpers.TwoCol(new[] { (1, 44.00m), (2, 29.00m), (3, 26.00m) }))
+                    expected: OrderedRows(new[] { "id", "doubled" }, Chapter04Helpers.TwoCol(new[] { (1, 44.00m), (2, 29.00m), (3, 26.00m) }))
                 )),
             (SqlTheme.Animals, Binding(
-                    schemaDdl:
+                    schemaSql:
                         "DROP TABLE IF EXISTS researcher_specialties;\n" +
                         "DROP TABLE IF EXISTS traits;\n" +
                         "DROP TABLE IF EXISTS field_assignments;\n" +
@@ -659,13 +659,13 @@ public sealed class Lesson60401_Arithmetic : SqlLessonStrategyBase
                         "    (9,  2, 5),\n" +
                         "    (10, 5, 4),\n" +
                         "    (11, 1, 5);",
-                    hints: new[]
+                    instructions: new[]
                     {
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "Return `id` and `equipment_cost * 2` (aliased `doubled`) for sightings with id 1-3, ordered by `id` ASC.",
                         "Three rows: two columns each.",
                     },
-                    reference: OrderedRows(new[] { "id", "doubled" }, Chapter04Helpers.TwoCol(new[] { (1, 4400.00m), (2, 2900.00m), (3, 2600.00m) }))
+                    expected: OrderedRows(new[] { "id", "doubled" }, Chapter04Helpers.TwoCol(new[] { (1, 4400.00m), (2, 2900.00m), (3, 2600.00m) }))
                 ))
         ),
         SqlLessonIntroduced.Of(new[] { "select" }, new[] { "from", "where", "order by", "as" }, null, new[] { "*" })

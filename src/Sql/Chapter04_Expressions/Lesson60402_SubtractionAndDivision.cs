@@ -15,10 +15,10 @@ public sealed class Lesson60402_SubtractionAndDivision : SqlLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 60402, Title: "Subtract and divide",
         Description: "Combine subtraction and division in a single SELECT. This builds confidence for real-world SQL work.",
-        Category: LessonCategory.SqlExpressions, Difficulty: 2, ParentIds: new[] { 60401 },
-        Tags: new[] { "sql", "arithmetic", "expressions" }, Order: 4,
-        Requirements: System.Array.Empty<string>(), Kind: LessonKind.Challenge,
-        Runtime: LessonGradingRuntime.DuckDbSql, ScriptBudgetMs: 24);
+        Category: LessonCategory.SqlExpressions, Difficulty: 2, Prerequisites: new[] { 60401 },
+        Tags: new[] { "sql", "arithmetic", "expressions" }, EstimatedMinutes: 4,
+        Antipatterns: System.Array.Empty<string>(), Kind: LessonKind.Challenge,
+        Runtime: LessonGradingRuntime.DuckDbSql, LessonNumber: 24);
 
     /// <summary>
     /// The third hint explains why the fractional results such as 6.25 and 5.50 are expected and
@@ -41,22 +41,22 @@ public sealed class Lesson60402_SubtractionAndDivision : SqlLessonStrategyBase
         new SqlLessonPlan(
             Themes([
                 (SqlTheme.Travel, Binding(
-                    setupSql: Chapter04Helpers.TravelTables,
-                    seedSql: Chapter04Helpers.TravelSeed,
-                    task: ["Concept focus: apply this lesson's SQL pattern first.", "For trips with id 1-3, return `id` and `(budget - 200) / 2` aliased `adjusted`, ordered by `id` ASC.", "Three rows."],
-                    expectedRows: OrderedRows(["id", "adjusted"], Chapter04Helpers.TwoCol([(1, 1000.00m), (2, 625.00m), (3, 550.00m)])))),
+                    schemaSql: Sql.Themes.TravelSchema.SchemaSql,
+                    seedSql: Sql.Themes.TravelSchema.SeedSql,
+                    instructions: ["Concept focus: apply this lesson's SQL pattern first.", "For trips with id 1-3, return `id` and `(budget - 200) / 2` aliased `adjusted`, ordered by `id` ASC.", "Three rows."],
+                    expected: OrderedRows(["id", "adjusted"], Chapter04Helpers.TwoCol([(1, 1000.00m), (2, 625.00m), (3, 550.00m)])))),
                 (SqlTheme.VideoGames, Binding(
-                    setupSql: Chapter04Helpers.VideoGamesTables,
-                    seedSql: Chapter04Helpers.VideoGamesSeed,
-                    task: ["Concept focus: apply this lesson's SQL pattern first.", "For play sessions with id 1-3, return `id` and `(hours_played - 2) / 2` aliased `adjusted`, ordered by `id` ASC.", "Three rows."],
-                    expectedRows: OrderedRows(["id", "adjusted"], Chapter04Helpers.TwoCol([(1, 10.00m), (2, 6.25m), (3, 5.50m)])))),
+                    schemaSql: Sql.Themes.VideoGamesSchema.SchemaSql,
+                    seedSql: Sql.Themes.VideoGamesSchema.SeedSql,
+                    instructions: ["Concept focus: apply this lesson's SQL pattern first.", "For play sessions with id 1-3, return `id` and `(hours_played - 2) / 2` aliased `adjusted`, ordered by `id` ASC.", "Three rows."],
+                    expected: OrderedRows(["id", "adjusted"], Chapter04Helpers.TwoCol([(1, 10.00m), (2, 6.25m), (3, 5.50m)])))),
                 (SqlTheme.Animals, Binding(
-                    setupSql: Chapter04Helpers.AnimalsTables,
-                    seedSql: Chapter04Helpers.AnimalsSeed,
-                    task: ["Concept focus: apply this lesson's SQL pattern first.", "For sightings with id 1-3, return `id` and `(equipment_cost - 200) / 2` aliased `adjusted`, ordered by `id` ASC.", "Three rows."],
-                    expectedRows: OrderedRows(["id", "adjusted"], Chapter04Helpers.TwoCol([(1, 1000.00m), (2, 625.00m), (3, 550.00m)])))),
+                    schemaSql: Sql.Themes.AnimalsSchema.SchemaSql,
+                    seedSql: Sql.Themes.AnimalsSchema.SeedSql,
+                    instructions: ["Concept focus: apply this lesson's SQL pattern first.", "For sightings with id 1-3, return `id` and `(equipment_cost - 200) / 2` aliased `adjusted`, ordered by `id` ASC.", "Three rows."],
+                    expected: OrderedRows(["id", "adjusted"], Chapter04Helpers.TwoCol([(1, 1000.00m), (2, 625.00m), (3, 550.00m)])))),
             ]),
-            introduced: SqlLessonIntroduced.Of(
-                keywords: new[] { "select" }, clauses: new[] { "from", "where", "order by", "as" }, functions: null, operators: new[] { "-", "/" }),
-            copies: null);
+            Introduced: SqlLessonIntroduced.Of(
+                statements: new[] { "select" }, clauses: new[] { "from", "where", "order by", "as" }, functions: null, operators: new[] { "-", "/" }),
+            References: null);
 }

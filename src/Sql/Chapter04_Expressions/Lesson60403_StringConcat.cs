@@ -1,5 +1,4 @@
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Data.Gateways.Languages;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter04_Expressions;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyleZa.Business.Domain.Models;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter04_Expressions;
 
@@ -20,12 +19,12 @@ public sealed class Lesson60404_MixedExpressions : SqlLessonStrategyBase
 	public override LessonMetadata Metadata { get; } = new(
 		Id: 60404,
 		Title: "Combine concat and arithmetic",
-		Summary: "Build a report-style projection using both new operator families. This builds confidence for real-world SQL work.",
+		Description: "Build a report-style projection using both new operator families. This builds confidence for real-world SQL work.",
 		Category: LessonCategory.SqlExpressions,
-		Complexity: 2,
+		Difficulty: 2,
 		Prerequisites: [60403],
 		Tags: ["sql", "expressions", "compositional"],
-		AlgorithmicComplexity: 5,
+		EstimatedMinutes: 5,
 		[],
 		LessonKind.Challenge,
 		LessonGradingRuntime.DuckDbSql,

@@ -20,14 +20,14 @@ public sealed class Lesson60501_CountWithFilter : SqlLessonStrategyBase
         Title: "Count filtered rows",
         Description: "Combine COUNT with WHERE to count rows that match a condition. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlAggregates,
-        DifficultyLevel: 1,
+        Difficulty: 1,
         Prerequisites: [60500],
         Tags: ["sql", "aggregate", "count", "where"],
         EstimatedMinutes: 3,
-        AuthorCredits: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        BestInvocation: 28);
+        LessonNumber: 28);
 
     /// <summary>
     /// The hints are a fixed list, and rng is never read here, so every learner sees the same three
@@ -648,7 +648,7 @@ INSERT INTO researcher_specialties VALUES
     (11, 1, 5);",
                     ["Concept focus: apply this lesson's SQL pattern first.", "Return the count of sightings whose status is 'complete'."],
                     Scalar(11L)))),
-            IntroducedInCurrentPart: SqlLessonIntroduced.Of(["select"], ["from", "where"], operators: ["="], functions: ["count"])
+            Introduced: SqlLessonIntroduced.Of(["select"], ["from", "where"], operators: ["="], functions: ["count"])
         );
     }
 }

@@ -1,7 +1,6 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter05_Aggregates;
 
 using SyleZa.Business.Domain.Lessons.Curriculum;
-using SyleZa.Interface.Business.Domain.Lessons;
 
 /// <summary>
 /// One challenge lesson. The learner returns SUM and AVG of a single numeric column as one row. The
@@ -20,14 +19,14 @@ public sealed class Lesson60502_SumAndAvg : SqlLessonStrategyBase
         Title: "Total and average with SUM, AVG",
         Description: "Return the total and average of a numeric column in one query. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlAggregates,
-        Order: 2,
+        Difficulty: 2,
         Prerequisites: [60501],
         Tags: ["sql", "aggregate", "sum", "avg"],
         EstimatedMinutes: 4,
-        SkillKeys: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        OfficialSolutionStepCount: 29);
+        LessonNumber: 29);
 
     /// <summary>
     /// The hints do not use rng, so every learner sees the same three hints in the same order. The

@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Metadata;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter05_Aggregates;
 
@@ -15,17 +14,17 @@ public sealed class Lesson60503_MinAndMax : SqlLessonStrategyBase
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
         Id: 60503,
-        Name: "Extremes with MIN, MAX",
+        Title: "Extremes with MIN, MAX",
         Description: "Return the smallest and largest value of a column. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlAggregates,
         Difficulty: 1,
-        PrerequisiteIds: new[] { 60502 },
+        Prerequisites: new[] { 60502 },
         Tags: new[] { "sql", "aggregate", "min", "max" },
-        ReferenceVariants: 3,
-        ContentFileRefs: Array.Empty<string>(),
+        EstimatedMinutes: 3,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        ExpectedSolutionMs: 30,
+        LessonNumber: 30,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 

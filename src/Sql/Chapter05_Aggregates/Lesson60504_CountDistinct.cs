@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Runtime.Sql;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter05_Aggregates;
 
@@ -11,20 +10,20 @@ public sealed class Lesson60504_CountDistinct : SqlLessonStrategyBase
 {
     /// <summary>Static lesson metadata.</summary>
     public override LessonMetadata Metadata { get; } = new(
-        id: 60504,
-        title: "Count unique values with DISTINCT",
-        briefDescription: "Count the distinct values in a column. This builds confidence for real-world SQL work.",
-        category: LessonCategory.SqlAggregates,
-        order: 2,
-        prerequisites: [60503],
-        conceptTags: ["sql", "aggregate", "distinct"],
-        chapterIndex: 3,
-        sections: [],
-        kind: LessonKind.Challenge,
-        gradingRuntime: LessonGradingRuntime.DuckDbSql,
-        expectedSolutionMaxTokens: 31,
-        shape: LessonShape.ClassMembers,
-        preprocessor: LessonPreprocessor.None);
+        Id: 60504,
+        Title: "Count unique values with DISTINCT",
+        Description: "Count the distinct values in a column. This builds confidence for real-world SQL work.",
+        Category: LessonCategory.SqlAggregates,
+        Difficulty: 2,
+        Prerequisites: [60503],
+        Tags: ["sql", "aggregate", "distinct"],
+        EstimatedMinutes: 3,
+        Antipatterns: [],
+        Kind: LessonKind.Challenge,
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 31,
+        Shape: LessonShape.ClassMembers,
+        Preprocessor: LessonPreprocessor.None);
 
     /// <inheritdoc />
     protected override IReadOnlyList<string> BuildHints(Random rng) =>
@@ -243,12 +242,12 @@ public sealed class Lesson60504_CountDistinct : SqlLessonStrategyBase
                         (10, 5, 4),
                         (11, 1, 5);
                     """,
-                    practiceQueries:
+                    instructions:
                     [
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "Return the count of DISTINCT `home_country` values in `travelers` (single scalar)."
                     ],
-                    expectedSolution: Scalar(5L))),
+                    expected: Scalar(5L))),
                 (SqlTheme.VideoGames, Binding(
                     schemaSql: """
                     DROP TABLE IF EXISTS player_genres;
@@ -450,12 +449,12 @@ public sealed class Lesson60504_CountDistinct : SqlLessonStrategyBase
                         (10, 5, 4),
                         (11, 1, 5);
                     """,
-                    practiceQueries:
+                    instructions:
                     [
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "Return the count of DISTINCT `region` values in `players` (single scalar)."
                     ],
-                    expectedSolution: Scalar(5L))),
+                    expected: Scalar(5L))),
                 (SqlTheme.Animals, Binding(
                     schemaSql: """
                     DROP TABLE IF EXISTS researcher_specialties;
@@ -657,12 +656,12 @@ public sealed class Lesson60504_CountDistinct : SqlLessonStrategyBase
                         (10, 5, 4),
                         (11, 1, 5);
                     """,
-                    practiceQueries:
+                    instructions:
                     [
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "Return the count of DISTINCT `home_country` values in `researchers` (single scalar)."
                     ],
-                    expectedSolution: Scalar(5L)))),
-            SqlLessonIntroduced.Of(chapterIntroduced: ["select"], secondaryIntroduced: ["from", "distinct"], aggregates: ["count"]));
+                    expected: Scalar(5L)))),
+            SqlLessonIntroduced.Of(statements: ["select"], clauses: ["from", "distinct"], aggregates: ["count"]));
     }
 }

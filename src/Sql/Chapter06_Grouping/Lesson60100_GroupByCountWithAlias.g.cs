@@ -51,12 +51,12 @@ public sealed class Lesson60601_GroupByMultipleAggregates : SqlLessonStrategyBas
         Title: "Multiple aggregates per group",
         Description: "Combine COUNT and AVG inside the same GROUP BY. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlGrouping,
-        DifficultyLevel: 2,
-        PrerequisiteLessonIds: [60600],
+        Difficulty: 2,
+        Prerequisites: [60600],
         Tags: ["sql", "group-by", "aggregate"],
         EstimatedMinutes: 5,
-        Authors: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        LabOrder: 33);
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 33);
 }

@@ -29,11 +29,11 @@ public sealed class Lesson60600_GroupBySingleColumn : SqlLessonStrategyBase
         Difficulty: 2,
         Prerequisites: [60504],
         Tags: ["sql", "group-by", "aggregate"],
-        GradingComplexity: 5,
-        RequiredCapabilities: [],
+        EstimatedMinutes: 5,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        TimeLimitSeconds: 32,
+        LessonNumber: 32,
         LessonShape.ClassMembers,
         LessonPreprocessor.None);
 

@@ -17,7 +17,7 @@ public sealed class Lesson60603_MultiColumnGrouping : SqlLessonStrategyBase
         Title: "Group by multiple columns",
         Description: "Partition by two columns at once for finer-grained aggregation. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlGrouping,
-        XpReward: 3,
+        Difficulty: 3,
         Prerequisites: [60602],
         Tags: ["sql", "group-by", "multi-column"],
         EstimatedMinutes: 5,

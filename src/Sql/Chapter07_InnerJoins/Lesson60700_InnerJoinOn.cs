@@ -10,18 +10,18 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter07_InnerJoins
     public sealed class Lesson60700_InnerJoinOn : SqlLessonStrategyBase
     {
         public override LessonMetadata Metadata { get; } = new(
-            LessonId: 60700,
+            Id: 60700,
             Title: "Join two tables with INNER JOIN",
             Description: "Connect related rows from two tables via their foreign key. This builds confidence for real-world SQL work.",
             Category: LessonCategory.SqlInnerJoins,
             Difficulty: 2,
-            PrerequisiteLessonIds: new[] { 60603 },
+            Prerequisites: new[] { 60603 },
             Tags: new[] { "sql", "join", "inner-join" },
             EstimatedMinutes: 5,
-            Tables: Array.Empty<string>(),
+            Antipatterns: Array.Empty<string>(),
             Kind: LessonKind.Challenge,
             Runtime: LessonGradingRuntime.DuckDbSql,
-            EstimatedSeconds: 36,
+            LessonNumber: 36,
             Shape: LessonShape.ClassMembers,
             Preprocessor: LessonPreprocessor.None);
 
@@ -52,7 +52,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter07_InnerJoins
             return new SqlLessonPlan(
                 Themes(
                 (SqlTheme.Travel, Binding(
-                    setupSql: """
+                    schemaSql: """
 DROP TABLE IF EXISTS traveler_interests;
 DROP TABLE IF EXISTS interests;
 DROP TABLE IF EXISTS sponsorships;
@@ -137,7 +137,7 @@ CREATE TABLE traveler_interests (
     PRIMARY KEY (traveler_id, interest_id)
 );
 """,
-                    tableRows: """
+                    seedSql: """
 INSERT INTO travelers VALUES
     (1,  'Ada',      'Lovelace',   'ada@syleza.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
     (2,  'Grace',    'Hopper',     'grace@syleza.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
@@ -252,15 +252,15 @@ INSERT INTO traveler_interests VALUES
     (10, 5, 4),
     (11, 1, 5);
 """,
-                    checks: new[]
+                    instructions: new[]
                     {
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "For trips with id 1-3, return `trips.id` aliased `trip_id` and `destinations.city`, INNER JOIN-ing trips to destinations on `destination_id`, ordered by `trip_id` ASC.",
                         "Three rows, two columns.",
                     },
-                    expectedResult: OrderedRows(
+                    expected: OrderedRows(
                         columns: ["trip_id", "city"],
-                        values: new object?[][]
+                        rows: new object?[][]
                         {
                             new object?[] { 1, "Tokyo" },
                             new object?[] { 2, "Nairobi" },
@@ -268,7 +268,7 @@ INSERT INTO traveler_interests VALUES
                         })
                 )),
                 (SqlTheme.VideoGames, Binding(
-                    setupSql: """
+                    schemaSql: """
 DROP TABLE IF EXISTS player_genres;
 DROP TABLE IF EXISTS genres;
 DROP TABLE IF EXISTS team_memberships;
@@ -353,7 +353,7 @@ CREATE TABLE player_genres (
     PRIMARY KEY (player_id, genre_id)
 );
 """,
-                    tableRows: """
+                    seedSql: """
 INSERT INTO players VALUES
     (1,  'Ada',      'Lovelace',   'AdaTheAce',       DATE '1985-12-10', 'Asia',           DATE '2019-04-12'),
     (2,  'Grace',    'Hopper',     'GraceGG',         DATE '1990-09-09', 'Asia',           DATE '2019-08-03'),
@@ -468,15 +468,15 @@ INSERT INTO player_genres VALUES
     (10, 5, 4),
     (11, 1, 5);
 """,
-                    checks: new[]
+                    instructions: new[]
                     {
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "For play sessions with id 1-3, return `play_sessions.id` aliased `trip_id` and `games.title`, INNER JOIN-ing sessions to games on `game_id`, ordered by `trip_id` ASC.",
                         "Three rows, two columns.",
                     },
-                    expectedResult: OrderedRows(
+                    expected: OrderedRows(
                         columns: ["trip_id", "title"],
-                        values: new object?[][]
+                        rows: new object?[][]
                         {
                             new object?[] { 1, "Pixel Quest" },
                             new object?[] { 2, "Sky Patrol" },
@@ -484,7 +484,7 @@ INSERT INTO player_genres VALUES
                         })
                 )),
                 (SqlTheme.Animals, Binding(
-                    setupSql: """
+                    schemaSql: """
 DROP TABLE IF EXISTS researcher_specialties;
 DROP TABLE IF EXISTS traits;
 DROP TABLE IF EXISTS field_assignments;
@@ -569,7 +569,7 @@ CREATE TABLE researcher_specialties (
     PRIMARY KEY (researcher_id, trait_id)
 );
 """,
-                    tableRows: """
+                    seedSql: """
 INSERT INTO researchers VALUES
     (1,  'Ada',      'Lovelace',  'ada@wildlife.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
     (2,  'Grace',    'Hopper',    'grace@wildlife.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
@@ -684,25 +684,25 @@ INSERT INTO researcher_specialties VALUES
     (10, 5, 4),
     (11, 1, 5);
 """,
-                    checks: new[]
+                    instructions: new[]
                     {
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "For sightings with id 1-3, return `sightings.id` aliased `trip_id` and `species.common_name`, INNER JOIN-ing sightings to species on `species_id`, ordered by `trip_id` ASC.",
                         "Three rows, two columns.",
                     },
-                    expectedResult: OrderedRows(
+                    expected: OrderedRows(
                         columns: ["trip_id", "common_name"],
-                        values: new object?[][]
+                        rows: new object?[][]
                         {
                             new object?[] { 1, "Snow Leopard" },
                             new object?[] { 2, "Andean Condor" },
                             new object?[] { 3, "Iberian Lynx" },
                         })
                 ))),
-                introduced: SqlLessonIntroduced.Of(
-                    select: new[] { "select" },
-                    introduced: new[] { "from", "where", "order by", "as" },
-                    newConcepts: new[] { "inner join", "on" })
+                Introduced: SqlLessonIntroduced.Of(
+                    statements: new[] { "select" },
+                    clauses: new[] { "from", "where", "order by", "as" },
+                    joins: new[] { "inner join", "on" })
             );
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Lessons.Curriculum.Sql.Shared.SemanticExercises;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter07_InnerJoins;
 

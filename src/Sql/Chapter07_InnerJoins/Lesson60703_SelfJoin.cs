@@ -1,7 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Engine;
-using SyleZa.Business.Domain.Lessons.Strategies.Sql;
-using SyleZa.Business.Domain.Lessons.Strategies.Sql.Chains.Models;
-using SyleZa.Business.Domain.Lessons.Themes;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter07_InnerJoins;
 
@@ -20,14 +16,14 @@ public sealed class Lesson60703_SelfJoin : SqlLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 60703,
         Title: "Join a table to itself",
-        Summary: "Use aliases to join a table to a second copy of itself. This builds confidence for real-world SQL work.",
+        Description: "Use aliases to join a table to a second copy of itself. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlInnerJoins,
-        OrderIndex: 3,
+        Difficulty: 3,
         Prerequisites: [60702],
         Tags: ["sql", "join", "self-join"],
         EstimatedMinutes: 6,
         [],
-        Size: LessonKind.Challenge,
+        Kind: LessonKind.Challenge,
         LessonGradingRuntime.DuckDbSql,
         39,
         LessonShape.ClassMembers,

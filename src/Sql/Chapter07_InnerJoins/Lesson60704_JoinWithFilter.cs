@@ -36,16 +36,16 @@ public sealed class Lesson60704_JoinWithFilter : SqlLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 60704,
         Title: "Join with an extra filter",
-        Summary: "Combine INNER JOIN with WHERE to restrict the result further. This builds confidence for real-world SQL work.",
+        Description: "Combine INNER JOIN with WHERE to restrict the result further. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlInnerJoins,
-        Order: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 60703 },
         Tags: new[] { "sql", "join", "filter" },
-        ExpectedMinutes: 5,
-        References: Array.Empty<string>(),
+        EstimatedMinutes: 5,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        TimeLimitSeconds: 40);
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 40);
 
     /// <summary>
     /// The rng argument is not used, so every learner sees the same three hints in the same order.
@@ -61,7 +61,7 @@ public sealed class Lesson60704_JoinWithFilter : SqlLessonStrategyBase
 
     protected override SqlLessonPlan BuildSqlPlan(Random rng)
         => new(
-            themes: Themes(
+            Themes: Themes(
                 (SqlTheme.Travel, Binding(
                     """
                     DROP TABLE IF EXISTS traveler_interests;
@@ -687,10 +687,10 @@ public sealed class Lesson60704_JoinWithFilter : SqlLessonStrategyBase
                     },
                     Scalar(4L)))!
             ),
-            intro: SqlLessonIntroduced.Of(
-                keywords: new[] { "select" },
+            Introduced: SqlLessonIntroduced.Of(
+                statements: new[] { "select" },
                 clauses: new[] { "from", "where" },
-                joinTypes: new[] { "inner join", "on" },
+                joins: new[] { "inner join", "on" },
                 operators: new[] { "=", "and" },
                 aggregates: new[] { "count" }
             )

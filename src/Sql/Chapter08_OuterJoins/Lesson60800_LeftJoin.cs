@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Lessons.Curriculum._Shared.Meta;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter08_OuterJoins;
 
@@ -26,9 +25,9 @@ public sealed class Lesson60800_LeftJoin : SqlLessonStrategyBase
         new[] { "sql", "join", "left-join" },
         5,
         System.Array.Empty<string>(),
-        KindOverride: LessonKind.Challenge,
-        RuntimeOverride: LessonGradingRuntime.DuckDbSql,
-        OriginalLessonIdOverride: 41);
+        Kind: LessonKind.Challenge,
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 41);
 
     /// <summary>
     /// The hint text is fixed, so rng has no effect here and every learner sees the same hints in

@@ -64,18 +64,18 @@ public sealed class Lesson60801_RightJoin : SqlLessonStrategyBase
     /// JOIN rewrite assumes the learner has already solved that one.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 60801,
+        Id: 60801,
         Title: "RIGHT JOIN: the other direction",
-        Summary: "Same idea as LEFT JOIN, with the table roles swapped. This builds confidence for real-world SQL work.",
+        Description: "Same idea as LEFT JOIN, with the table roles swapped. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlOuterJoins,
         Difficulty: 2,
         Prerequisites: new[] { 60800 },
         Tags: new[] { "sql", "join", "right-join" },
         EstimatedMinutes: 4,
-        Prereqs: System.Array.Empty<string>(),
+        Antipatterns: System.Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        MagicNumber: 42,
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 42,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None
     );

@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.LessonCatalog;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter08_OuterJoins;
 
@@ -55,10 +54,10 @@ public sealed class Lesson60802_FullOuterJoin : SqlLessonStrategyBase
                 ],
                 Scalar(12L)))),
         SqlLessonIntroduced.Of(
-            selects: ["select"],
-            froms:   ["from"],
+            statements: ["select"],
+            clauses:   ["from"],
             joins:   ["full outer join", "on"],
-            conditions: ["="],
+            operators: ["="],
             aggregates: ["count"]));
 
     /// <summary>
@@ -67,7 +66,7 @@ public sealed class Lesson60802_FullOuterJoin : SqlLessonStrategyBase
     /// above. LearningObjectives is empty, and Preprocessor is None.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new LessonMetadata(
-        LessonId: 60802,
+        Id: 60802,
         Title: "FULL OUTER JOIN — unmatched from both sides",
         Description: "Combine LEFT and RIGHT — preserve every row on both sides. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlOuterJoins,
@@ -75,10 +74,10 @@ public sealed class Lesson60802_FullOuterJoin : SqlLessonStrategyBase
         Prerequisites: [60801],
         Tags: ["sql", "join", "full-outer-join"],
         EstimatedMinutes: 5,
-        LearningObjectives: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.DuckDbSql,
-        LegacyCatalogIndex: 43,
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 43,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 }

@@ -49,18 +49,18 @@ public sealed class Lesson60803_CrossJoin : SqlLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 60803,
         Title: "Cartesian product with CROSS JOIN",
-        Summary: "Every row of one table paired with every row of another. This builds confidence for real-world SQL work.",
+        Description: "Every row of one table paired with every row of another. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlOuterJoins,
         Difficulty: 2,
         Prerequisites: [60802],
         Tags: ["sql", "join", "cross-join"],
-        EstimatedQuestions: 3,
-        BloomTaxonomy: [],
+        EstimatedMinutes: 3,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        TargetShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None,
-        TargetSchemaNumber: 44
+        LessonNumber: 44
     );
 
     /// <summary>

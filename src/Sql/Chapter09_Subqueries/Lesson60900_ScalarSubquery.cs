@@ -1,5 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Contracts;
-using SyleZa.Business.Services;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter09_Subqueries;
 

@@ -1,5 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
-using SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter04_SelectInsertUpdate.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter09_Subqueries;
 
@@ -15,15 +13,15 @@ public sealed class Lesson60901_InSubquery : SqlLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 60901,
         Title: "Membership via IN (SELECT ...)",
-        Challenge: "Compare a column against a derived set so membership checks stay declarative and readable. This builds confidence for real-world SQL work.",
+        Description: "Compare a column against a derived set so membership checks stay declarative and readable. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlSubqueries,
         Difficulty: 3,
         Prerequisites: [60900],
         Tags: ["sql", "subquery", "in"],
-        ExpectedMinutes: 5,
+        EstimatedMinutes: 5,
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        ExpectedStatementLine: 46);
+        LessonNumber: 46);
 
     /// <summary>
     /// The hints ignore rng and always come in this fixed order, from the general to the concrete.
@@ -44,13 +42,13 @@ public sealed class Lesson60901_InSubquery : SqlLessonStrategyBase
     /// </summary>
     protected override SqlLessonPlan BuildSqlPlan(System.Random rng) => new(
         Themes(
-            (SqlTheme.Travel, Binding(Travel.Create,Travel.Seed,"Concept focus: apply this lesson's SQL pattern first.", "Concept focus: membership filtering with IN subqueries.","Count the travelers whose `id` appears in the `traveler_id` column of `sponsorships`.", "Use `IN (SELECT ...)` rather than a JOIN.", Scalar(8L))),
-            (SqlTheme.VideoGames, Binding(VideoGames.Create, VideoGames.Seed, "Concept focus: apply this lesson's SQL pattern first.", "Concept focus: membership filtering with IN subqueries.","Count the players whose `id` appears in the `player_id` column of `team_memberships`.", "Use `IN (SELECT ...)` rather than a JOIN.", Scalar(8L))),
-            (SqlTheme.Animals, Binding(Animals.Create, Animals.Seed, "Concept focus: apply this lesson's SQL pattern first.", "Concept focus: membership filtering with IN subqueries.", "Count the researchers whose `id` appears in the `researcher_id` column of `field_assignments`.", "Use `IN (SELECT ...)` rather than a JOIN.", Scalar(8L)))),
-        introduced: SqlLessonIntroduced.Of(
-            keywords: ["select"],
+            (SqlTheme.Travel, Binding(Sql.Themes.TravelSchema.SchemaSql, Sql.Themes.TravelSchema.SeedSql, ["Concept focus: apply this lesson's SQL pattern first.", "Concept focus: membership filtering with IN subqueries.","Count the travelers whose `id` appears in the `traveler_id` column of `sponsorships`.", "Use `IN (SELECT ...)` rather than a JOIN."], Scalar(8L))),
+            (SqlTheme.VideoGames, Binding(Sql.Themes.VideoGamesSchema.SchemaSql, Sql.Themes.VideoGamesSchema.SeedSql, ["Concept focus: apply this lesson's SQL pattern first.", "Concept focus: membership filtering with IN subqueries.","Count the players whose `id` appears in the `player_id` column of `team_memberships`.", "Use `IN (SELECT ...)` rather than a JOIN."], Scalar(8L))),
+            (SqlTheme.Animals, Binding(Sql.Themes.AnimalsSchema.SchemaSql, Sql.Themes.AnimalsSchema.SeedSql, ["Concept focus: apply this lesson's SQL pattern first.", "Concept focus: membership filtering with IN subqueries.", "Count the researchers whose `id` appears in the `researcher_id` column of `field_assignments`.", "Use `IN (SELECT ...)` rather than a JOIN."], Scalar(8L)))),
+        Introduced: SqlLessonIntroduced.Of(
+            statements: ["select"],
             clauses: ["from", "where"],
             operators: ["in"],
             functions: ["count"],
-            shapes: ["(subquery)"]));
+            constructs: ["(subquery)"]));
 }

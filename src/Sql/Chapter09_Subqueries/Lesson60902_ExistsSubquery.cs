@@ -2,8 +2,6 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter09_Subqueries;
 
 using System;
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Lessons.Authoring;
-using SyleZa.Business.Domain.Lessons.Catalog;
 
 /// <summary>
 /// This is a challenge lesson on correlated EXISTS subqueries, graded by running SQL in DuckDB. It
@@ -17,18 +15,18 @@ public sealed class Lesson60902_ExistsSubquery : SqlLessonStrategyBase
     /// 60902 must stay unique across the catalog.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 60902,
+        Id: 60902,
         Title: "Membership via EXISTS",
         Description: "Use EXISTS for fast yes/no relationship checks when row presence is all that matters. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlSubqueries,
         Difficulty: 3,
-        PrerequisiteLessons: new List<int> { 60901 },
+        Prerequisites: new List<int> { 60901 },
         Tags: new List<string> { "sql", "subquery", "exists" },
-        EstimatedReadingMinutes: 4,
-        PageReferences: new List<string>(),
+        EstimatedMinutes: 4,
+        Antipatterns: new List<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        PointsPerPlanItem: 47,
+        LessonNumber: 47,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>

@@ -1,4 +1,3 @@
-using SyleZa.Business.Models.ValueObjects;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter09_Subqueries;
 
@@ -20,10 +19,10 @@ public sealed class Lesson60903_CorrelatedSubquery : SqlLessonStrategyBase
         Title: "Correlated subquery in SELECT",
         Description: "Reference the outer row from an inner query to compute per-row metrics without joins. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlSubqueries,
-        DifficultyScore: 4,
-        PrerequisiteIds: new[] { 60902 },
+        Difficulty: 4,
+        Prerequisites: new[] { 60902 },
         Tags: new[] { "sql", "subquery", "correlated" },
-        MaxAttempts: 6,
+        EstimatedMinutes: 6,
         Array.Empty<string>(),
         LessonKind.Challenge,
         LessonGradingRuntime.DuckDbSql,
@@ -159,7 +158,7 @@ public sealed class Lesson60903_CorrelatedSubquery : SqlLessonStrategyBase
                         PRIMARY KEY (traveler_id, interest_id)
                     );
                     """,
-                    playgroundSql: """
+                    seedSql: """
                     INSERT INTO travelers VALUES
                         (1,  'Ada',      'Lovelace',   'ada@syleza.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
                         (2,  'Grace',    'Hopper',     'grace@syleza.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
@@ -274,7 +273,7 @@ public sealed class Lesson60903_CorrelatedSubquery : SqlLessonStrategyBase
                         (10, 5, 4),
                         (11, 1, 5);
                     """,
-                    promptLines: new[]
+                    instructions: new[]
                     {
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "Concept focus: per-row aggregates via correlated subqueries.",
@@ -368,7 +367,7 @@ public sealed class Lesson60903_CorrelatedSubquery : SqlLessonStrategyBase
                         PRIMARY KEY (player_id, genre_id)
                     );
                     """,
-                    playgroundSql: """
+                    seedSql: """
                     INSERT INTO players VALUES
                         (1,  'Ada',      'Lovelace',   'AdaTheAce',       DATE '1985-12-10', 'Asia',           DATE '2019-04-12'),
                         (2,  'Grace',    'Hopper',     'GraceGG',         DATE '1990-09-09', 'Asia',           DATE '2019-08-03'),
@@ -483,7 +482,7 @@ public sealed class Lesson60903_CorrelatedSubquery : SqlLessonStrategyBase
                         (10, 5, 4),
                         (11, 1, 5);
                     """,
-                    promptLines: new[]
+                    instructions: new[]
                     {
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "Concept focus: per-row aggregates via correlated subqueries.",
@@ -577,7 +576,7 @@ public sealed class Lesson60903_CorrelatedSubquery : SqlLessonStrategyBase
                         PRIMARY KEY (researcher_id, trait_id)
                     );
                     """,
-                    playgroundSql: """
+                    seedSql: """
                     INSERT INTO researchers VALUES
                         (1,  'Ada',      'Lovelace',  'ada@wildlife.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
                         (2,  'Grace',    'Hopper',    'grace@wildlife.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
@@ -692,7 +691,7 @@ public sealed class Lesson60903_CorrelatedSubquery : SqlLessonStrategyBase
                         (10, 5, 4),
                         (11, 1, 5);
                     """,
-                    promptLines: new[]
+                    instructions: new[]
                     {
                         "Concept focus: apply this lesson's SQL pattern first.",
                         "Concept focus: per-row aggregates via correlated subqueries.",
@@ -701,7 +700,7 @@ public sealed class Lesson60903_CorrelatedSubquery : SqlLessonStrategyBase
                     },
                     expected: expected))),
             SqlLessonIntroduced.Of(
-                keywords: new[] { "select" },
+                statements: new[] { "select" },
                 clauses: new[] { "from", "where", "order by", "as" },
                 operators: new[] { "=", "<=" },
                 aggregates: new[] { "count" },

@@ -21,13 +21,13 @@ public sealed class Lesson60904_SubqueryAsTable : SqlLessonStrategyBase
         Description: "Stage intermediate grouped data as a virtual table so outer logic stays simple. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlSubqueries,
         Difficulty: 4,
-        Dependencies: new[] { 60903 },
+        Prerequisites: new[] { 60903 },
         Tags: new[] { "sql", "subquery", "from" },
         EstimatedMinutes: 6,
-        Technologies: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        GoldenSolutionStepCount: 49,
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 49,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 

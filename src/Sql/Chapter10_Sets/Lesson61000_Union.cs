@@ -1,4 +1,3 @@
-using SyleZa.Question;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter10_Sets;
 
@@ -22,7 +21,7 @@ public sealed class Lesson61000_Union : SqlLessonStrategyBase
     protected override SqlLessonPlan BuildSqlPlan(Random rng) => new(
         Themes(
             (SqlTheme.Travel, Binding(
-                setup: """
+                schemaSql: """
                     DROP TABLE IF EXISTS traveler_interests;
                     DROP TABLE IF EXISTS interests;
                     DROP TABLE IF EXISTS sponsorships;
@@ -222,16 +221,16 @@ public sealed class Lesson61000_Union : SqlLessonStrategyBase
                         (10, 5, 4),
                         (11, 1, 5);
                     """,
-                instructionLines: [
+                instructions: [
                     "Concept focus: apply this lesson's SQL pattern first.",
                     "Concept focus: deduplicating set union.",
                     "UNION the distinct `home_country` values from travelers with the distinct `region` values from destinations.",
                     "Return the count of distinct values in the union (single scalar)."
                 ],
-                expectations: Scalar(10L)
+                expected: Scalar(10L)
             )),
             (SqlTheme.VideoGames, Binding(
-                setup: """
+                schemaSql: """
                     DROP TABLE IF EXISTS player_genres;
                     DROP TABLE IF EXISTS genres;
                     DROP TABLE IF EXISTS team_memberships;
@@ -431,16 +430,16 @@ public sealed class Lesson61000_Union : SqlLessonStrategyBase
                         (10, 5, 4),
                         (11, 1, 5);
                     """,
-                instructionLines: [
+                instructions: [
                     "Concept focus: apply this lesson's SQL pattern first.",
                     "Concept focus: deduplicating set union.",
                     "UNION the distinct `region` values from players with the distinct `studio` values from games.",
                     "Return the count of distinct values in the union (single scalar)."
                 ],
-                expectations: Scalar(10L)
+                expected: Scalar(10L)
             )),
             (SqlTheme.Animals, Binding(
-                setup: """
+                schemaSql: """
                     DROP TABLE IF EXISTS researcher_specialties;
                     DROP TABLE IF EXISTS traits;
                     DROP TABLE IF EXISTS field_assignments;
@@ -640,23 +639,23 @@ public sealed class Lesson61000_Union : SqlLessonStrategyBase
                         (10, 5, 4),
                         (11, 1, 5);
                     """,
-                instructionLines: [
+                instructions: [
                     "Concept focus: apply this lesson's SQL pattern first.",
                     "Concept focus: deduplicating set union.",
                     "UNION the distinct `home_country` values from researchers with the distinct `family` values from species.",
                     "Return the count of distinct values in the union (single scalar)."
                 ],
-                expectations: Scalar(10L)
+                expected: Scalar(10L)
             ))),
-        introduced: SqlLessonIntroduced.Of(
-            keywords: new[] { "select" },
+        Introduced: SqlLessonIntroduced.Of(
+            statements: new[] { "select" },
             clauses: new[] { "from" },
             operators: null,
-            joinTypes: null,
+            joins: null,
             functions: new[] { "count" },
             windowFunctions: null,
-            advanced: new[] { "union", "(subquery)" },
-            dataTypes: null
+            constructs: new[] { "union", "(subquery)" },
+            aggregates: null
         )
     );
 
@@ -669,15 +668,15 @@ public sealed class Lesson61000_Union : SqlLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 61000,
         Title: "UNION two result sets",
-        Summary: "Use set composition to merge result sets cleanly, a pattern that shows up in reporting pipelines. This builds confidence for real-world SQL work.",
+        Description: "Use set composition to merge result sets cleanly, a pattern that shows up in reporting pipelines. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlSets,
-        RecommendedReadingTimeMinutes: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 60904 },
         Tags: new[] { "sql", "set", "union" },
-        Level: 4,
-        RuntimeDependencies: Array.Empty<string>(),
+        EstimatedMinutes: 4,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        CompletionThresholdPercent: 50
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 50
     );
 }

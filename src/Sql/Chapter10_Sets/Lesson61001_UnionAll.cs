@@ -1,7 +1,4 @@
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Contracts;
-using SyleZa.Business.Domain.Lessons.Grading.Sql;
-using SyleZa.Business.Domain.Lessons.ReferenceResolution;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter10_Sets;
 
@@ -679,11 +676,11 @@ public sealed class Lesson61001_UnionAll : SqlLessonStrategyBase
         Difficulty: 2,
         Prerequisites: new[] { 61000 },
         Tags: new[] { "sql", "set", "union-all" },
-        DisplayOrder: 3,
-        Dependencies: Array.Empty<string>(),
+        EstimatedMinutes: 3,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        OptimalLoc: 51,
+        LessonNumber: 51,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 

@@ -52,7 +52,7 @@ public sealed class Lesson61003_Except : SqlLessonStrategyBase
                     "EXCEPT the `id` of every researcher over the `researcher_id` values in `field_assignments`.",
                     "Return the count of result rows."
                 }, Scalar(4L), null))),
-            intro: SqlLessonIntroduced.Of(new[] { "select" }, new[] { "from" }, aggregates: new[] { "count" }, templateShapes: new[] { "except", "(subquery)" }));
+            Introduced: SqlLessonIntroduced.Of(new[] { "select" }, new[] { "from" }, aggregates: new[] { "count" }, constructs: new[] { "except", "(subquery)" }));
 
     /// <summary>
     /// Prerequisite 61002 must be completed before this lesson is offered. Grading runs on DuckDB,
@@ -69,9 +69,9 @@ public sealed class Lesson61003_Except : SqlLessonStrategyBase
         4,
         Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        Grading: LessonGradingRuntime.DuckDbSql,
-        OtdaShadowStrategyIndex: 53,
-        TargetShape: LessonShape.ClassMembers,
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 53,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
     /// <summary>

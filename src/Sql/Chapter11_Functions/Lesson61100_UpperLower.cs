@@ -1,4 +1,3 @@
-using SyleZa.Business.Lessons;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter11_Functions;
 
@@ -22,16 +21,16 @@ public sealed class Lesson61100_UpperLower : SqlLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 61100,
         Title: "Convert case with UPPER and LOWER",
-        Summary: "Transform text directly in SQL so your result set is presentation-ready without app-side cleanup. This builds confidence for real-world SQL work.",
+        Description: "Transform text directly in SQL so your result set is presentation-ready without app-side cleanup. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlFunctions,
-        Ordinal: 1,
-        PrerequisiteIds: [61003],
+        Difficulty: 1,
+        Prerequisites: [61003],
         Tags: ["sql", "functions", "strings"],
-        Difficulty: 3,
-        Objectives: [],
+        EstimatedMinutes: 3,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        MaxSolveSeconds: 54);
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 54);
 
     /// <summary>
     /// The hints come back in a fixed order that moves from the general idea to a near-solution

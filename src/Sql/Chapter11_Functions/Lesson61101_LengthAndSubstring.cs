@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SyleZa.Business.Domain.Lessons.Sql;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter11_Functions;
 
@@ -43,11 +42,11 @@ public sealed class Lesson61101_LengthAndSubstring : SqlLessonStrategyBase
         Difficulty: 2,
         Prerequisites: new[] { 61100 },
         Tags: new[] { "sql", "functions", "strings" },
-        RequiredTier: 4,
+        EstimatedMinutes: 4,
         Array.Empty<string>(),
         LessonKind.Challenge,
         LessonGradingRuntime.DuckDbSql,
-        EstimatedMinutes: 55,
+        LessonNumber: 55,
         LessonShape.ClassMembers,
         LessonPreprocessor.None);
 
@@ -111,7 +110,7 @@ public sealed class Lesson61101_LengthAndSubstring : SqlLessonStrategyBase
         var intro = SqlLessonIntroduced.Of(
             new[] { "select" },
             new[] { "from", "where", "as" },
-            predicates: null,
+            joins: null,
             operators: new[] { "=" },
             aggregates: null,
             functions: new[] { "length", "substring" });

@@ -21,14 +21,14 @@ public sealed class Lesson61102_RoundAndAbs : SqlLessonStrategyBase
         Title: "ROUND and ABS",
         Description: "Use numeric helper functions to clean, normalize, and report computed values clearly. This builds confidence for real-world SQL work.",
         Category: LessonCategory.SqlFunctions,
-        BelongsToId: 2,
-        PrecedingLessonIds: new[] { 61101 },
+        Difficulty: 2,
+        Prerequisites: new[] { 61101 },
         Tags: new[] { "sql", "functions", "numeric" },
-        DifficultyLevel: 3,
-        ExternalResources: Array.Empty<string>(),
+        EstimatedMinutes: 3,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        SolutionStatementCount: 56,
+        LessonNumber: 56,
         LessonShape.ClassMembers,
         LessonPreprocessor.None);
 
@@ -51,7 +51,7 @@ public sealed class Lesson61102_RoundAndAbs : SqlLessonStrategyBase
     }
 
     protected override SqlLessonPlan BuildSqlPlan(Random rng) => new(
-        ThemeReferenceBindings: Themes(
+        Themes: Themes(
             (SqlTheme.Travel,
                 Binding(
                     schemaSql: """
@@ -139,7 +139,7 @@ CREATE TABLE traveler_interests (
     PRIMARY KEY (traveler_id, interest_id)
 );
 """,
-                    dataSql: """
+                    seedSql: """
 INSERT INTO travelers VALUES
     (1,  'Ada',      'Lovelace',   'ada@syleza.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
     (2,  'Grace',    'Hopper',     'grace@syleza.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
@@ -350,7 +350,7 @@ CREATE TABLE player_genres (
     PRIMARY KEY (player_id, genre_id)
 );
 """,
-                    dataSql: """
+                    seedSql: """
 INSERT INTO players VALUES
     (1,  'Ada',      'Lovelace',   'AdaTheAce',       DATE '1985-12-10', 'Asia',           DATE '2019-04-12'),
     (2,  'Grace',    'Hopper',     'GraceGG',         DATE '1990-09-09', 'Asia',           DATE '2019-08-03'),
@@ -561,7 +561,7 @@ CREATE TABLE researcher_specialties (
     PRIMARY KEY (researcher_id, trait_id)
 );
 """,
-                    dataSql: """
+                    seedSql: """
 INSERT INTO researchers VALUES
     (1,  'Ada',      'Lovelace',  'ada@wildlife.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
     (2,  'Grace',    'Hopper',    'grace@wildlife.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
@@ -686,7 +686,7 @@ INSERT INTO researcher_specialties VALUES
                     null,
                     null))
         ),
-        LessonIntro: SqlLessonIntroduced.Of(
+        Introduced: SqlLessonIntroduced.Of(
             new[] { "select" },
             new[] { "from" },
             null,
@@ -695,6 +695,6 @@ INSERT INTO researcher_specialties VALUES
             new[] { "round" },
             null,
             null),
-        PriorRequiredLessonRefs: null,
-        LearnerStatementTemplate: null);
+        References: null,
+        Hints: null);
 }

@@ -7,16 +7,16 @@ public sealed class Lesson61103_Extract : SqlLessonStrategyBase {
   public override LessonMetadata Metadata { get; } = new(
     Id: 61103,
     Title: "EXTRACT a component from a date",
-    Topic: "Extract date parts so time-based filters and reports can use calendar components directly. This builds confidence for real-world SQL work.",
+    Description: "Extract date parts so time-based filters and reports can use calendar components directly. This builds confidence for real-world SQL work.",
     Category: LessonCategory.SqlFunctions,
-    Order: 2,
-    PrerequisiteIds: new[] { 61102 },
+    Difficulty: 2,
+    Prerequisites: new[] { 61102 },
     Tags: new[] { "sql", "functions", "date" },
     EstimatedMinutes: 3,
-    Objectives: System.Array.Empty<string>(),
+    Antipatterns: System.Array.Empty<string>(),
     Kind: LessonKind.Challenge,
     Runtime: LessonGradingRuntime.DuckDbSql,
-    TimeLimitSeconds: 57,
+    LessonNumber: 57,
     Shape: LessonShape.ClassMembers,
     Preprocessor: LessonPreprocessor.None);
 
@@ -29,9 +29,9 @@ public sealed class Lesson61103_Extract : SqlLessonStrategyBase {
 
   protected override SqlLessonPlan BuildSqlPlan(Random rng) {
     return new SqlLessonPlan(
-      themes: Themes(
+      Themes: Themes(
         (SqlTheme.Travel, Binding(
-          setup: """
+          schemaSql: """
             DROP TABLE IF EXISTS traveler_interests;
             DROP TABLE IF EXISTS interests;
             DROP TABLE IF EXISTS sponsorships;
@@ -116,7 +116,7 @@ public sealed class Lesson61103_Extract : SqlLessonStrategyBase {
                 PRIMARY KEY (traveler_id, interest_id)
             );
             """,
-          data: """
+          seedSql: """
             INSERT INTO travelers VALUES
                 (1,  'Ada',      'Lovelace',   'ada@syleza.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
                 (2,  'Grace',    'Hopper',     'grace@syleza.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
@@ -231,14 +231,14 @@ public sealed class Lesson61103_Extract : SqlLessonStrategyBase {
                 (10, 5, 4),
                 (11, 1, 5);
             """,
-          prompts: new [] {
+          instructions: new [] {
             "Concept focus: date-part extraction with EXTRACT.",
                 "For traveler id 1, return `EXTRACT(YEAR FROM joined_date)` as a single scalar."
           },
-          expectedScalar: Scalar(2019L)
+          expected: Scalar(2019L)
         )),
         (SqlTheme.VideoGames, Binding(
-          setup: """
+          schemaSql: """
             DROP TABLE IF EXISTS player_genres;
             DROP TABLE IF EXISTS genres;
             DROP TABLE IF EXISTS team_memberships;
@@ -323,7 +323,7 @@ public sealed class Lesson61103_Extract : SqlLessonStrategyBase {
                 PRIMARY KEY (player_id, genre_id)
             );
             """,
-          data: """
+          seedSql: """
             INSERT INTO players VALUES
                 (1,  'Ada',      'Lovelace',   'AdaTheAce',       DATE '1985-12-10', 'Asia',           DATE '2019-04-12'),
                 (2,  'Grace',    'Hopper',     'GraceGG',         DATE '1990-09-09', 'Asia',           DATE '2019-08-03'),
@@ -438,14 +438,14 @@ public sealed class Lesson61103_Extract : SqlLessonStrategyBase {
                 (10, 5, 4),
                 (11, 1, 5);
             """,
-          prompts: new [] {
+          instructions: new [] {
             "Concept focus: date-part extraction with EXTRACT.",
                 "For player id 1, return `EXTRACT(YEAR FROM joined_date)` as a single scalar."
           },
-          expectedScalar: Scalar(2019L)
+          expected: Scalar(2019L)
         )),
         (SqlTheme.Animals, Binding(
-          setup: """
+          schemaSql: """
             DROP TABLE IF EXISTS researcher_specialties;
             DROP TABLE IF EXISTS traits;
             DROP TABLE IF EXISTS field_assignments;
@@ -530,7 +530,7 @@ public sealed class Lesson61103_Extract : SqlLessonStrategyBase {
                 PRIMARY KEY (researcher_id, trait_id)
             );
             """,
-          data: """
+          seedSql: """
             INSERT INTO researchers VALUES
                 (1,  'Ada',      'Lovelace',  'ada@wildlife.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
                 (2,  'Grace',    'Hopper',    'grace@wildlife.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
@@ -645,18 +645,18 @@ public sealed class Lesson61103_Extract : SqlLessonStrategyBase {
                 (10, 5, 4),
                 (11, 1, 5);
             """,
-          prompts: new [] {
+          instructions: new [] {
             "Concept focus: date-part extraction with EXTRACT.",
                 "For researcher id 1, return `EXTRACT(YEAR FROM joined_date)` as a single scalar."
           },
-          expectedScalar: Scalar(2019L)
+          expected: Scalar(2019L)
         ))
       ),
-      introduced: SqlLessonIntroduced.Of(
+      Introduced: SqlLessonIntroduced.Of(
         functions: new[] { "select" },
-        sqlOperators: new[] { "from", "where" },
+        clauses: new[] { "from", "where" },
         operators: new[] { "=" },
-        dateTimeKeywords: new[] { "extract" }
+        constructs: new[] { "extract" }
       )
     );
   }

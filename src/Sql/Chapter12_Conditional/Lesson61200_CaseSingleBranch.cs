@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Csharp.Foundations.MethodsAndParameters;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter12_Conditional;
 
@@ -31,8 +30,8 @@ public sealed class Lesson61200_CaseSingleBranch : SqlLessonStrategyBase
     protected override SqlLessonPlan BuildSqlPlan(Random rng) => new(
         Themes(
             (SqlTheme.Travel, Binding(
-                LessonTables.Travel.DdlBlock,
-                LessonTables.Travel.SeedDmlBlock,
+                Sql.Themes.TravelSchema.SchemaSql,
+                Sql.Themes.TravelSchema.SeedSql,
                 [
                     "Concept focus: binary categorization with CASE.",
                     "For trips with id 1-3, return `id` and a CASE expression aliased `category` returning 'expensive' when `budget >= 2000` and 'modest' otherwise. Order by `id` ASC.",
@@ -41,8 +40,8 @@ public sealed class Lesson61200_CaseSingleBranch : SqlLessonStrategyBase
                 OrderedRows(["id", "category"], Result))),
 
             (SqlTheme.VideoGames, Binding(
-                LessonTables.VideoGames.DdlBlock,
-                LessonTables.VideoGames.SeedDmlBlock,
+                Sql.Themes.VideoGamesSchema.SchemaSql,
+                Sql.Themes.VideoGamesSchema.SeedSql,
                 [
                     "Concept focus: binary categorization with CASE.",
                     "For play sessions with id 1-3, return `id` and a CASE expression aliased `category` returning 'expensive' when `hours_played >= 20` and 'modest' otherwise. Order by `id` ASC.",
@@ -51,8 +50,8 @@ public sealed class Lesson61200_CaseSingleBranch : SqlLessonStrategyBase
                 OrderedRows(["id", "category"], Result))),
 
             (SqlTheme.Animals, Binding(
-                LessonTables.Animals.DdlBlock,
-                LessonTables.Animals.SeedDmlBlock,
+                Sql.Themes.AnimalsSchema.SchemaSql,
+                Sql.Themes.AnimalsSchema.SeedSql,
                 [
                     "Concept focus: binary categorization with CASE.",
                     "For sightings with id 1-3, return `id` and a CASE expression aliased `category` returning 'expensive' when `equipment_cost >= 2000` and 'modest' otherwise. Order by `id` ASC.",

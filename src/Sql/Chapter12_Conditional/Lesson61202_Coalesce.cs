@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SyleZa.Business.Domain.Shared;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter12_Conditional;
 
@@ -23,10 +22,10 @@ public sealed class Lesson61202_Coalesce : SqlLessonStrategyBase
 		Prerequisites: new[] { 61201 },
 		Tags: new[] { "sql", "coalesce", "null" },
 		EstimatedMinutes: 3,
-		TargetConcepts: global::System.Array.Empty<global::System.String>(),
-		LessonType: LessonKind.Challenge,
-		GradingRuntime: LessonGradingRuntime.DuckDbSql,
-		TargetQueryId: 61,
+		Antipatterns: global::System.Array.Empty<global::System.String>(),
+		Kind: LessonKind.Challenge,
+		Runtime: LessonGradingRuntime.DuckDbSql,
+		LessonNumber: 61,
 		Shape: LessonShape.ClassMembers,
 		Preprocessor: LessonPreprocessor.None);
 
@@ -54,8 +53,8 @@ public sealed class Lesson61202_Coalesce : SqlLessonStrategyBase
 		SqlLessonIntroduced.Of(
 			new[] { "select" },
 			new[] { "from", "where", "as" },
-			equality: new[] { "=", "and" },
-			functionsDisplay: new[] { "coalesce" }),
+			operators: new[] { "=", "and" },
+			functions: new[] { "coalesce" }),
 		null,
 		null);
 

@@ -1,6 +1,5 @@
 // Concept: Sentinel-to-NULL normalization
 
-using SyleZa.Business.Domain.Lessons.Engine;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter12_Conditional;
 
@@ -18,18 +17,18 @@ public sealed class Lesson61203_Nullif : SqlLessonStrategyBase
     /// the SQL plan instead.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        Lesson: 61203,
+        Id: 61203,
         Title: "Produce NULL with NULLIF",
         Description: "Normalize sentinel values into NULL so downstream math and logic stay robust.",
         Category: LessonCategory.SqlConditional,
-        Hierarchy: 2,
+        Difficulty: 2,
         Prerequisites: [61202],
         Tags: ["sql", "nullif", "null"],
-        MaxStars: 3,
-        Guidance: [],
+        EstimatedMinutes: 3,
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        TimeLimitSeconds: 62);
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 62);
 
     /// <summary>
     /// Returns the same three hints on every call. The rng argument is ignored, so there is no
@@ -79,11 +78,11 @@ public sealed class Lesson61203_Nullif : SqlLessonStrategyBase
                 "It should equal the number of active sightings (5)."
             }, Scalar(5L)))
         ),
-        introduced: SqlLessonIntroduced.Of(
-            tableFunctions: ["select"],
-            joinFilterOps: ["from"],
-            conditionalKeywords: ["-"],
-            aggregateFunctions: ["count"],
-            scalarFunctions: ["nullif"]));
+        Introduced: SqlLessonIntroduced.Of(
+            statements: ["select"],
+            clauses: ["from"],
+            operators: ["-"],
+            aggregates: ["count"],
+            functions: ["nullif"]));
     }
 }

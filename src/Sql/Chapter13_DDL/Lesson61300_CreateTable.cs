@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Core;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter13_DDL;
 
@@ -88,18 +87,18 @@ public sealed class Lesson61300_CreateTable : SqlLessonStrategyBase
     /// prerequisite 61203 must name an existing lesson for the ordering to hold.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
-        LessonId: 61300,
+        Id: 61300,
         Title: "CREATE a new table",
-        Summary: "Create structure from scratch so you can model new data domains, not just query existing ones.",
+        Description: "Create structure from scratch so you can model new data domains, not just query existing ones.",
         Category: LessonCategory.SqlDDL,
-        DifficultyTier: 2,
-        PrerequisiteLessonIds: [61203],
+        Difficulty: 2,
+        Prerequisites: [61203],
         Tags: ["sql", "ddl", "create-table"],
         EstimatedMinutes: 5,
-        References: [],
+        Antipatterns: [],
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        AuthoringBudgetMinutes: 63,
-        AuthoringShape: LessonShape.ClassMembers
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 63,
+        Shape: LessonShape.ClassMembers
     );
 }

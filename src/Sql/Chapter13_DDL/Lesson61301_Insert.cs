@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Sql;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter13_DDL;
 
@@ -21,7 +20,9 @@ public sealed class Lesson61301_Insert : SqlLessonStrategyBase
         LessonCategory.SqlDDL,
         2,
         new[] { 61300 },
-        tags: new[] { "sql", "dml", "insert" });
+        Tags: new[] { "sql", "dml", "insert" },
+        EstimatedMinutes: 4,
+        Runtime: LessonGradingRuntime.DuckDbSql);
 
     /// <summary>
     /// Builds the plan from three fixed theme bindings. Nothing in this method reads rng, so the
@@ -232,7 +233,7 @@ public sealed class Lesson61301_Insert : SqlLessonStrategyBase
                     (10, 5, 4),
                     (11, 1, 5);
                 """,
-                goal: [
+                instructions: [
                     "Concept focus: controlled row creation with INSERT.",
                     "Insert a new row into `travelers` with id 99, first_name 'Test', last_name 'User', email 'test@example.com', a non-null birth_date of your choice, home_country 'USA', and joined_date '2025-01-01'.",
                     "End with `SELECT COUNT(*) FROM travelers;` — the grader expects 13."
@@ -439,7 +440,7 @@ public sealed class Lesson61301_Insert : SqlLessonStrategyBase
                     (10, 5, 4),
                     (11, 1, 5);
                 """,
-                goal: [
+                instructions: [
                     "Concept focus: controlled row creation with INSERT.",
                     "Insert a new row into `players` with id 99, first_name 'Test', last_name 'User', gamertag 'TestUser', a non-null birth_date, region 'North America', and joined_date '2025-01-01'.",
                     "End with `SELECT COUNT(*) FROM players;` — the grader expects 13."
@@ -646,7 +647,7 @@ public sealed class Lesson61301_Insert : SqlLessonStrategyBase
                     (10, 5, 4),
                     (11, 1, 5);
                 """,
-                goal: [
+                instructions: [
                     "Concept focus: controlled row creation with INSERT.",
                     "Insert a new row into `researchers` with id 99, first_name 'Test', last_name 'User', email 'test@example.com', a non-null birth_date, home_country 'USA', and joined_date '2025-01-01'.",
                     "End with `SELECT COUNT(*) FROM researchers;` — the grader expects 13."
@@ -661,7 +662,7 @@ public sealed class Lesson61301_Insert : SqlLessonStrategyBase
         // those terms here so the listed prerequisites still match the lesson.
         return new SqlLessonPlan(
             Themes: themes,
-            Introduced: SqlLessonIntroduced.Of(prereqTables: ["select", "insert"], prereqKeywords: ["from", "into", "values"], prereqFunctions: ["count"]));
+            Introduced: SqlLessonIntroduced.Of(statements: ["select", "insert"], clauses: ["from", "into", "values"], functions: ["count"]));
     }
 
     /// <summary>

@@ -27,9 +27,9 @@ public sealed class Lesson61302_Update : SqlLessonStrategyBase
 
     protected override SqlLessonPlan BuildSqlPlan(Random rng) =>
         new(
-            themes: Themes(
+            Themes: Themes(
                 (SqlTheme.Travel, Binding(
-                    createSql:
+                    schemaSql:
                         "DROP TABLE IF EXISTS traveler_interests;\n" +
                         "DROP TABLE IF EXISTS interests;\n" +
                         "DROP TABLE IF EXISTS sponsorships;\n" +
@@ -227,12 +227,12 @@ public sealed class Lesson61302_Update : SqlLessonStrategyBase
                         "    (9,  2, 5),\n" +
                         "    (10, 5, 4),\n" +
                         "    (11, 1, 5);",
-                    steps: ["Concept focus: targeted mutation with UPDATE.",
+                    instructions: ["Concept focus: targeted mutation with UPDATE.",
                      "Update every active trip to status 'complete'.",
                      "End with `SELECT COUNT(*) FROM trips WHERE status = 'complete';` — the grader expects 16."],
-                    answer: Scalar(16L))),
+                    expected: Scalar(16L))),
                 (SqlTheme.VideoGames, Binding(
-                    createSql:
+                    schemaSql:
                         "DROP TABLE IF EXISTS player_genres;\n" +
                         "DROP TABLE IF EXISTS genres;\n" +
                         "DROP TABLE IF EXISTS team_memberships;\n" +
@@ -430,12 +430,12 @@ public sealed class Lesson61302_Update : SqlLessonStrategyBase
                         "    (9,  2, 5),\n" +
                         "    (10, 5, 4),\n" +
                         "    (11, 1, 5);",
-                    steps: ["Concept focus: targeted mutation with UPDATE.",
+                    instructions: ["Concept focus: targeted mutation with UPDATE.",
                      "Update every active play session to status 'complete'.",
                      "End with `SELECT COUNT(*) FROM play_sessions WHERE status = 'complete';` — the grader expects 16."],
-                    answer: Scalar(16L))),
+                    expected: Scalar(16L))),
                 (SqlTheme.Animals, Binding(
-                    createSql:
+                    schemaSql:
                         "DROP TABLE IF EXISTS researcher_specialties;\n" +
                         "DROP TABLE IF EXISTS traits;\n" +
                         "DROP TABLE IF EXISTS field_assignments;\n" +
@@ -633,11 +633,11 @@ public sealed class Lesson61302_Update : SqlLessonStrategyBase
                         "    (9,  2, 5),\n" +
                         "    (10, 5, 4),\n" +
                         "    (11, 1, 5);",
-                    steps: ["Concept focus: targeted mutation with UPDATE.",
+                    instructions: ["Concept focus: targeted mutation with UPDATE.",
                      "Update every active sighting to status 'complete'.",
                      "End with `SELECT COUNT(*) FROM sightings WHERE status = 'complete';` — the grader expects 16."],
-                    answer: Scalar(16L)))),
-            introduced: SqlLessonIntroduced.Of(
+                    expected: Scalar(16L)))),
+            Introduced: SqlLessonIntroduced.Of(
                 new[] { "select", "update" },
                 new[] { "from", "where", "set" },
                 operators: new[] { "=" },
@@ -659,14 +659,14 @@ public sealed class Lesson61302_Update : SqlLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 61302,
         Title: "UPDATE existing rows",
-        Summary: "Update existing records precisely so you can evolve data without rebuilding tables.",
+        Description: "Update existing records precisely so you can evolve data without rebuilding tables.",
         Category: LessonCategory.SqlDDL,
         Difficulty: 2,
         Prerequisites: new[] { 61301 },
         Tags: new[] { "sql", "dml", "update" },
-        BaseScore: 4,
-        AllowedSymbols: Array.Empty<string>(),
+        EstimatedMinutes: 4,
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        ParBytes: 65);
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 65);
 }

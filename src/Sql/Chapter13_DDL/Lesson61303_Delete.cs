@@ -694,7 +694,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter13_DDL
             // value drift apart, the lesson cannot be passed.
             var themes = Themes(
                 (SqlTheme.Travel, Binding(
-                    setupSql: TravelSetupSql,
+                    schemaSql: TravelSetupSql,
                     seedSql: TravelSeedSql,
                     instructions: new[]
                     {
@@ -704,7 +704,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter13_DDL
                     },
                     expected: Scalar(14L))),
                 (SqlTheme.VideoGames, Binding(
-                    setupSql: GamesSetupSql,
+                    schemaSql: GamesSetupSql,
                     seedSql: GamesSeedSql,
                     instructions: new[]
                     {
@@ -714,7 +714,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter13_DDL
                     },
                     expected: Scalar(14L))),
                 (SqlTheme.Animals, Binding(
-                    setupSql: AnimalsSetupSql,
+                    schemaSql: AnimalsSetupSql,
                     seedSql: AnimalsSeedSql,
                     instructions: new[]
                     {

@@ -1,5 +1,3 @@
-using SyleZa.Business.Domain.Lessons.Framework;
-using SyleZa.Business.Domain.Lessons.Framework.Sql;
 using System;
 using System.Collections.Generic;
 
@@ -31,10 +29,10 @@ public sealed class Lesson61400_BasicCte : SqlLessonStrategyBase
         Prerequisites    : [61303],
         Tags             : ["sql", "cte", "with"],
         EstimatedMinutes : 5,
-        ContentTags      : [],
-        LessonKind       : LessonKind.Challenge,
-        GradingRuntime   : LessonGradingRuntime.DuckDbSql,
-        PseudocodePrefix: 67,
+        Antipatterns      : [],
+        Kind       : LessonKind.Challenge,
+        Runtime   : LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 67,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -56,7 +54,7 @@ public sealed class Lesson61400_BasicCte : SqlLessonStrategyBase
     protected override SqlLessonPlan BuildSqlPlan(Random rng) => new SqlLessonPlan(
         Themes(
             (SqlTheme.Travel, Binding(
-                setupSql: @"DROP TABLE IF EXISTS traveler_interests;
+                schemaSql: @"DROP TABLE IF EXISTS traveler_interests;
 DROP TABLE IF EXISTS interests;
 DROP TABLE IF EXISTS sponsorships;
 DROP TABLE IF EXISTS sponsors;
@@ -252,13 +250,13 @@ INSERT INTO traveler_interests VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);",
-                prompts: new[] {
+                instructions: new[] {
                     "Concept focus: single-step decomposition with WITH.",
                     "Using a WITH CTE, compute traveler counts per home_country, then return the count of countries with at least 2 travelers."
                 },
                 expected: Scalar(4L))),
             (SqlTheme.VideoGames, Binding(
-                setupSql: @"DROP TABLE IF EXISTS player_genres;
+                schemaSql: @"DROP TABLE IF EXISTS player_genres;
 DROP TABLE IF EXISTS genres;
 DROP TABLE IF EXISTS team_memberships;
 DROP TABLE IF EXISTS teams;
@@ -454,13 +452,13 @@ INSERT INTO player_genres VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);",
-                prompts: new[] {
+                instructions: new[] {
                     "Concept focus: single-step decomposition with WITH.",
                     "Using a WITH CTE, compute player counts per region, then return the count of regions with at least 2 players."
                 },
                 expected: Scalar(4L))),
             (SqlTheme.Animals, Binding(
-                setupSql: @"DROP TABLE IF EXISTS researcher_specialties;
+                schemaSql: @"DROP TABLE IF EXISTS researcher_specialties;
 DROP TABLE IF EXISTS traits;
 DROP TABLE IF EXISTS field_assignments;
 DROP TABLE IF EXISTS sanctuaries;
@@ -656,11 +654,11 @@ INSERT INTO researcher_specialties VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);",
-                prompts: new[] {
+                instructions: new[] {
                     "Concept focus: single-step decomposition with WITH.",
                     "Using a WITH CTE, compute researcher counts per home_country, then return the count of countries with at least 2 researchers."
                 },
                 expected: Scalar(4L)))),
-        SqlLessonIntroduced.Of(sqlFirst: new[] { "select" }, sqlFrom: new[] { "from", "where", "as", "group by" }, sqlCmp: new[] { ">=" }, sqlAgg: new[] { "count" }, sqlConcept: new[] { "with" })
+        SqlLessonIntroduced.Of(statements: new[] { "select" }, clauses: new[] { "from", "where", "as", "group by" }, operators: new[] { ">=" }, aggregates: new[] { "count" }, constructs: new[] { "with" })
     );
 }

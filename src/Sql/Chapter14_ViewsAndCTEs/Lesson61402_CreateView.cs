@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SyleZa.Business.Domain.Lessons;
-using SyleZa.Business.Domain.Lessons.Sql;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter14_ViewsAndCTEs;
 
@@ -20,16 +19,16 @@ public sealed class Lesson61402_CreateView : SqlLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 61402,
         Title: "CREATE VIEW",
-        Summary: "Create a reusable query surface so repeated read logic stays consistent across reports.",
+        Description: "Create a reusable query surface so repeated read logic stays consistent across reports.",
         Category: LessonCategory.SqlViewsAndCTEs,
-        OrderInCourse: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 61401 },
         Tags: new[] { "sql", "view" },
         EstimatedMinutes: 5,
-        ConceptTags: Array.Empty<string>(),
+        Antipatterns: Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        SemanticVersion: 69,
+        LessonNumber: 69,
         Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
@@ -49,7 +48,7 @@ public sealed class Lesson61402_CreateView : SqlLessonStrategyBase
         new(
             Themes(
                 (SqlTheme.Travel, Binding(
-                    setup: """
+                    schemaSql: """
                            DROP TABLE IF EXISTS traveler_interests;
                            DROP TABLE IF EXISTS interests;
                            DROP TABLE IF EXISTS sponsorships;
@@ -134,7 +133,7 @@ public sealed class Lesson61402_CreateView : SqlLessonStrategyBase
                                PRIMARY KEY (traveler_id, interest_id)
                            );
                            """,
-                    seed: """
+                    seedSql: """
                           INSERT INTO travelers VALUES
                               (1,  'Ada',      'Lovelace',   'ada@syleza.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
                               (2,  'Grace',    'Hopper',     'grace@syleza.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
@@ -249,15 +248,15 @@ public sealed class Lesson61402_CreateView : SqlLessonStrategyBase
                               (10, 5, 4),
                               (11, 1, 5);
                           """,
-                    starterLines:
+                    instructions:
                     [
                         "Concept focus: reusable query logic with CREATE VIEW.",
                         "Create a view called `complete_trips` that selects all trips with status 'complete'.",
                         "End with `SELECT COUNT(*) FROM complete_trips;` — the grader expects 11.",
                     ],
-                    expected: Scalar(11L), predicateOverride: null, nullOrder: null)),
+                    expected: Scalar(11L), hints: null, starterQuery: null)),
                 (SqlTheme.VideoGames, Binding(
-                    setup: """
+                    schemaSql: """
                            DROP TABLE IF EXISTS player_genres;
                            DROP TABLE IF EXISTS genres;
                            DROP TABLE IF EXISTS team_memberships;
@@ -342,7 +341,7 @@ public sealed class Lesson61402_CreateView : SqlLessonStrategyBase
                                PRIMARY KEY (player_id, genre_id)
                            );
                            """,
-                    seed: """
+                    seedSql: """
                           INSERT INTO players VALUES
                               (1,  'Ada',      'Lovelace',   'AdaTheAce',       DATE '1985-12-10', 'Asia',           DATE '2019-04-12'),
                               (2,  'Grace',    'Hopper',     'GraceGG',         DATE '1990-09-09', 'Asia',           DATE '2019-08-03'),
@@ -457,15 +456,15 @@ public sealed class Lesson61402_CreateView : SqlLessonStrategyBase
                               (10, 5, 4),
                               (11, 1, 5);
                           """,
-                    starterLines:
+                    instructions:
                     [
                         "Concept focus: reusable query logic with CREATE VIEW.",
                         "Create a view called `complete_trips` that selects all play sessions with status 'complete'.",
                         "End with `SELECT COUNT(*) FROM complete_trips;` — the grader expects 11.",
                     ],
-                    expected: Scalar(11L), predicateOverride: null, nullOrder: null)),
+                    expected: Scalar(11L), hints: null, starterQuery: null)),
                 (SqlTheme.Animals, Binding(
-                    setup: """
+                    schemaSql: """
                            DROP TABLE IF EXISTS researcher_specialties;
                            DROP TABLE IF EXISTS traits;
                            DROP TABLE IF EXISTS field_assignments;
@@ -550,7 +549,7 @@ public sealed class Lesson61402_CreateView : SqlLessonStrategyBase
                                PRIMARY KEY (researcher_id, trait_id)
                            );
                            """,
-                    seed: """
+                    seedSql: """
                           INSERT INTO researchers VALUES
                               (1,  'Ada',      'Lovelace',  'ada@wildlife.example',      DATE '1985-12-10', 'Japan',   DATE '2019-04-12'),
                               (2,  'Grace',    'Hopper',    'grace@wildlife.example',    DATE '1990-09-09', 'Japan',   DATE '2019-08-03'),
@@ -665,22 +664,22 @@ public sealed class Lesson61402_CreateView : SqlLessonStrategyBase
                               (10, 5, 4),
                               (11, 1, 5);
                           """,
-                    starterLines:
+                    instructions:
                     [
                         "Concept focus: reusable query logic with CREATE VIEW.",
                         "Create a view called `complete_trips` that selects all sightings with status 'complete'.",
                         "End with `SELECT COUNT(*) FROM complete_trips;` — the grader expects 11.",
                     ],
-                    expected: Scalar(11L), predicateOverride: null, nullOrder: null))),
+                    expected: Scalar(11L), hints: null, starterQuery: null))),
             SqlLessonIntroduced.Of(
                 statements: new[] { "select", "create" },
-                keywords: new[] { "from", "where", "as" },
-                filters: null!,
+                clauses: new[] { "from", "where", "as" },
+                joins: null!,
                 operators: new[] { "=" },
                 functions: new[] { "count" },
-                order: null!,
-                objects: new[] { "view" },
-                concepts: null),
-            scripts: null,
-            references: null);
+                aggregates: null!,
+                constructs: new[] { "view" },
+                windowFunctions: null),
+            References: null,
+            Hints: null);
 }

@@ -657,16 +657,16 @@ public sealed class Lesson61403_RecursiveCte : SqlLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 61403,
         Title: "Recursive CTE — count up to N",
-        Objective: "Model iterative logic in SQL by letting a CTE repeatedly build on its prior result.",
+        Description: "Model iterative logic in SQL by letting a CTE repeatedly build on its prior result.",
         Category: LessonCategory.SqlViewsAndCTEs,
         Difficulty: 4,
-        PrerequisiteIds: new[] { 61402 },
+        Prerequisites: new[] { 61402 },
         Tags: new[] { "sql", "cte", "recursive" },
-        TimeToCompleteMinutes: 7,
+        EstimatedMinutes: 7,
         Array.Empty<string>(),
         Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        SuggestedCharBudget: 70,
+        LessonNumber: 70,
         Shape: LessonShape.ClassMembers);
 
     /// <summary>
@@ -733,10 +733,10 @@ public sealed class Lesson61403_RecursiveCte : SqlLessonStrategyBase
         return new SqlLessonPlan(
             Themes: themes,
             Introduced: SqlLessonIntroduced.Of(
-                columns: new[] { "select" },
-                keywords: new[] { "from", "where", "as" },
+                statements: new[] { "select" },
+                clauses: new[] { "from", "where", "as" },
                 operators: new[] { "<", "+" },
                 functions: new[] { "sum" },
-                signatures: new[] { "with", "recursive", "union all", "(subquery)" }));
+                constructs: new[] { "with", "recursive", "union all", "(subquery)" }));
     }
 }

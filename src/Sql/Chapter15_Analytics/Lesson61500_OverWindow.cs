@@ -1,4 +1,3 @@
-using SyleZa.Business.Domain.Entities.Lessons;
 
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Sql.Chapter15_Analytics;
 
@@ -7,15 +6,15 @@ public sealed class Lesson61500_OverWindow : SqlLessonStrategyBase
     public override LessonMetadata Metadata { get; } = new(
         Id: 61500,
         Title: "Aggregate over a window",
-        Objective: "Use your first window to keep row detail while still seeing the table-wide total for context.",
+        Description: "Use your first window to keep row detail while still seeing the table-wide total for context.",
         Category: LessonCategory.SqlAnalytics,
-        SkillLevel: 3,
-        PrerequisiteLessonIds: new[] { 61403 },
+        Difficulty: 3,
+        Prerequisites: new[] { 61403 },
         Tags: new[] { "sql", "window", "over" },
         EstimatedMinutes: 5,
         Array.Empty<string>(),
         LessonKind.Challenge,
-        Grader: LessonGradingRuntime.DuckDbSql,
+        Runtime: LessonGradingRuntime.DuckDbSql,
         71,
         LessonShape.ClassMembers,
         LessonPreprocessor.None);
@@ -49,8 +48,8 @@ public sealed class Lesson61500_OverWindow : SqlLessonStrategyBase
         // ids and the same total of 12.
         var themes = Themes(
             (SqlTheme.Travel, Binding(
-                TravelSchema,
-                TravelData,
+                Sql.Themes.TravelSchema.SchemaSql,
+                Sql.Themes.TravelSchema.SeedSql,
                 new[]
                 {
                     "Concept focus: window aggregate over all rows.",
@@ -59,8 +58,8 @@ public sealed class Lesson61500_OverWindow : SqlLessonStrategyBase
                 },
                 OrderedRows(new[] { "id", "total" }, Result))),
             (SqlTheme.VideoGames, Binding(
-                VideoGamesSchema,
-                VideoGamesData,
+                Sql.Themes.VideoGamesSchema.SchemaSql,
+                Sql.Themes.VideoGamesSchema.SeedSql,
                 new[]
                 {
                     "Concept focus: window aggregate over all rows.",
@@ -69,8 +68,8 @@ public sealed class Lesson61500_OverWindow : SqlLessonStrategyBase
                 },
                 OrderedRows(new[] { "id", "total" }, Result))),
             (SqlTheme.Animals, Binding(
-                AnimalsSchema,
-                AnimalsData,
+                Sql.Themes.AnimalsSchema.SchemaSql,
+                Sql.Themes.AnimalsSchema.SeedSql,
                 new[]
                 {
                     "Concept focus: window aggregate over all rows.",
@@ -86,8 +85,8 @@ public sealed class Lesson61500_OverWindow : SqlLessonStrategyBase
             SqlLessonIntroduced.Of(
                 new[] { "select" },
                 new[] { "from", "where", "order by", "as" },
-                ComparisonOperators: new[] { "<=" },
-                AggregateFunctions: new[] { "count" },
-                WindowConstructs: new[] { "over" }));
+                operators: new[] { "<=" },
+                aggregates: new[] { "count" },
+                windowFunctions: new[] { "over" }));
     }
 }

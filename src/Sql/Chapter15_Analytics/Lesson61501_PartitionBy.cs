@@ -19,13 +19,13 @@ public sealed class Lesson61501_PartitionBy : SqlLessonStrategyBase
         3,
         [61500],
         ["sql", "window", "partition-by"],
-        estimatedMinutes: 5,
-        purposes: [],
-        kind: LessonKind.Challenge,
-        runtime: LessonGradingRuntime.DuckDbSql,
-        timeLimitSeconds: 72,
-        shape: LessonShape.ClassMembers,
-        solutionPreprocessor: LessonPreprocessor.None);
+        EstimatedMinutes: 5,
+        Antipatterns: [],
+        Kind: LessonKind.Challenge,
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 72,
+        Shape: LessonShape.ClassMembers,
+        Preprocessor: LessonPreprocessor.None);
 
     /// <summary>
     /// The hints ignore rng, so every run shows the same three hints in the same order.
@@ -56,7 +56,7 @@ public sealed class Lesson61501_PartitionBy : SqlLessonStrategyBase
         new(
             Themes(
                 (SqlTheme.Travel,
-                    Binding(TravelFixtures.SetupSql, TravelFixtures.SeedSql,
+                    Binding(Sql.Themes.TravelSchema.SchemaSql, Sql.Themes.TravelSchema.SeedSql,
                         [
                             "Concept focus: per-group windows with PARTITION BY.",
                             "For travelers with id 1-3, return `id` and `COUNT(*) OVER (PARTITION BY home_country)` aliased `region_total`, ordered by `id` ASC.",
@@ -64,7 +64,7 @@ public sealed class Lesson61501_PartitionBy : SqlLessonStrategyBase
                         ],
                         OrderedRows(["id", "region_total"], Result))),
                 (SqlTheme.VideoGames,
-                    Binding(VideoGamesFixtures.SetupSql, VideoGamesFixtures.SeedSql,
+                    Binding(Sql.Themes.VideoGamesSchema.SchemaSql, Sql.Themes.VideoGamesSchema.SeedSql,
                         [
                             "Concept focus: per-group windows with PARTITION BY.",
                             "For players with id 1-3, return `id` and `COUNT(*) OVER (PARTITION BY region)` aliased `region_total`, ordered by `id` ASC.",
@@ -72,7 +72,7 @@ public sealed class Lesson61501_PartitionBy : SqlLessonStrategyBase
                         ],
                         OrderedRows(["id", "region_total"], Result))),
                 (SqlTheme.Animals,
-                    Binding(AnimalsFixtures.SetupSql, AnimalsFixtures.SeedSql,
+                    Binding(Sql.Themes.AnimalsSchema.SchemaSql, Sql.Themes.AnimalsSchema.SeedSql,
                         [
                             "Concept focus: per-group windows with PARTITION BY.",
                             "For researchers with id 1-3, return `id` and `COUNT(*) OVER (PARTITION BY home_country)` aliased `region_total`, ordered by `id` ASC.",

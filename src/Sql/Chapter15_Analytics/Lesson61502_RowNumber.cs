@@ -51,10 +51,10 @@ public sealed class Lesson61502_RowNumber : SqlLessonStrategyBase
         // BY, AS, the <= comparison, OVER and ROW_NUMBER. Adding a clause to a task without
         // listing it here would leave the introduced set out of step with the task.
         var intro = SqlLessonIntroduced.Of(
-            selects: new[] { "select" },
+            statements: new[] { "select" },
             clauses: new[] { "from", "where", "order by", "as" },
-            comparisons: new[] { "<=" },
-            extras: new[] { "over", "row_number" });
+            operators: new[] { "<=" },
+            windowFunctions: new[] { "over", "row_number" });
 
         // The plan carries only the themes and the introduced keywords. Hints come from
         // BuildHints.

@@ -18,14 +18,14 @@ public sealed class Lesson61503_RankAndDenseRank : SqlLessonStrategyBase
         Title: "RANK and DENSE_RANK",
         Description: "Compare tie-aware ranking behaviors so you can choose the right ranking semantics in reports.",
         Category: LessonCategory.SqlAnalytics,
-        DifficultyLevel: 3,
+        Difficulty: 3,
         Prerequisites: new[] { 61502 },
         Tags: new[] { "sql", "window", "rank" },
-        SkillPoints: 5,
+        EstimatedMinutes: 5,
         Array.Empty<string>(),
         Kind: LessonKind.Challenge,
-        GradingRuntime: LessonGradingRuntime.DuckDbSql,
-        ChallengeCount: 74,
+        Runtime: LessonGradingRuntime.DuckDbSql,
+        LessonNumber: 74,
         LessonShape.ClassMembers,
         LessonPreprocessor.None);
 
@@ -699,8 +699,8 @@ public sealed class Lesson61503_RankAndDenseRank : SqlLessonStrategyBase
             SqlLessonIntroduced.Of(
                 statements: new[] { "select" },
                 clauses: new[] { "from", "where", "order by", "as" },
-                comparisons: new[] { "<=" },
-                windowMembers: new[] { "over", "rank" }),
+                operators: new[] { "<=" },
+                windowFunctions: new[] { "over", "rank" }),
             null,
             null);
     }

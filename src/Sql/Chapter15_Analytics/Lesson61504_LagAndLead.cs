@@ -650,15 +650,15 @@ public sealed class Lesson61504_LagAndLead : SqlLessonStrategyBase
         Title: "LAG and LEAD — peek at neighbors",
         Description: "Compare each row to its neighbors so you can detect transitions and sequence boundaries.",
         Category: LessonCategory.SqlAnalytics,
-        MinGrade: SchoolGrade.SixthGrade,
+        Difficulty: 3,
         Prerequisites: new[] { 61503 },
         Tags: new[] { "sql", "window", "lag", "lead" },
         EstimatedMinutes: 6,
-        Standards: System.Array.Empty<string>(),
-        LessonKind: LessonKind.Challenge,
+        Antipatterns: System.Array.Empty<string>(),
+        Kind: LessonKind.Challenge,
         Runtime: LessonGradingRuntime.DuckDbSql,
-        BaseXp: 75,
-        CodeShape: LessonShape.ClassMembers,
+        LessonNumber: 75,
+        Shape: LessonShape.ClassMembers,
         Preprocessor: LessonPreprocessor.None);
 
     /// <inheritdoc />
@@ -679,37 +679,37 @@ public sealed class Lesson61504_LagAndLead : SqlLessonStrategyBase
                 Binding(
                     TravelCreateSql,
                     TravelInsertSql,
-                    Concept: new[]
+                    instructions: new[]
                     {
                         "Concept focus: neighbor comparison with LAG.",
                         "Count the destinations whose previous row (in id-ASC order) has a different `region`. Use LAG.",
                         "Wrap the LAG comparison in a subquery so the outer query can COUNT the boundaries.",
                     },
-                    ExpectedDisplay: Scalar(4L))),
+                    expected: Scalar(4L))),
             (
                 SqlTheme.VideoGames,
                 Binding(
                     VideoGamesCreateSql,
                     VideoGamesInsertSql,
-                    Concept: new[]
+                    instructions: new[]
                     {
                         "Concept focus: neighbor comparison with LAG.",
                         "Count the games whose previous row (in id-ASC order) has a different `studio`. Use LAG.",
                         "Wrap the LAG comparison in a subquery so the outer query can COUNT the boundaries.",
                     },
-                    ExpectedDisplay: Scalar(4L))),
+                    expected: Scalar(4L))),
             (
                 SqlTheme.Animals,
                 Binding(
                     AnimalsCreateSql,
                     AnimalsInsertSql,
-                    Concept: new[]
+                    instructions: new[]
                     {
                         "Concept focus: neighbor comparison with LAG.",
                         "Count the species whose previous row (in id-ASC order) has a different `family`. Use LAG.",
                         "Wrap the LAG comparison in a subquery so the outer query can COUNT the boundaries.",
                     },
-                    ExpectedDisplay: Scalar(4L)))
+                    expected: Scalar(4L)))
         );
         // These are the SQL keywords this lesson introduces, grouped by position. The null slots
         // mark groups this lesson adds nothing to. "<>" is here because the solution compares each

@@ -12,17 +12,17 @@ public sealed class Lesson61601_EventsPerPerson : SqlLessonStrategyBase
 	/// </summary>
 	public override LessonMetadata Metadata { get; } = new LessonMetadata(
 		Id: 61601,
-		Name: "Completed events per person",
+		Title: "Completed events per person",
 		Description: "Combine join, grouping, and HAVING to produce a practical activity report you can reuse in dashboards.",
 		Category: LessonCategory.SqlRecipes,
-		OrderingWeight: 4,
-		PrerequisiteLessonIds: [61600],
+		Difficulty: 4,
+		Prerequisites: [61600],
 		Tags: ["sql", "recipe", "join", "group"],
 		EstimatedMinutes: 6,
-		GeneratingFileNames: [],
+		Antipatterns: [],
 		Kind: LessonKind.Challenge,
-		GradingRuntime: LessonGradingRuntime.DuckDbSql,
-		DifficultyRating: 77
+		Runtime: LessonGradingRuntime.DuckDbSql,
+		LessonNumber: 77
 	);
 
 	public Lesson61601_EventsPerPerson() { }
@@ -689,6 +689,7 @@ public sealed class Lesson61601_EventsPerPerson : SqlLessonStrategyBase
 					OrderedRows(["traveler_id", "cnt"], Result)
 				)
 			)
-		)
+		),
+		SqlLessonIntroduced.Of(["select"], ["from", "where", "group by", "having", "order by", "as"], ["inner join", "on"], ["=", ">="], ["count"])
 	);
 }

@@ -22,17 +22,17 @@ public sealed class Lesson61602_FinalCapstone : SqlLessonStrategyBase
 	/// </summary>
 	public override LessonMetadata Metadata { get; } = new(
 		Id: 61602,
-		Name: "Capstone — running total of activity",
+		Title: "Capstone — running total of activity",
 		Description: "Compose CTE thinking with aggregation to practice breaking a bigger report into readable, testable steps.",
 		Category: LessonCategory.SqlRecipes,
-		DifficultyLevel: 5,
-		PrerequisiteLessonIds: new[] { 61601 },
+		Difficulty: 5,
+		Prerequisites: new[] { 61601 },
 		Tags: new[] { "sql", "recipe", "capstone" },
-		ExpectedCompletionTimeMinutes: 8,
-		LearningObjectives: Array.Empty<string>(),
+		EstimatedMinutes: 8,
+		Antipatterns: Array.Empty<string>(),
 		Kind: LessonKind.Challenge,
 		Runtime: LessonGradingRuntime.DuckDbSql,
-		TimeLimitSeconds: 78,
+		LessonNumber: 78,
 		Shape: LessonShape.ClassMembers,
 		Preprocessor: LessonPreprocessor.None);
 	/// <summary>
@@ -247,7 +247,7 @@ INSERT INTO traveler_interests VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);
-"""), new[] { "Concept focus: decomposition with WITH before final aggregation.", "Using a WITH CTE that aggregates complete trips per traveler, return the SUM of those counts (single scalar).", "Result should equal 11 — the total number of complete trips." }, Scalar(11L)),
+""", new[] { "Concept focus: decomposition with WITH before final aggregation.", "Using a WITH CTE that aggregates complete trips per traveler, return the SUM of those counts (single scalar).", "Result should equal 11 — the total number of complete trips." }, Scalar(11L))),
 
 			(SqlTheme.VideoGames, Binding("""
 DROP TABLE IF EXISTS player_genres;
@@ -447,7 +447,7 @@ INSERT INTO player_genres VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);
-"""), new[] { "Concept focus: decomposition with WITH before final aggregation.", "Using a WITH CTE that aggregates complete play_sessions per player, return the SUM of those counts (single scalar).", "Result should equal 11." }, Scalar(11L)),
+""", new[] { "Concept focus: decomposition with WITH before final aggregation.", "Using a WITH CTE that aggregates complete play_sessions per player, return the SUM of those counts (single scalar).", "Result should equal 11." }, Scalar(11L))),
 
 			(SqlTheme.Animals, Binding("""
 DROP TABLE IF EXISTS researcher_specialties;
@@ -647,5 +647,6 @@ INSERT INTO researcher_specialties VALUES
     (9,  2, 5),
     (10, 5, 4),
     (11, 1, 5);
-"""), new[] { "Concept focus: decomposition with WITH before final aggregation.", "Using a WITH CTE that aggregates complete sightings per researcher, return the SUM of those counts (single scalar).", "Result should equal 11." }, Scalar(11L))));
+""", new[] { "Concept focus: decomposition with WITH before final aggregation.", "Using a WITH CTE that aggregates complete sightings per researcher, return the SUM of those counts (single scalar).", "Result should equal 11." }, Scalar(11L)))),
+		SqlLessonIntroduced.Of(["select"], ["from", "where", "group by", "as"], operators: ["="], aggregates: ["count", "sum"], constructs: ["with"]));
 }
