@@ -16,7 +16,7 @@ namespace SyleZa.Business.Domain.CodeExecution.Execution;
 /// </summary>
 public sealed class DuckDbSqlEngine : ILessonGradingEngine
 {
-    public static readonly TimeSpan TimeLimit = TimeSpan.FromSeconds(10);
+    private static readonly TimeSpan TimeLimit = TimeSpan.FromSeconds(10);
 
     /// <summary>Reads the plan the SQL base wrote (camelCase, theme keys by the converter).</summary>
     private static readonly JsonSerializerOptions PlanJson = new()
