@@ -13,6 +13,7 @@ public static class GradingEngines
         LessonGradingRuntime.ClangCpp => new ClangEngine(cpp: true),
         LessonGradingRuntime.NodeJavaScript => new NodeJavaScriptEngine(),
         LessonGradingRuntime.BlinkX86 => new BlinkX86Engine(),
+        LessonGradingRuntime.DuckDbSql => new DuckDbSqlEngine(),
         _ => null,
     };
 }
