@@ -7,6 +7,7 @@ public static class GradingEngines
 {
     public static ILessonGradingEngine? For(LessonGradingRuntime runtime) => runtime switch
     {
+        LessonGradingRuntime.RoslynCSharp => new RoslynCSharpEngine(),
         _ => null,
     };
 }
