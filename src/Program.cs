@@ -99,8 +99,7 @@ public static class Program
         {
             throw new UsageException(args.Length < 3 ? "grade needs a submission file" : $"no such file: {args[2]}");
         }
-        var engine = GradingEngines.For(lesson.Metadata.Runtime)
-            ?? throw new UsageException($"no engine grades {lesson.Metadata.Runtime} lessons yet");
+        var engine = GradingEngines.For(lesson.Metadata.Runtime);
         var stdin = options.GetValueOrDefault("--stdin");
         if (stdin is not null && !File.Exists(stdin))
         {
