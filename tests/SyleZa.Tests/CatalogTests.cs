@@ -22,6 +22,21 @@ public class CatalogTests
     }
 
     [Fact]
+    public void ListPrintsEveryLessonOnceOrderedById()
+    {
+        var (exit, output) = Cli.Run("list");
+        Assert.Equal(0, exit);
+        var ids = output.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(line => int.Parse(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)[0])).ToList();
+        Assert.Equal(LessonCatalog.All.Count, ids.Count);
+        Assert.Equal(ids.Order(), ids);
+        Assert.Contains("   300  RoslynCSharp    Challenge  If Statement", output);
+        foreach (var runtime in Enum.GetNames<LessonGradingRuntime>())
+        {
+            Assert.Contains($"  {runtime} ", output);
+        }
+    }
+
+    [Fact]
     public void ShowPrintsInstructionsAndTestCode()
     {
         var (exit, output) = Cli.Run("show", "300", "--seed", "3");
