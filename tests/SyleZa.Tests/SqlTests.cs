@@ -68,4 +68,18 @@ public class SqlTests
         Assert.Equal(1, exit);
         Assert.Contains("ERROR: SQL error: Parser Error: syntax error at or near \"SELEC\"", output);
     }
+
+    [Fact]
+    public void EmptyStarterFailsAndAHugeResultStopsAtTheTimeLimit()
+    {
+        var (exit, output) = Cli.Grade(60500, "");
+        Assert.Equal(1, exit);
+        Assert.Contains("FAIL: the script is empty; write a query", output);
+
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        (exit, output) = Cli.Grade(60100, "SELECT * FROM range(50000000);");
+        Assert.Equal(1, exit);
+        Assert.Contains("ERROR: the script ran past the time limit of 10 s", output);
+        Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), $"took {watch.Elapsed}");
+    }
 }

@@ -36,6 +36,11 @@ public sealed class DuckDbSqlEngine : ILessonGradingEngine
         var binding = plan.Themes[theme];
 
         var watch = Stopwatch.StartNew();
+        if (string.IsNullOrWhiteSpace(submission))
+        {
+            // DuckDB refuses a script without statements with a bare exception; it is simply no answer yet.
+            return Result([TestResult.Fail("the script is empty; write a query")], watch);
+        }
         using var connection = new DuckDBConnection("DataSource=:memory:");
         connection.Open();
         using (var setup = connection.CreateCommand())
@@ -46,9 +51,11 @@ public sealed class DuckDbSqlEngine : ILessonGradingEngine
 
         using var command = connection.CreateCommand();
         command.CommandText = submission;
-        var run = Task.Run(() => LastResultSet(command));
+        using var stop = new CancellationTokenSource();
+        var run = Task.Run(() => LastResultSet(command, stop.Token));
         if (Task.WaitAny([run], TimeLimit) < 0)
         {
+            stop.Cancel();
             command.Cancel();
             Task.WaitAny(run);
             return Result([TestResult.Error($"the script ran past the time limit of {TimeLimit.TotalSeconds:0} s")], watch);
@@ -87,7 +94,7 @@ public sealed class DuckDbSqlEngine : ILessonGradingEngine
     private sealed record ResultSet(IReadOnlyList<string> Columns, IReadOnlyList<object?[]> Rows);
 
     /// <summary>Runs every statement of the script and keeps the last result set that has columns.</summary>
-    private static ResultSet? LastResultSet(DuckDBCommand command)
+    private static ResultSet? LastResultSet(DuckDBCommand command, CancellationToken stop)
     {
         ResultSet? last = null;
         using var reader = command.ExecuteReader();
@@ -101,6 +108,8 @@ public sealed class DuckDbSqlEngine : ILessonGradingEngine
             var rows = new List<object?[]>();
             while (reader.Read())
             {
+                // Cancelling the command does not stop reading rows DuckDB has already produced.
+                stop.ThrowIfCancellationRequested();
                 rows.Add(Enumerable.Range(0, reader.FieldCount)
                     .Select(i => reader.IsDBNull(i) ? null : reader.GetValue(i)).ToArray());
             }
