@@ -36,8 +36,16 @@ public class JavaScriptTests
     public void HelloWorldReadsWhatWasPrinted()
     {
         var place = LessonCatalog.Find(30100)!.Build(1).Seed["target"];
-        var (exit, output) = Cli.Grade(30100, $"console.log(\"warming up\");\nconsole.log(\"Hello, %s\", \"{place}\");");
+        var (exit, output) = Cli.Grade(30100, $"console.info(\"warming up\");\nconsole.log(\"Hello, %s\", \"{place}\");");
         Assert.Equal(0, exit);
         Assert.Contains("PASS:console.log printed the expected greeting", output);
+    }
+
+    [Fact]
+    public void MissingClosingBraceReportsTheSyntaxError()
+    {
+        var (exit, output) = Cli.Grade(30104, "function isAdult(age) {\n    return age >= 18;\n");
+        Assert.Equal(1, exit);
+        Assert.Contains("ERROR: SyntaxError: Unexpected end of input", output);
     }
 }

@@ -11,10 +11,11 @@ namespace SyleZa.Business.Domain.CodeExecution.Execution;
 public sealed class NodeJavaScriptEngine : ILessonGradingEngine
 {
     // One line without a line break, so the learner's code starts on line 1 of the script and
-    // node's line numbers are the learner's own. console.log keeps one string per call.
+    // node's line numbers are the learner's own. console.log (and its aliases info and debug, which
+    // node otherwise writes to stdout on their own) keeps one string per call.
     private const string Prologue =
         "\"use strict\"; const __sylezaPrint = console.log.bind(console); globalThis.__sylezaCaptured = []; " +
-        "console.log = (...args) => { globalThis.__sylezaCaptured.push(require(\"node:util\").format(...args)); }; ";
+        "console.log = console.info = console.debug = (...args) => { globalThis.__sylezaCaptured.push(require(\"node:util\").format(...args)); }; ";
 
     private const string Epilogue = """
 
@@ -43,7 +44,7 @@ public sealed class NodeJavaScriptEngine : ILessonGradingEngine
                 .Where(line => line.Length > 0)
                 .Select(TestResult.FromLine)
                 .ToList();
-            var crash = run.ExitCode == 0 || run.TimedOut ? null : Crash(run.Stderr);
+            var crash = run.ExitCode == 0 || run.TimedOut ? null : Crash(run.Stderr, submission.Split('\n').Length);
             if (crash is not null && crash.StartsWith("SyntaxError", StringComparison.Ordinal))
             {
                 // Node ran nothing: the script does not parse.
@@ -72,15 +73,25 @@ public sealed class NodeJavaScriptEngine : ILessonGradingEngine
 
     /// <summary>
     /// The error node reported for an uncaught throw or a syntax error: the line below the caret
-    /// under the source line, with the line number from the "lesson.cjs:N" header.
+    /// under the source line (when node shows no caret, as for "Unexpected end of input": the line
+    /// after the blank line that ends the "lesson.cjs:N" header and its source line), with the line
+    /// number N when it lies in the learner's code. When V8 itself gives up (out of memory), its
+    /// "FATAL ERROR:" line.
     /// </summary>
-    private static string Crash(string stderr)
+    private static string Crash(string stderr, int submissionLines)
     {
         var lines = stderr.Split('\n').Select(line => line.TrimEnd('\r')).ToList();
+        var fatal = lines.FirstOrDefault(line => line.StartsWith("FATAL ERROR:", StringComparison.Ordinal));
+        if (fatal is not null)
+        {
+            return fatal["FATAL ERROR:".Length..].Trim();
+        }
+        var headerIndex = lines.FindIndex(line => line.Contains(ScriptName + ":"));
         var caret = lines.FindIndex(line => line.Trim().StartsWith('^'));
-        var message = lines.Skip(caret + 1).FirstOrDefault(line => line.Trim().Length > 0)?.Trim() ?? "node stopped";
-        var header = lines.FirstOrDefault(line => line.Contains(ScriptName + ":"));
+        var from = caret >= 0 ? caret : lines.FindIndex(Math.Max(headerIndex, 0), line => line.Trim().Length == 0);
+        var message = lines.Skip(from + 1).FirstOrDefault(line => line.Trim().Length > 0)?.Trim() ?? "node stopped";
+        var header = headerIndex >= 0 ? lines[headerIndex] : null;
         var number = header?[(header.LastIndexOf(':') + 1)..];
-        return int.TryParse(number, out var n) ? $"{message} (line {n})" : message;
+        return int.TryParse(number, out var n) && n <= submissionLines ? $"{message} (line {n})" : message;
     }
 }
