@@ -39,6 +39,15 @@ public class ClangTests
         Assert.Contains("FAIL: the program compiles; expected a compile error", output);
     }
 
+    [Fact]
+    public void CrashingProgramIsAnErrorEvenWithTheRightOutput()
+    {
+        var (exit, output) = Cli.Grade(80100,
+            "#include <stdio.h>\n\nint main(void) {\n    printf(\"Hello, world!\\n\");\n    fflush(stdout);\n    int *p = NULL;\n    *p = 1;\n    return 0;\n}\n");
+        Assert.Equal(1, exit);
+        Assert.Contains("ERROR: the program crashed (signal 11)", output);
+    }
+
     [Theory]
     [InlineData(81302, "#include <stdio.h>\n\nint main(void) {\n    int *p = nullptr;\n    printf(\"p is %s\\n\", p == nullptr ? \"null\" : \"set\");\n    return 0;\n}\n")]
     [InlineData(71104, "#include <iostream>\n#include <format>\n\nint main() {\n    std::cout << std::format(\"x = {}, y = {}\\n\", 3, 4);\n    return 0;\n}\n")]

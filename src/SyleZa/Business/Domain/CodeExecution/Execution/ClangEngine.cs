@@ -50,7 +50,8 @@ public sealed class ClangEngine(bool cpp) : ILessonGradingEngine
             var expectsError = ExpectsCompileError(plan.Assertion);
             var errors = compiled || expectsError
                 ? new List<string>()
-                : diagnostics.Split('\n').Where(l => l.Contains("error: ", StringComparison.Ordinal)).ToList();
+                : diagnostics.Split('\n').Where(l => l.Contains("error: ", StringComparison.Ordinal)
+                    || l.Contains("undefined reference", StringComparison.Ordinal)).ToList();
             return new RoslynExecutionResult(
                 errors.Count == 0 && results.Count > 0 && results.All(r => r.Passed),
                 errors,
@@ -110,6 +111,8 @@ public sealed class ClangEngine(bool cpp) : ILessonGradingEngine
     private static TestResult? NotRun(Outcome outcome) =>
         !outcome.Compiled ? TestResult.Error("the program did not compile, so it could not run")
         : outcome.Run!.TimedOut ? TestResult.Error($"the program ran past the {RunTimeLimit.TotalSeconds:0} s time limit")
+        // A program killed by a signal exits with 128 + the signal's number.
+        : outcome.Run.ExitCode is > 128 and < 160 ? TestResult.Error($"the program crashed (signal {outcome.Run.ExitCode - 128})")
         : null;
 
     private static string Quote(string text) =>
