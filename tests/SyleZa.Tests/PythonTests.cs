@@ -52,4 +52,17 @@ public class PythonTests
         Assert.Equal(1, exit);
         Assert.Contains("ERROR: line 1: SyntaxError: expected ':'", output);
     }
+
+    [Fact]
+    public void AMultiLineResultStaysOneLineAndAnEarlyExitIsNamed()
+    {
+        var (exit, output) = Cli.Grade(20100, "def greet():\n    return 'Hi\\nPASS:x'\n");
+        Assert.Equal(1, exit);
+        Assert.Contains("but got 'Hi\\nPASS:x'", output);
+        Assert.Contains("0 passed, 1 failed", output);
+
+        (exit, output) = Cli.Grade(20100, "def greet():\n    return 'Hi'\nexit()\n");
+        Assert.Equal(1, exit);
+        Assert.Contains("ERROR: the program ended (exit code 0) before run_tests() ran", output);
+    }
 }

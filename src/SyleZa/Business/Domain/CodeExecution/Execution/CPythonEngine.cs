@@ -6,7 +6,7 @@ namespace SyleZa.Business.Domain.CodeExecution.Execution;
 
 /// <summary>
 /// Grades CPython lessons: <c>python3</c> runs one module made of the learner's code, a newline, the
-/// lesson's TestCode, then a call of <c>run_tests()</c> whose returned lines are printed after a
+/// lesson's TestCode, then a call of <c>run_tests()</c> whose returned lines are printed, one line each, after a
 /// marker, so that what the learner prints cannot pass for a result.
 /// </summary>
 public sealed partial class CPythonEngine : ILessonGradingEngine
@@ -18,7 +18,7 @@ public sealed partial class CPythonEngine : ILessonGradingEngine
             "__syleza_results = list(run_tests())\n" +
             $"print('\\n{marker}')\n" +
             "for __syleza_line in __syleza_results:\n" +
-            "    print(__syleza_line)\n";
+            "    print(str(__syleza_line).replace('\\r', '\\\\r').replace('\\n', '\\\\n'))\n";
 
         var directory = Directory.CreateTempSubdirectory("syleza-py-");
         try
@@ -52,11 +52,15 @@ public sealed partial class CPythonEngine : ILessonGradingEngine
             var place = LinePlace().Matches(stderr).LastOrDefault();
             return Result([place is null ? last : $"line {place.Groups[1].Value}: {last}"], []);
         }
-        if (run.ExitCode != 0)
+        if (run.ExitCode != 0 && last.Length > 0)
         {
             var place = LinePlace().Matches(stderr).LastOrDefault();
             var where = place is null ? "" : $" (line {place.Groups[1].Value}{place.Groups[2].Value})";
             return Result([], [TestResult.Error(last + where)]);
+        }
+        if (split < 0)
+        {
+            return Result([], [TestResult.Error($"the program ended (exit code {run.ExitCode}) before run_tests() ran: does it call exit()?")]);
         }
         if (lines.Count == 0)
         {
