@@ -33,6 +33,10 @@ public class CSharpGradingTests
         (exit, output) = Cli.Grade(103, attempt.CodeTemplate, "--seed", "5");
         Assert.Equal(1, exit);
         Assert.Contains($"FAIL: {attempt.Seed["name"]} should be int but was Void", output);
+
+        (exit, output) = Cli.Grade(103, $"int {attempt.Seed["name"]};", "--seed", "5");
+        Assert.Equal(1, exit);
+        Assert.Contains($"PASS: {attempt.Seed["name"]} is of type int", output);
     }
 
     [Fact]

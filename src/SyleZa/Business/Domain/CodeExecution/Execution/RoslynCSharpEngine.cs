@@ -51,13 +51,15 @@ public sealed class RoslynCSharpEngine : ILessonGradingEngine
         if (lesson.Metadata.Shape == LessonShape.MethodBody)
         {
             // First with an empty statement where the captures go, to see which of the named locals
-            // the learner declared.
+            // the learner declared. One declared but never assigned gives its type and no value.
             var probe = Parse(MethodBody(submission, "        ;\n"));
             compilation = compilation.AddSyntaxTrees(probe);
             var declared = DeclaredLocals(compilation, probe);
             var captures = string.Concat((attempt.CapturedLocals ?? [])
-                .Where(declared.Contains)
-                .Select(name => $"        __Capture(\"{name}\", {name});\n"));
+                .Where(declared.ContainsKey)
+                .Select(name => declared[name] is { } type
+                    ? $"        {LessonStrategyBase.CapturedLocalsField}[\"{name}\"] = (typeof({type}), null);\n"
+                    : $"        __Capture(\"{name}\", {name});\n"));
             compilation = compilation.ReplaceSyntaxTree(probe, Parse(MethodBody(submission, captures)));
         }
         else
@@ -122,8 +124,11 @@ public sealed class RoslynCSharpEngine : ILessonGradingEngine
         }
         """;
 
-    /// <summary>The locals in scope at Run()'s last statement, that is those the learner declared at its top level.</summary>
-    private static HashSet<string> DeclaredLocals(CSharpCompilation compilation, SyntaxTree probe)
+    /// <summary>
+    /// The locals in scope at Run()'s last statement, that is those the learner declared at its top
+    /// level, each with null when it is definitely assigned there, else the name of its type.
+    /// </summary>
+    private static Dictionary<string, string?> DeclaredLocals(CSharpCompilation compilation, SyntaxTree probe)
     {
         var run = probe.GetRoot().DescendantNodes().OfType<MethodDeclarationSyntax>()
             .FirstOrDefault(m => m.Identifier.Text == "Run" && m.Body is not null);
@@ -131,11 +136,16 @@ public sealed class RoslynCSharpEngine : ILessonGradingEngine
         {
             return [];
         }
-        return compilation.GetSemanticModel(probe)
-            .LookupSymbols(run.Body.Statements[^1].SpanStart)
+        var model = compilation.GetSemanticModel(probe);
+        var last = run.Body.Statements[^1];
+        var flow = model.AnalyzeDataFlow(last);
+        return model.LookupSymbols(last.SpanStart)
             .OfType<ILocalSymbol>()
-            .Select(local => local.Name)
-            .ToHashSet();
+            .DistinctBy(local => local.Name)
+            .ToDictionary(local => local.Name, local =>
+                flow is not { Succeeded: true } || flow.DefinitelyAssignedOnEntry.Contains(local, SymbolEqualityComparer.Default)
+                    ? null
+                    : local.Type.ToDisplayString(SymbolDisplayFormat.FullyQualifiedFormat));
     }
 
     /// <summary>Runs the harness; a run that outlasts the time limit is left behind and reported as an error.</summary>
