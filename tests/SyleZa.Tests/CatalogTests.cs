@@ -5,7 +5,7 @@ namespace SyleZa.Tests;
 public class CatalogTests
 {
     [Fact]
-    public void EveryLessonBuildsForTwoSeedsAndIdsAreUnique()
+    public void EveryLessonShowsForTwoSeedsAndIdsAreUnique()
     {
         var lessons = LessonCatalog.All;
         Assert.NotEmpty(lessons);
@@ -17,6 +17,8 @@ public class CatalogTests
                 var attempt = lesson.Build(seed);
                 Assert.True(attempt.Instructions.Count > 0 || attempt.TutorialContent is { Count: > 0 },
                     $"lesson {lesson.Metadata.Id} has neither instructions nor tutorial panels");
+                var (exit, output) = Cli.Run("show", lesson.Metadata.Id.ToString(), "--seed", seed.ToString());
+                Assert.True(exit == 0, $"show {lesson.Metadata.Id} --seed {seed}: {output}");
             }
         }
     }
