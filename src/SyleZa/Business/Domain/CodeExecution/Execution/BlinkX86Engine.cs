@@ -22,10 +22,6 @@ public sealed class BlinkX86Engine : ILessonGradingEngine
 
     public RoslynExecutionResult Grade(LessonStrategyBase lesson, BuiltAttempt attempt, string submission, GradeOptions options)
     {
-        if (string.IsNullOrEmpty(attempt.TestCode))
-        {
-            throw new SubmissionRefusedException($"lesson {lesson.Metadata.Id} is a tutorial; it grades nothing");
-        }
         var plan = JsonSerializer.Deserialize<X86LessonPlan>(attempt.TestCode, X86LessonStrategyBase.X86JsonOptions)!;
         var dialect = options.Dialect ?? plan.AllowedDialects[0];
         if (!plan.AllowedDialects.Contains(dialect))

@@ -27,10 +27,6 @@ public sealed class DuckDbSqlEngine : ILessonGradingEngine
 
     public RoslynExecutionResult Grade(LessonStrategyBase lesson, BuiltAttempt attempt, string submission, GradeOptions options)
     {
-        if (lesson.Metadata.Kind == LessonKind.Tutorial)
-        {
-            throw new SubmissionRefusedException($"lesson {lesson.Metadata.Id} is a tutorial; it has nothing to grade");
-        }
         var theme = ThemeFor(options.Theme);
         var plan = JsonSerializer.Deserialize<SqlLessonPlan>(attempt.TestCode, PlanJson)!;
         var binding = plan.Themes[theme];

@@ -37,10 +37,6 @@ public sealed class RegexBrowserEngine : ILessonGradingEngine
         {
             throw new SubmissionRefusedException("regex lessons take no --theme, --std, --dialect or --stdin");
         }
-        if (lesson.Metadata.Kind == LessonKind.Tutorial)
-        {
-            throw new SubmissionRefusedException($"lesson {lesson.Metadata.Id} is a tutorial; it grades nothing");
-        }
         var plan = JsonSerializer.Deserialize<RegexLessonPlan>(attempt.TestCode, RegexLessonStrategyBase.RegexJsonOptions)!;
         var lines = submission.Split('\n');
         var literal = lines[0].TrimEnd('\r').Trim();
