@@ -48,4 +48,15 @@ public class JavaScriptTests
         Assert.Equal(1, exit);
         Assert.Contains("ERROR: SyntaxError: Unexpected end of input", output);
     }
+
+    [Fact]
+    public void AMultiLineResultStaysOneResult()
+    {
+        var (exit, output) = Cli.Grade(30109, LessonCatalog.Find(30109)!.Build(1).CodeTemplate);
+        Assert.Equal(1, exit);
+        var lines = output.TrimEnd().Split('\n');
+        Assert.Equal(2, lines.Length);
+        Assert.StartsWith("FAIL:box('hi') expected", lines[0]);
+        Assert.Equal("0 passed, 1 failed", lines[1]);
+    }
 }

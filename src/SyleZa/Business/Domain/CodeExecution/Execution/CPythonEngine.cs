@@ -25,7 +25,7 @@ public sealed partial class CPythonEngine : ILessonGradingEngine
         {
             File.WriteAllText(Path.Combine(directory.FullName, "submission.py"), program);
             var run = ProcessRunner.Run("python3", ["submission.py"], options.Stdin, workingDirectory: directory.FullName);
-            return Judge(run, marker);
+            return Judge(run, marker, submission.Split('\n').Length);
         }
         finally
         {
@@ -33,7 +33,7 @@ public sealed partial class CPythonEngine : ILessonGradingEngine
         }
     }
 
-    private static RoslynExecutionResult Judge(ProcessOutcome run, string marker)
+    private static RoslynExecutionResult Judge(ProcessOutcome run, string marker, int submissionLines)
     {
         var split = run.Stdout.IndexOf(marker, StringComparison.Ordinal);
         var output = split < 0 ? run.Stdout : run.Stdout[..split];
@@ -54,8 +54,9 @@ public sealed partial class CPythonEngine : ILessonGradingEngine
         }
         if (run.ExitCode != 0 && last.Length > 0)
         {
+            // The innermost frame's place, when it lies in the learner's own lines.
             var place = LinePlace().Matches(stderr).LastOrDefault();
-            var where = place is null ? "" : $" (line {place.Groups[1].Value}{place.Groups[2].Value})";
+            var where = place is null || int.Parse(place.Groups[1].Value) > submissionLines ? "" : $" (line {place.Groups[1].Value}{place.Groups[2].Value})";
             return Result([], [TestResult.Error(last + where)]);
         }
         if (split < 0)

@@ -6,7 +6,7 @@ namespace SyleZa.Business.Domain.CodeExecution.Execution;
 /// <summary>
 /// Grades JavaScript lessons with <c>node</c>: one strict-mode script holds the console.log capture,
 /// the learner's code, the lesson's TestCode and a call of <c>await runTests()</c> that prints each
-/// returned line (<c>PASS:</c>, <c>FAIL:</c> or <c>ERROR:</c>).
+/// returned line (<c>PASS:</c>, <c>FAIL:</c> or <c>ERROR:</c>), its line breaks escaped so that it stays one result.
 /// </summary>
 public sealed class NodeJavaScriptEngine : ILessonGradingEngine
 {
@@ -21,9 +21,9 @@ public sealed class NodeJavaScriptEngine : ILessonGradingEngine
 
         (async () => {
             try {
-                for (const line of await runTests()) __sylezaPrint(String(line));
+                for (const line of await runTests()) __sylezaPrint(String(line).replace(/\r/g, "\\r").replace(/\n/g, "\\n"));
             } catch (e) {
-                __sylezaPrint("ERROR:" + String(e));
+                __sylezaPrint("ERROR: " + String(e));
             }
         })();
         """;
