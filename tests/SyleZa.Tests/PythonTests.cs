@@ -65,4 +65,12 @@ public class PythonTests
         Assert.Equal(1, exit);
         Assert.Contains("ERROR: the program ended (exit code 0) before run_tests() ran", output);
     }
+
+    [Fact]
+    public void ALoopThatPrintsForeverStopsAtTheTimeLimit()
+    {
+        var (exit, output) = Cli.Grade(20302, "def letter_grade(score):\n    while True:\n        print('x' * 1000)\n");
+        Assert.Equal(1, exit);
+        Assert.Equal(["ERROR: time limit exceeded (10 s): does a loop never end?", "0 passed, 1 failed"], output.TrimEnd().Split('\n'));
+    }
 }

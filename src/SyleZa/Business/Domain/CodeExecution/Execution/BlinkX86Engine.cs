@@ -41,7 +41,9 @@ public sealed class BlinkX86Engine : ILessonGradingEngine
                 return new RoslynExecutionResult(false, errors, [], "", "", 0);
             }
 
-            var run = ProcessRunner.Run(BlinkPath(), [Path.Combine(work.FullName, "program")], options.Stdin, TimeLimit, work.FullName);
+            // blink keeps OutputLimit bytes of the program's output and reports them in base64 (4 characters for 3 bytes).
+            var run = ProcessRunner.Run(BlinkPath(), [Path.Combine(work.FullName, "program")], options.Stdin, TimeLimit, work.FullName,
+                2 * ProcessRunner.OutputLimit);
             if (run.TimedOut || run.ExitCode != 0)
             {
                 var why = run.TimedOut

@@ -12,9 +12,10 @@ public sealed class NodeJavaScriptEngine : ILessonGradingEngine
 {
     // One line without a line break, so the learner's code starts on line 1 of the script and
     // node's line numbers are the learner's own. console.log (and its aliases info and debug, which
-    // node otherwise writes to stdout on their own) keeps one string per call.
+    // node otherwise writes to stdout on their own) keeps one string per call. Blocking pipes: else,
+    // once a pipe is full, node keeps every later write in memory until the event loop runs again.
     private const string Prologue =
-        "\"use strict\"; const __sylezaPrint = console.log.bind(console); globalThis.__sylezaCaptured = []; " +
+        "\"use strict\"; process.stdout._handle.setBlocking(true); process.stderr._handle.setBlocking(true); const __sylezaPrint = console.log.bind(console); globalThis.__sylezaCaptured = []; " +
         "console.log = console.info = console.debug = (...args) => { globalThis.__sylezaCaptured.push(require(\"node:util\").format(...args)); }; ";
 
     private const string Epilogue = """

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Text;
 
 namespace SyleZa.Business.Domain.CodeExecution.Execution;
 
@@ -10,8 +11,11 @@ public static class ProcessRunner
 {
     public static readonly TimeSpan DefaultTimeLimit = TimeSpan.FromSeconds(10);
 
+    /// <summary>How much of each stream (characters) is kept; the rest is read and dropped.</summary>
+    public const int OutputLimit = 1 << 20;
+
     public static ProcessOutcome Run(string fileName, IEnumerable<string> arguments, string? stdin = null,
-        TimeSpan? timeLimit = null, string? workingDirectory = null)
+        TimeSpan? timeLimit = null, string? workingDirectory = null, int outputLimit = OutputLimit)
     {
         var info = new ProcessStartInfo(fileName)
         {
@@ -28,8 +32,8 @@ public static class ProcessRunner
 
         var watch = Stopwatch.StartNew();
         using var process = Process.Start(info)!;
-        var stdout = process.StandardOutput.ReadToEndAsync();
-        var stderr = process.StandardError.ReadToEndAsync();
+        var stdout = ReadBounded(process.StandardOutput, outputLimit);
+        var stderr = ReadBounded(process.StandardError, outputLimit);
         try
         {
             process.StandardInput.Write(stdin ?? string.Empty);
@@ -48,4 +52,40 @@ public static class ProcessRunner
         }
         return new ProcessOutcome(finished ? process.ExitCode : -1, stdout.Result, stderr.Result, !finished, watch.ElapsedMilliseconds);
     }
+
+    private static async Task<string> ReadBounded(StreamReader reader, int limit)
+    {
+        var kept = new BoundedWriter(limit);
+        var buffer = new char[65536];
+        int read;
+        while ((read = await reader.ReadAsync(buffer)) > 0)
+        {
+            kept.Write(buffer, 0, read);
+        }
+        return kept.ToString();
+    }
+}
+
+/// <summary>Keeps the first <c>limit</c> characters written to it and drops the rest.</summary>
+public sealed class BoundedWriter(int limit) : TextWriter
+{
+    private readonly StringBuilder kept = new();
+
+    public override Encoding Encoding => Encoding.Unicode;
+
+    public override void Write(char value)
+    {
+        if (kept.Length < limit)
+        {
+            kept.Append(value);
+        }
+    }
+
+    public override void Write(char[] buffer, int index, int count) =>
+        kept.Append(buffer, index, Math.Min(count, Math.Max(limit - kept.Length, 0)));
+
+    public override void Write(string? value) =>
+        kept.Append(value, 0, Math.Min(value?.Length ?? 0, Math.Max(limit - kept.Length, 0)));
+
+    public override string ToString() => kept.ToString();
 }

@@ -172,12 +172,13 @@ public sealed class RoslynCSharpEngine : ILessonGradingEngine
                 }
             }) { IsBackground = true };
 
-            var output = new StringWriter();
+            var output = new BoundedWriter(ProcessRunner.OutputLimit);
             var console = Console.Out;
             Console.SetOut(output);
             thread.Start();
             var finished = thread.Join(TimeLimit);
-            Console.SetOut(console);
+            // The abandoned thread of a run past the limit goes on writing: to nowhere.
+            Console.SetOut(finished ? console : TextWriter.Null);
             return finished
                 ? (lines, output.ToString(), error)
                 : ([], output.ToString(), $"time limit of {TimeLimit.TotalSeconds:0} s exceeded; is there a loop that never ends?");
