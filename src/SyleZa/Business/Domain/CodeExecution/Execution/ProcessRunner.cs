@@ -73,19 +73,14 @@ public sealed class BoundedWriter(int limit) : TextWriter
 
     public override Encoding Encoding => Encoding.Unicode;
 
-    public override void Write(char value)
-    {
-        if (kept.Length < limit)
-        {
-            kept.Append(value);
-        }
-    }
+    public override void Write(char value) => kept.Append(value, Room(1));
 
-    public override void Write(char[] buffer, int index, int count) =>
-        kept.Append(buffer, index, Math.Min(count, Math.Max(limit - kept.Length, 0)));
+    public override void Write(char[] buffer, int index, int count) => kept.Append(buffer, index, Room(count));
 
-    public override void Write(string? value) =>
-        kept.Append(value, 0, Math.Min(value?.Length ?? 0, Math.Max(limit - kept.Length, 0)));
+    public override void Write(string? value) => kept.Append(value, 0, Room(value?.Length ?? 0));
 
     public override string ToString() => kept.ToString();
+
+    /// <summary>How many of <paramref name="count"/> characters still fit; kept never grows past the limit.</summary>
+    private int Room(int count) => Math.Min(count, limit - kept.Length);
 }
