@@ -21,7 +21,7 @@ std::cout << "hi\n";  // you can put one at the end of a real statement too
 /*
   A block comment.
   Can be as many lines as you want.
-  Ends with the next */
+  Ends with the next closing marker:
  */
 
 """),
