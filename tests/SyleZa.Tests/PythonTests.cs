@@ -31,6 +31,14 @@ public class PythonTests
     }
 
     [Fact]
+    public void RangeCheckThatIgnoresTheUpperBoundFails()
+    {
+        var (exit, output) = Cli.Grade(20204, "def in_range(n, low, high):\n    return low <= n\n");
+        Assert.Equal(1, exit);
+        Assert.Contains("FAIL:in_range(11, 1, 10) expected False got True", output);
+    }
+
+    [Fact]
     public void AsyncLessonPassesWithoutTheStartersImport()
     {
         var solution = """

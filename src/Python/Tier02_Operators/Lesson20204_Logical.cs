@@ -34,7 +34,7 @@ public sealed class Lesson20204_Logical : LessonStrategyBase
         results.append(""FAIL:in_range() not defined"")
         return results
     ok = True
-    for n, low, high, exp in [(5, 1, 10, True), (0, 1, 10, False), (10, 1, 10, True), (1, 1, 10, True), (-3, -5, -1, True)]:
+    for n, low, high, exp in [(5, 1, 10, True), (0, 1, 10, False), (10, 1, 10, True), (1, 1, 10, True), (-3, -5, -1, True), (11, 1, 10, False), (0, -5, -1, False)]:
         got = in_range(n, low, high)
         if got != exp:
             results.append(""FAIL:in_range("" + str(n) + "", "" + str(low) + "", "" + str(high) + "") expected "" + str(exp) + "" got "" + repr(got))
