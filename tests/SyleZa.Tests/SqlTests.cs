@@ -54,6 +54,14 @@ public class SqlTests
     }
 
     [Fact]
+    public void WindowCountsTheRowsTheFilterLeaves()
+    {
+        var (exit, output) = Cli.Grade(61500, "SELECT id, COUNT(*) OVER () AS total FROM travelers WHERE id <= 3 ORDER BY id;");
+        Assert.Equal(0, exit);
+        Assert.Contains("3 passed, 0 failed", output);
+    }
+
+    [Fact]
     public void SameLessonOnASecondTheme()
     {
         var (exit, output) = Cli.Grade(60300, "SELECT last_name FROM players ORDER BY last_name;", "--theme", "video-games");

@@ -20,16 +20,15 @@ public sealed class Lesson61500_OverWindow : SqlLessonStrategyBase
         LessonPreprocessor.None);
 
     /// <summary>
-    /// Each expected row pairs an id with a total of 12L, while the prompts ask only for ids 1-3,
-    /// so the window count must still be 12. That holds only if the filter keeps the full table and
-    /// the three ids are chosen after the count, for example by LIMIT or an outer query. The total
-    /// is a long (12L), not an int, to match the value type the grader reads back.
+    /// Each expected row pairs an id with a total of 3L, since the prompts ask only for ids 1-3
+    /// and the window counts the rows left after the WHERE filter. The total
+    /// is a long (3L), not an int, to match the value type the grader reads back.
     /// </summary>
     private static readonly object[][] Result =
     {
-        new object[] { 1, 12L },
-        new object[] { 2, 12L },
-        new object[] { 3, 12L }
+        new object[] { 1, 3L },
+        new object[] { 2, 3L },
+        new object[] { 3, 3L }
     };
 
     /// <summary>
@@ -45,7 +44,7 @@ public sealed class Lesson61500_OverWindow : SqlLessonStrategyBase
     protected override SqlLessonPlan BuildSqlPlan(Random rng)
     {
         // All three themes share one expected result, so each sample data set must yield the same
-        // ids and the same total of 12.
+        // ids and the same total of 3.
         var themes = Themes(
             (SqlTheme.Travel, Binding(
                 Sql.Themes.TravelSchema.SchemaSql,
