@@ -5,7 +5,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter04_ControlFlow;
 /// <summary>
 /// A "hello world" of x86 branching: perform a comparison with
 /// <c>cmp rbx, rcx</c> where the scaffold loads <c>rbx = 5</c>,
-/// <c>rcx = 7</c>, then route the result through a conditional jump.
+/// <c>rcx = 5</c>, then route the result through a conditional jump.
 /// </summary>
 public sealed class Lesson50400_CmpAndJe : X86LessonStrategyBase
 {
@@ -14,7 +14,7 @@ public sealed class Lesson50400_CmpAndJe : X86LessonStrategyBase
     /// changes which branch runs; the instruction text and the assertion below must be changed with
     /// them.
     /// </summary>
-    private const string Body = "mov rbx, 5\nmov rcx, 7\n";
+    private const string Body = "mov rbx, 5\nmov rcx, 5\n";
 
     public override LessonMetadata Metadata { get; } = new(
         Id: 50400,
@@ -38,10 +38,10 @@ public sealed class Lesson50400_CmpAndJe : X86LessonStrategyBase
     protected override IReadOnlyList<string> BuildInstructions(Random rng) =>
     [
         "Control flow in assembly is data flow: you set a value to drive what executes next.",
-        "Scaffold values are `rbx = 5`, `rcx = 7`.",
+        "Scaffold values are `rbx = 5`, `rcx = 5`.",
         "Compare them, then use one conditional jump that only fires when the values are equal, and send that path to an `equal:` label that sets `rdx = 999`.",
         "Keep the non-equal path untouched by labeling it explicitly and jumping to a shared `done:` label.",
-        "After your code: `rdx` should hold `999` (because `rbx != rcx` at start, the branch that runs is the equal one)."
+        "After your code: `rdx` should hold `999` (because `rbx == rcx` at start, the branch that runs is the equal one)."
     ];
 
     protected override IReadOnlyList<string> BuildHints(Random rng) =>
