@@ -40,7 +40,7 @@ public sealed class Lesson80009_CommentsAndCompile : CLessonStrategyBase
                     + "/*\n"
                     + "  A block comment.\n"
                     + "  Can be as many lines as you want.\n"
-                    + "  Ends with the next */\n"
+                    + "  Ends with the next closing marker:\n"
                     + " */\n"),
             new TutorialPanel(
                 Heading: "What \"compile\" actually means",
