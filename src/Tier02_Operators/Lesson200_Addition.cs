@@ -1,7 +1,7 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 
 /// <summary>
-/// Teaches integer addition with the <c>+</c> operator (Tier 2 issue 200).
+/// Teaches integer addition with the <c>+</c> operator.
 /// </summary>
 public sealed class Lesson200_Addition : LessonStrategyBase
 {

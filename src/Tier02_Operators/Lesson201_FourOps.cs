@@ -1,7 +1,7 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 
 /// <summary>
-/// Teaches <c>*</c>, <c>/</c>, <c>-</c>, and parenthesized multi-step expressions (Tier 2 issue 201).
+/// Teaches <c>*</c>, <c>/</c>, <c>-</c>, and parenthesized multi-step expressions.
 /// </summary>
 public sealed class Lesson201_FourOps : LessonStrategyBase
 {

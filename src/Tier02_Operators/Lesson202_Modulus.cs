@@ -1,7 +1,7 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 
 /// <summary>
-/// Teaches the <c>%</c> remainder operator (Tier 2 issue 202).
+/// Teaches the <c>%</c> remainder operator.
 /// </summary>
 public sealed class Lesson202_Modulus : LessonStrategyBase
 {

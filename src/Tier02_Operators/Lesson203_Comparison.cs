@@ -1,7 +1,7 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier02_Operators;
 
 /// <summary>
-/// Teaches comparison operators producing <c>bool</c> values (Tier 2 issue 203).
+/// Teaches comparison operators producing <c>bool</c> values.
 /// </summary>
 public sealed class Lesson203_Comparison : LessonStrategyBase
 {
