@@ -32,7 +32,7 @@ public sealed class Lesson605_RawStringLiterals : LessonStrategyBase
         var expected = "{\n  \"name\": \"" + name + "\",\n  \"city\": \"" + place + "\"\n}";
         // EscapeCs turns the newlines and quotes into escape sequences so that expected fits on
         // one line inside the generated "..." literal.
-        var ec3 = EscapeCs(expected);
+        var escapedExpected = EscapeCs(expected);
 
         var goals = new[]
         {
@@ -67,7 +67,7 @@ public string ProfileJson()
 var method = typeof(Solution).GetMethod("ProfileJson");
 if (method == null) { results.Add("FAIL: method 'ProfileJson' not found"); return results.ToArray(); }
 var actual = method.Invoke(s, null) as string;
-var expected = "{{ec3}}";
+var expected = "{{escapedExpected}}";
 if (actual == expected)
 {
     results.Add("PASS: ProfileJson returned the expected 4-line JSON");
