@@ -2,8 +2,8 @@
 namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier12_Delegates;
 
 /// <summary>
-/// Lesson on Func and Action fields; the starter already contains a working solution, so the test
-/// only checks that the three public fields exist with the exact names and delegate types.
+/// Lesson on Func and Action fields; the starter declares the three public fields with placeholder
+/// lambdas, and the test checks their names, delegate types and what the two delegates do.
 /// </summary>
 public sealed class Lesson1200_FuncAction : LessonStrategyBase
 {
@@ -43,13 +43,13 @@ public sealed class Lesson1200_FuncAction : LessonStrategyBase
         // reference the instance field callCount.
         var starter = """
 public int callCount = 0;
-public System.Func<int, int> addTen = x => x + 10;
+public System.Func<int, int> addTen = x => x;
 public System.Action<int>? record;
 
 public Solution()
 {
     // Action can't be initialized here if it needs callCount — use the ctor
-    record = _ => callCount++;
+    record = _ => { };
 }
 """;
         // The test reads fields by reflection on the Solution instance s, so a property instead of

@@ -20,6 +20,11 @@ public class CSharpGradingTests
         (exit, output) = Cli.Grade(300, LessonCatalog.Find(300)!.Build(3).CodeTemplate, "--seed", "3");
         Assert.Equal(1, exit);
         Assert.Contains("FAIL: ", output);
+
+        (exit, output) = Cli.Grade(1200, LessonCatalog.Find(1200)!.Build(1).CodeTemplate);
+        Assert.Equal(1, exit);
+        Assert.Contains("FAIL: addTen did not return input + 10", output);
+        Assert.Contains("FAIL: callCount expected 3 but was 0", output);
     }
 
     [Fact]
