@@ -29,6 +29,14 @@ public class X86Tests
         (exit, output) = Cli.Grade(50101, starter, "--dialect", dialect);
         Assert.Equal(1, exit);
         Assert.Contains("FAIL: rbx: expected 0x11 (17), got 0x0 (0)", output);
+
+        // 50602's starter clobbers the callee-saved rbx; the push/pop bracket hands it back.
+        var clobbering = Starter(50602, dialect);
+        (exit, output) = Cli.Grade(50602, clobbering, "--dialect", dialect);
+        Assert.Equal(1, exit);
+        Assert.Contains("FAIL: rbx: expected 0x64 (100), got 0x0 (0)", output);
+        (exit, output) = Cli.Grade(50602, clobbering.Replace("xor rbx, rbx", "push rbx\n    xor rbx, rbx\n    pop rbx"), "--dialect", dialect);
+        Assert.Equal(0, exit);
     }
 
     [Fact]

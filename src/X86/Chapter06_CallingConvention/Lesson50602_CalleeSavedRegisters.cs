@@ -11,6 +11,7 @@ public sealed class Lesson50602_CalleeSavedRegisters : X86LessonStrategyBase
 jmp main
 scratch:
     # Preserve rbx, do scratch work, then restore rbx
+    xor rbx, rbx
     ret
 main:
     mov rbx, 100
