@@ -46,6 +46,12 @@ public class CatalogTests
         Assert.Contains("# 300 If Statement", output);
         Assert.Contains("public string Classify(int n)", output);
         Assert.Contains("typeof(Solution).GetMethod(\"Classify\")", output);
+
+        foreach (var id in new[] { "40305", "40306" })
+        {
+            Assert.Contains("\"char-class\",\"quantifier\"]", Cli.Run("show", id).Output);
+        }
+        Assert.Contains("`neg`, and `cmp`/`test` all update RFLAGS", Cli.Run("show", "50205").Output);
     }
 
     [Theory]

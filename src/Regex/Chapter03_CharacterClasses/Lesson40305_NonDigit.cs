@@ -60,7 +60,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Regex.Chapter03_CharacterCla
                     new ExpectedRegexMatch(" xyz ", 6, null)
                 ],
                 RequiredFlags: "g",
-                IntroducedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class"]);
+                IntroducedTokens: ["literal", "meta-dot", "escape", "set-open", "set-close", "set-content", "set-negate", "set-range", "char-class", "quantifier"]);
         }
     }
 }

@@ -264,7 +264,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogi
                 Body: "**ZF** (Zero Flag) — set to 1 when the result was zero.\n\n**SF** (Sign Flag) — set to 1 when the result's high bit was 1 (negative as a signed integer).\n\n**CF** (Carry Flag) — set to 1 when the result overflowed past the high bit (unsigned overflow).\n\n**OF** (Overflow Flag) — set to 1 when a signed-arithmetic operation overflowed."),
             new TutorialPanel(
                 Heading: "Who sets them?",
-                Body: "`add`, `sub`, `inc`, `dec`, `xor`, `and`, `or`, `neg`, `not`, and `cmp`/`test` all update RFLAGS. `mov` does NOT — moving a value never touches the flags. That's why `xor rax, rax` is used to zero a register: it also sets ZF=1, which can be useful immediately afterward."),
+                Body: "`add`, `sub`, `inc`, `dec`, `xor`, `and`, `or`, `neg`, and `cmp`/`test` all update RFLAGS. `mov` does NOT — moving a value never touches the flags. That's why `xor rax, rax` is used to zero a register: it also sets ZF=1, which can be useful immediately afterward."),
             new TutorialPanel(
                 Heading: "Who reads them?",
                 Body: "**Conditional jumps** — `je` jumps if ZF=1, `jne` jumps if ZF=0, `jl` looks at SF and OF together. You'll meet the full family in Chapter 4. For now, just remember that arithmetic leaves a trail of flag bits, and conditional code reads that trail."),
