@@ -17,7 +17,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier06_Strings;
 public sealed class Lesson30602_SubstringAndSlice : LessonStrategyBase
 {
     /// <summary>
-    /// TrackId is 2 here, while the neighbouring lessons 30601 and 30603 use 1. Prerequisites is
+    /// Difficulty is 2 here, while the neighbouring lessons 30601 and 30603 use 1. Prerequisites is
     /// 30601.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(

@@ -19,7 +19,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier06_Strings;
 public sealed class Lesson30604_ReplaceAndReplaceAll : LessonStrategyBase
 {
     /// <summary>
-    /// TrackId is 2, and Prerequisites is 30603.
+    /// Difficulty is 2, and Prerequisites is 30603.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
         Id: 30604,

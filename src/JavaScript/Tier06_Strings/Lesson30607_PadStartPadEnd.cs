@@ -21,7 +21,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.JavaScript.Tier06_Strings;
 public sealed class Lesson30607_PadStartPadEnd : LessonStrategyBase
 {
     /// <summary>
-    /// TrackId is 2, and Prerequisites is 30606.
+    /// Difficulty is 2, and Prerequisites is 30606.
     /// </summary>
     public override LessonMetadata Metadata { get; } = new(
         Id: 30607,
