@@ -67,8 +67,8 @@ else
 {{
     results.Add(""FAIL: {chosen} expected '{c}' but got "" + actualValue);
 }}");
-        // The dictionary records the name and character chosen for this attempt. TimedAnswerNames
-        // ties the timed check to the same local name.
+        // The dictionary records the name and character chosen for this attempt. CapturedLocals
+        // has the harness capture the same local name for the check to read.
         return new BuiltAttempt(
             instructions,
             hints,

@@ -9,7 +9,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.Tier09_Generics
     public sealed class Lesson903_Variance : LessonStrategyBase
     {
         /// <summary>
-        /// The ChapterId values listed in Prerequisites are the chapters that must come before this
+        /// The Id values listed in Prerequisites are the chapters that must come before this
         /// one; this lesson needs both 803 and 901.
         /// </summary>
         public override LessonMetadata Metadata { get; } =

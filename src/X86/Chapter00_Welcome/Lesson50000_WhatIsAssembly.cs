@@ -15,7 +15,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter00_Welcome
     {
         /// <summary>
         /// This lesson is the root of the chain: it has no prerequisites, so it is the only lesson
-        /// with an empty DependsOn.
+        /// with empty Prerequisites.
         /// </summary>
         public override LessonMetadata Metadata { get; } = new(
             Id: 50000,

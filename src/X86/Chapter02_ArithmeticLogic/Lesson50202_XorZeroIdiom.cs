@@ -18,7 +18,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogi
     public sealed class Lesson50202_XorZeroIdiom : X86LessonStrategyBase
     {
         /// <summary>
-        /// Metadata ties this lesson into the chain. DependsOn 50201 places it right after that
+        /// Metadata ties this lesson into the chain. Prerequisites 50201 places it right after that
         /// step, and Kind Challenge with BlinkX86 means the work is graded by running the code, not
         /// just read.
         /// </summary>
@@ -95,7 +95,7 @@ namespace SyleZa.Business.Domain.Lessons.Curriculum.X86.Chapter02_ArithmeticLogi
     public sealed class Lesson50203_AndOr : X86LessonStrategyBase
     {
         /// <summary>
-        /// DependsOn 50202 keeps and/or after the xor lesson, whose own prerequisite is 50201.
+        /// Prerequisites 50202 keeps and/or after the xor lesson, whose own prerequisite is 50201.
         /// </summary>
         public override LessonMetadata Metadata { get; } = new(
             Id: 50203,
